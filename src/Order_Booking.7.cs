@@ -8,7 +8,7 @@ namespace POS
     using System.Linq;
     using System.Windows.Forms;
 
-    public class Order_Booking : Form
+    public partial class Order_Booking : Form
     {
         private SqlDataAdapter da;
         private DataSet ds;

@@ -14,11 +14,6 @@ namespace POS
     public partial class ReturnForm : Form
     {
         /// <summary>
-        /// This holds the text "True" when an item's rate rows share one MRP. The delete handler
-        /// compares against that exact text.
-        /// </summary>
-        public string samemrp;
-        /// <summary>
         /// This method deletes the saved return named in the reference box for the selected outlet.
         /// It puts each grid row's quantity back into stock and removes the linked totals and
         /// settlement rows. It then clears the form and proposes the next reference number.
