@@ -165,8 +165,8 @@ namespace POS
         private Label label35;
         private TextBox txtThirdRate;
         private ComboBox txtAName;
-        private Timer timer1;
-        private Timer timer2;
+        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer timer2;
         private ComboBox cmbDiscount;
         private Label label36;
         private ComboBox cmbITYPE;

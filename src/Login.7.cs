@@ -451,10 +451,10 @@ namespace POS
         }
         private void dateChangeToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            RunningDateChange newMDIChild = new RunningDateChange();
+            DateChange newMDIChild = new DateChange();
             delPassData2 passdata = new delPassData2(newMDIChild.CDData);
             passdata(date, c_name, c_code);
-            if (IsFormAlreadyOpen(typeof(RunningDateChange)) == null)
+            if (IsFormAlreadyOpen(typeof(DateChange)) == null)
             {
                 newMDIChild.Owner = this;
                 newMDIChild.Show();

@@ -544,8 +544,8 @@ void createChildItemToolStripMenuItem_Click(object sender, EventArgs e)
 }
 void importSaleToolStripMenuItem_Click(object sender, EventArgs e)
 {
-	SALEIMPORT frm = new SALEIMPORT();
-	if ((IsFormAlreadyOpen(typeof(SALEIMPORT)) == null)) {
+	SALEEXPORT frm = new SALEEXPORT();
+	if ((IsFormAlreadyOpen(typeof(SALEEXPORT)) == null)) {
 		frm.Owner = this;
 		frm.Show();
 	} else {
@@ -555,8 +555,8 @@ void importSaleToolStripMenuItem_Click(object sender, EventArgs e)
 }
 void importPurchaseToolStripMenuItem1_Click(object sender, EventArgs e)
 {
-	PURCHASEIMPORT frm = new PURCHASEIMPORT();
-	if ((IsFormAlreadyOpen(typeof(PURCHASEIMPORT)) == null)) {
+	PURCHASEEXPORT frm = new PURCHASEEXPORT();
+	if ((IsFormAlreadyOpen(typeof(PURCHASEEXPORT)) == null)) {
 		frm.Owner = this;
 		frm.Show();
 	} else {

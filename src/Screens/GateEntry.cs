@@ -1,0 +1,31 @@
+using System.Windows.Forms;
+
+namespace POS
+{
+    /// <summary>
+    /// Placeholder: this screen's own code is not in this source. It has only what its callers
+    /// use.
+    /// </summary>
+    public partial class GateEntry : Form
+    {
+        private string id;
+        private string nm;
+
+        public GateEntry()
+        {
+            InitializeComponent();
+        }
+
+        public void PassValue(string id, string nm)
+        {
+            this.id = id;
+            this.nm = nm;
+        }
+
+        private void InitializeComponent()
+        {
+            this.Name = "GateEntry";
+            this.Text = "GateEntry";
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+
+namespace POS
+{
+    /// <summary>
+    /// Placeholder: this screen's own code is not in this source. It has only what its callers
+    /// use.
+    /// </summary>
+    public partial class ImportCustomerDetail : Form
+    {
+        public ImportCustomerDetail()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.Name = "ImportCustomerDetail";
+            this.Text = "ImportCustomerDetail";
+        }
+    }
+}

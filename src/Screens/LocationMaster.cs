@@ -1,0 +1,29 @@
+using System.Windows.Forms;
+
+namespace POS
+{
+    /// <summary>
+    /// Placeholder: this screen's own code is not in this source. It has only what its callers
+    /// use.
+    /// </summary>
+    public partial class LocationMaster : Form
+    {
+        private string sname;
+
+        public LocationMaster()
+        {
+            InitializeComponent();
+        }
+
+        public void SNMDATA(string sname)
+        {
+            this.sname = sname;
+        }
+
+        private void InitializeComponent()
+        {
+            this.Name = "LocationMaster";
+            this.Text = "LocationMaster";
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+
+namespace POS
+{
+    /// <summary>
+    /// Placeholder: this screen's own code is not in this source. It has only what its callers
+    /// use.
+    /// </summary>
+    public partial class PROFITLOSS : Form
+    {
+        public PROFITLOSS()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.Name = "PROFITLOSS";
+            this.Text = "PROFITLOSS";
+        }
+    }
+}
