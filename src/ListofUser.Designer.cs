@@ -65,7 +65,7 @@ namespace POS
             this.textBox1.Name = "textBox1";
             this.textBox1.Size = new System.Drawing.Size(409, 20);
             this.textBox1.TabIndex = 0;
-            this.textBox1.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Textchange);
+            this.textBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
             // 
             // dgvHELP
             // 
@@ -90,6 +90,11 @@ namespace POS
             this.dgvHELP.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvHELP.Size = new System.Drawing.Size(444, 144);
             this.dgvHELP.TabIndex = 4;
+            this.dgvHELP.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
+            this.dgvHELP.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
+            this.dgvHELP.RowHeaderMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView1_RowHeaderMouseDoubleClick);
+            this.dgvHELP.SelectionChanged += new System.EventHandler(this.dataGridView1_SelectionChanged);
+            this.dgvHELP.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView1_KeyDown);
             // 
             // btnSelect
             // 
@@ -101,7 +106,7 @@ namespace POS
             this.btnSelect.TabIndex = 2;
             this.btnSelect.Text = "&Select";
             this.btnSelect.UseVisualStyleBackColor = false;
-            this.btnSelect.Click += new System.EventHandler(this.Select);
+            this.btnSelect.Click += new System.EventHandler(this.btnSelect_Click);
             // 
             // btnClose
             // 
@@ -113,7 +118,7 @@ namespace POS
             this.btnClose.TabIndex = 3;
             this.btnClose.Text = "&Close";
             this.btnClose.UseVisualStyleBackColor = false;
-            this.btnClose.Click += new System.EventHandler(this.btnCloseQ_Click);
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // textBox2
             // 
@@ -153,7 +158,6 @@ namespace POS
             this.groupBox2.Size = new System.Drawing.Size(452, 219);
             this.groupBox2.TabIndex = 978;
             this.groupBox2.TabStop = false;
-            this.groupBox2.Enter += new System.EventHandler(this.groupBox2_Enter);
             // 
             // groupBox1
             // 
@@ -245,7 +249,10 @@ namespace POS
             this.Controls.Add(this.label2);
             this.Name = "ListofUser";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            this.KeyPreview = true;
             this.Load += new System.EventHandler(this.ListofUser_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ListofUser_KeyDown);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ListofUser_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.dgvHELP)).EndInit();
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
