@@ -1,0 +1,194 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace POS
+{
+    public partial class BillOperation : Form
+    {
+        private SqlConnection con = new SqlConnection();
+        private SqlDataAdapter da;
+        private SqlCommand cmd;
+        private DataSet ds;
+        private DataLAccess dlac = new DataLAccess();
+        private ToolTip tooltip = new ToolTip();
+        public string str;
+        public string firm, session, date, userlevel, samemrp;
+        public string mname, pcpos, operat, mip, assignloc, defloc;
+        public string refno, voucher;
+        /// <summary>
+        /// The settlement mode of the bill chosen on the first tab. Empty until a bill is chosen
+        /// there, which the cancel and undo handlers treat like a credit settlement.
+        /// </summary>
+        public string custsett = "";
+        public int no;
+        public string rsltqoh, iqoh, iqoh1, ifqty, ifqty1;
+        public double qoh, qoh2, iqoh2, ifqty2, trqoh, trfqty;
+        public string bdate, cash2, getmemcard, getmemamt;
+        public double getmemval, setmemval;
+
+        #region CustomDelegate
+        /// <summary>
+        /// The three lookups hand their caption and a combo box to ListofUser.TXTData, each
+        /// through its own delegate type.
+        /// </summary>
+        public delegate void delPassData(String str, ComboBox scode);
+        public delegate void delPassData1(String str, ComboBox scode);
+        public delegate void delPassData2(String str, ComboBox scode);
+        #endregion
+
+        public BillOperation()
+        {
+            dlac.CreateConnection();
+            con = new SqlConnection(dlac.SqlCon.ConnectionString);
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Called by the lookup list with the customer picked for the bill on the first tab.
+        /// </summary>
+        public void PassValue(string code, string desc)
+        {
+            cmbCCode.Text = code;
+            txtCName.Text = desc;
+        }
+
+        /// <summary>
+        /// Called by the lookup list with the customer picked on the cancellation tab.
+        /// </summary>
+        public void PassValue1(string code, string desc)
+        {
+            txtBCId.Text = code;
+            txtBCustName.Text = desc;
+        }
+
+        /// <summary>
+        /// Called by the lookup list with the customer picked on the tab that reopens a paid bill.
+        /// </summary>
+        public void PassCustCode(string code, string desc)
+        {
+            txtCCode.Text = code;
+            txtUCName.Text = desc;
+        }
+
+        /// <summary>
+        /// Reads firm, session and running date from the MDI parent's caption and the user level
+        /// from Login, the machine's 'Same MRP' setting, and fills the POS lists of the four tabs
+        /// the way the sibling forms do. cmbPOS is bound last: that raises
+        /// cmbPOS_SelectedIndexChanged, which needs firm, session and the level and sets the
+        /// location.
+        /// </summary>
+        private void Bill_Operation_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                Login parentForm = this.MdiParent as Login;
+                if (parentForm != null)
+                {
+                    userlevel = parentForm.userlevel;
+                }
+                string text = this.MdiParent.Text;
+                string input = text.Substring(text.IndexOf("--") + 1);
+                Regex regex = new Regex(@"(\d+)[-](\d+)");
+                session = regex.Match(input).Value;
+                firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ")).Trim();
+                Regex regex3 = new Regex(@"(\d+)[/](\d+)[/](\d+)");
+                date = regex3.Match(text).Value;
+                // Only levels T and Admin may pick another date for the first tab's bills.
+                dateTimePicker1.Text = date;
+                dateTimePicker1.Enabled = (userlevel == "T" || userlevel == "Admin");
+
+                mname = Environment.MachineName;
+                string sqlsamemrp = "select Active from APOS_Attributes where Attributes='Same MRP' and Machine_Name=@MachineName";
+                da = new SqlDataAdapter(sqlsamemrp, con);
+                da.SelectCommand.Parameters.AddWithValue("@MachineName", mname);
+                ds = new DataSet();
+                da.Fill(ds, "APOS_Attributes");
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    samemrp = ds.Tables[0].Rows[0]["Active"].ToString();
+                }
+                else
+                {
+                    samemrp = "False";
+                }
+
+                string pcsql = "select Level from AUTO_PCPOS where System_Name=@System_Name";
+                da = new SqlDataAdapter(pcsql, con);
+                da.SelectCommand.Parameters.AddWithValue("@System_Name", mname);
+                ds = new DataSet();
+                da.Fill(ds);
+                pcpos = ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0]["Level"].ToString() : "All";
+
+                string opsql = "select Type from AUTO_Operator";
+                da = new SqlDataAdapter(opsql, con);
+                ds = new DataSet();
+                da.Fill(ds);
+                operat = ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0]["Type"].ToString() : "Operator";
+
+                // In Operator mode the machine is matched by name among active assignments,
+                // otherwise by its first IPv4 address.
+                string assignsql = "select POS_Code from APOS_IPOperator where IP_OP=@IP_OP and Active='Y'";
+                string ipop = mname;
+                if (operat != "Operator")
+                {
+                    assignsql = "select POS_Code from APOS_IPOperator where IP_OP=@IP_OP";
+                    mip = "";
+                    foreach (System.Net.IPAddress ip in System.Net.Dns.GetHostEntry(System.Net.Dns.GetHostName()).AddressList)
+                    {
+                        if (ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                        {
+                            mip = ip.ToString();
+                            break;
+                        }
+                    }
+                    ipop = mip;
+                }
+                da = new SqlDataAdapter(assignsql, con);
+                da.SelectCommand.Parameters.AddWithValue("@IP_OP", ipop);
+                DataTable assigned = new DataTable();
+                da.Fill(assigned);
+
+                // A Single terminal lists only its own POS codes. Otherwise every POS is listed
+                // and the terminal's own code is shown.
+                DataTable poslist = assigned;
+                if (pcpos != "Single" || assigned.Rows.Count == 0)
+                {
+                    string saleinfo = "select POS_Code from APOS_SaleInfo";
+                    da = new SqlDataAdapter(saleinfo, con);
+                    poslist = new DataTable();
+                    da.Fill(poslist);
+                }
+                foreach (ComboBox cmb in new ComboBox[] { cmbBPOS, cmbUBPOS, cmbUPOS, cmbPOS })
+                {
+                    if (poslist.Rows.Count > 0)
+                    {
+                        cmb.DataSource = poslist.Copy();
+                        cmb.DisplayMember = "POS_Code";
+                        cmb.SelectedIndex = 0;
+                    }
+                    if (pcpos != "Single" && assigned.Rows.Count > 0)
+                    {
+                        cmb.Text = assigned.Rows[0]["POS_Code"].ToString();
+                    }
+                }
+            }
+            catch (SqlException ex)
+            {
+                ex.ToString();
+                MessageBox.Show("RunTime Error 40041", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                ex.ToString();
+                MessageBox.Show("RunTime Error 40041", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
+    }
+}
