@@ -418,10 +418,6 @@ namespace POS
                                 prefno = "";
                             }
 
-                            // Type is taken from refno, the 'AR Receipt' prefix read at line 512
-                            // on an earlier save, not the literal 'AR'. The existence check and
-                            // list queries filter on Type='AR', so they only match when that
-                            // prefix is exactly "AR".
                             string str2 = "insert into APOS_AR_CustSettlement(AR_ReceiptNo,PInvoiceNo,Cust_Code,Cust_Name,Settlement_Mode,Received_Date,Cash_Amt,CrCard_Amt,Cheque_Amt,Credit_Amt,Cheque_No,CBank_Name,Transfer_Amt,TBank_Name,ACR,Member_Credit,MemParty_Credit,Staff_Credit,Paid_Coupon,Loyality_Card,Status,Type,DR,CR,SPReturn,Narration,CSABANK,POS_Code,Location,Session,Firm)values(@AR_ReceiptNo,@PInvoiceNo,@Cust_Code,@Cust_Name,@Settlement_Mode,@Received_Date,@Cash_Amt,@CrCard_Amt,@Cheque_Amt,@Credit_Amt,@Cheque_No,@CBank_Name,@Transfer_Amt,@TBank_Name,@ACR,@Member_Credit,@MemParty_Credit,@Staff_Credit,@Paid_Coupon,@Loyality_Card,@Status,@Type,@DR,@CR,@SPReturn,@Narration,@CSABANK,@POS_Code,@Location,@Session,@Firm)";
                             cmd = new SqlCommand(str2, con);
                             cmd.Parameters.AddWithValue("@AR_ReceiptNo", cmbReceipt.Text.Trim());
@@ -445,9 +441,7 @@ namespace POS
                             cmd.Parameters.AddWithValue("@Paid_Coupon", pbcoupon);
                             cmd.Parameters.AddWithValue("@Loyality_Card", llcard);
                             cmd.Parameters.AddWithValue("@Status", "Paid");
-                            // refno is the prefix loaded at line 512, so this insert depends on a
-                            // previous save or another loader having set it.
-                            cmd.Parameters.AddWithValue("@Type", refno);
+                            cmd.Parameters.AddWithValue("@Type", "AR");
                             cmd.Parameters.AddWithValue("@Narration", txtCNarration.Text.Trim());
                             cmd.Parameters.AddWithValue("@CSABANK", cmbCRBANK.Text.Trim());
                             cmd.Parameters.AddWithValue("@POS_Code", cmbPOS1.Text.Trim());
@@ -1016,8 +1010,6 @@ namespace POS
                             {
                                 prefno = "";
                             }
-                            // Type is srefno, the 'AS Payment' prefix loaded at line 1035 on an
-                            // earlier save. The list queries filter on Type='AS'.
                             string str2 = "insert into APOS_AR_CustSettlement(AR_ReceiptNo,PInvoiceNo,Cust_Code,Cust_Name,Settlement_Mode,Received_Date,Cash_Amt,CrCard_Amt,Cheque_Amt,Credit_Amt,Cheque_No,CBank_Name,Transfer_Amt,TBank_Name,ACR,Member_Credit,MemParty_Credit,Staff_Credit,Paid_Coupon,Loyality_Card,Status,Type,DR,CR,Narration,CSABANK,POS_Code,Location,Session,Firm)values(@AR_ReceiptNo,@PInvoiceNo,@Cust_Code,@Cust_Name,@Settlement_Mode,@Received_Date,@Cash_Amt,@CrCard_Amt,@Cheque_Amt,@Credit_Amt,@Cheque_No,@CBank_Name,@Transfer_Amt,@TBank_Name,@ACR,@Member_Credit,@MemParty_Credit,@Staff_Credit,@Paid_Coupon,@Loyality_Card,@Status,@Type,@DR,@CR,@Narration,@CSABANK,@POS_Code,@Location,@Session,@Firm)";
                             cmd = new SqlCommand(str2, con);
                             cmd.Parameters.AddWithValue("@AR_ReceiptNo", cmbSRECEIPT.Text.Trim());
@@ -1041,8 +1033,7 @@ namespace POS
                             cmd.Parameters.AddWithValue("@Paid_Coupon", pbcoupon);
                             cmd.Parameters.AddWithValue("@Loyality_Card", llcard);
                             cmd.Parameters.AddWithValue("@Status", "Paid");
-                            // srefno depends on a previous save or another loader having set it.
-                            cmd.Parameters.AddWithValue("@Type", srefno);
+                            cmd.Parameters.AddWithValue("@Type", "AS");
                             cmd.Parameters.AddWithValue("@DR", (Convert.ToDouble(cash) + Convert.ToDouble(credit) + Convert.ToDouble(cheque) + Convert.ToDouble(tamt)).ToString());
                             cmd.Parameters.AddWithValue("@CR", custcredit);
                             cmd.Parameters.AddWithValue("@Narration", txtSNarration.Text.Trim());

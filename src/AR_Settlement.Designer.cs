@@ -342,7 +342,7 @@ namespace POS
             this.dateTimePicker1.Size = new System.Drawing.Size(170, 23);
             this.dateTimePicker1.TabIndex = 6;
             this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dateTimePicker1.CustomFormat = "dd MMMM yyyy";
+            this.dateTimePicker1.CustomFormat = "dd/MM/yyyy";
             // 
             // label1
             // 
@@ -868,7 +868,7 @@ namespace POS
             this.dateTimePicker2.Size = new System.Drawing.Size(170, 23);
             this.dateTimePicker2.TabIndex = 6;
             this.dateTimePicker2.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dateTimePicker2.CustomFormat = "dd MMMM yyyy";
+            this.dateTimePicker2.CustomFormat = "dd/MM/yyyy";
             // 
             // label10
             // 

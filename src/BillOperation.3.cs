@@ -165,8 +165,10 @@ namespace POS
                 {
                     if (poslist.Rows.Count > 0)
                     {
-                        cmb.DataSource = poslist.Copy();
+                        // DisplayMember goes first, so that the SelectedIndexChanged that binding
+                        // raises already sees the POS code as the combo's text.
                         cmb.DisplayMember = "POS_Code";
+                        cmb.DataSource = poslist.Copy();
                         cmb.SelectedIndex = 0;
                     }
                     if (pcpos != "Single" && assigned.Rows.Count > 0)

@@ -104,8 +104,8 @@ namespace POS
                 da.Fill(poslist);
                 if (poslist.Rows.Count > 0)
                 {
-                    cmbPOS.DataSource = poslist;
                     cmbPOS.DisplayMember = "POS_Code";
+                    cmbPOS.DataSource = poslist;
                     cmbPOS.SelectedIndex = 0;
                 }
                 if (assigned.Rows.Count > 0)

@@ -378,7 +378,7 @@ namespace POS
             // 
             this.cmbPOS.Location = new System.Drawing.Point(113, 6);
             this.cmbPOS.Name = "cmbPOS";
-            this.cmbPOS.Size = new System.Drawing.Size(165, 23);
+            this.cmbPOS.Size = new System.Drawing.Size(150, 23);
             this.cmbPOS.TabIndex = 1;
             this.cmbPOS.TextChanged += new System.EventHandler(this.cmbPOS_TextChanged);
             // 
@@ -394,7 +394,7 @@ namespace POS
             // 
             this.cmbCustCode.Location = new System.Drawing.Point(405, 6);
             this.cmbCustCode.Name = "cmbCustCode";
-            this.cmbCustCode.Size = new System.Drawing.Size(165, 23);
+            this.cmbCustCode.Size = new System.Drawing.Size(150, 23);
             this.cmbCustCode.TabIndex = 3;
             this.cmbCustCode.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbCustCode_KeyPress);
             this.cmbCustCode.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmbCustCode_KeyDown);
@@ -402,7 +402,7 @@ namespace POS
             // 
             // pictureBox5
             // 
-            this.pictureBox5.Location = new System.Drawing.Point(574, 6);
+            this.pictureBox5.Location = new System.Drawing.Point(559, 6);
             this.pictureBox5.Name = "pictureBox5";
             this.pictureBox5.Size = new System.Drawing.Size(23, 23);
             this.pictureBox5.TabIndex = 4;
@@ -422,7 +422,7 @@ namespace POS
             // 
             this.dateTimePicker7.Location = new System.Drawing.Point(697, 6);
             this.dateTimePicker7.Name = "dateTimePicker7";
-            this.dateTimePicker7.Size = new System.Drawing.Size(165, 23);
+            this.dateTimePicker7.Size = new System.Drawing.Size(150, 23);
             this.dateTimePicker7.TabIndex = 6;
             this.dateTimePicker7.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             // 
@@ -438,7 +438,7 @@ namespace POS
             // 
             this.txtSMob.Location = new System.Drawing.Point(113, 34);
             this.txtSMob.Name = "txtSMob";
-            this.txtSMob.Size = new System.Drawing.Size(165, 23);
+            this.txtSMob.Size = new System.Drawing.Size(150, 23);
             this.txtSMob.TabIndex = 8;
             this.txtSMob.TextChanged += new System.EventHandler(this.txtSMob_TextChanged);
             // 
@@ -454,7 +454,7 @@ namespace POS
             // 
             this.txtSCard.Location = new System.Drawing.Point(405, 34);
             this.txtSCard.Name = "txtSCard";
-            this.txtSCard.Size = new System.Drawing.Size(165, 23);
+            this.txtSCard.Size = new System.Drawing.Size(150, 23);
             this.txtSCard.TabIndex = 10;
             this.txtSCard.TextChanged += new System.EventHandler(this.txtSCard_TextChanged);
             // 
@@ -470,7 +470,7 @@ namespace POS
             // 
             this.txtTIN.Location = new System.Drawing.Point(697, 34);
             this.txtTIN.Name = "txtTIN";
-            this.txtTIN.Size = new System.Drawing.Size(165, 23);
+            this.txtTIN.Size = new System.Drawing.Size(150, 23);
             this.txtTIN.TabIndex = 12;
             this.txtTIN.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtTIN_KeyPress);
             // 
@@ -486,7 +486,7 @@ namespace POS
             // 
             this.cmbTitle.Location = new System.Drawing.Point(113, 62);
             this.cmbTitle.Name = "cmbTitle";
-            this.cmbTitle.Size = new System.Drawing.Size(165, 23);
+            this.cmbTitle.Size = new System.Drawing.Size(150, 23);
             this.cmbTitle.TabIndex = 14;
             this.cmbTitle.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbTitle_KeyPress);
             this.cmbTitle.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmbTitle_KeyDown);
@@ -503,7 +503,7 @@ namespace POS
             // 
             this.txtCName.Location = new System.Drawing.Point(405, 62);
             this.txtCName.Name = "txtCName";
-            this.txtCName.Size = new System.Drawing.Size(165, 23);
+            this.txtCName.Size = new System.Drawing.Size(150, 23);
             this.txtCName.TabIndex = 16;
             this.txtCName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtCName_KeyPress);
             // 
@@ -519,7 +519,7 @@ namespace POS
             // 
             this.txtSCode.Location = new System.Drawing.Point(697, 62);
             this.txtSCode.Name = "txtSCode";
-            this.txtSCode.Size = new System.Drawing.Size(165, 23);
+            this.txtSCode.Size = new System.Drawing.Size(150, 23);
             this.txtSCode.TabIndex = 18;
             // 
             // label9
@@ -534,7 +534,7 @@ namespace POS
             // 
             this.txtAddress.Location = new System.Drawing.Point(113, 90);
             this.txtAddress.Name = "txtAddress";
-            this.txtAddress.Size = new System.Drawing.Size(165, 23);
+            this.txtAddress.Size = new System.Drawing.Size(150, 23);
             this.txtAddress.TabIndex = 20;
             // 
             // label12
@@ -549,12 +549,12 @@ namespace POS
             // 
             this.cmbLocality.Location = new System.Drawing.Point(405, 90);
             this.cmbLocality.Name = "cmbLocality";
-            this.cmbLocality.Size = new System.Drawing.Size(165, 23);
+            this.cmbLocality.Size = new System.Drawing.Size(150, 23);
             this.cmbLocality.TabIndex = 22;
             // 
             // pictureBox2
             // 
-            this.pictureBox2.Location = new System.Drawing.Point(574, 90);
+            this.pictureBox2.Location = new System.Drawing.Point(559, 90);
             this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.Size = new System.Drawing.Size(23, 23);
             this.pictureBox2.TabIndex = 23;
@@ -574,7 +574,7 @@ namespace POS
             // 
             this.cmbCity.Location = new System.Drawing.Point(697, 90);
             this.cmbCity.Name = "cmbCity";
-            this.cmbCity.Size = new System.Drawing.Size(165, 23);
+            this.cmbCity.Size = new System.Drawing.Size(150, 23);
             this.cmbCity.TabIndex = 25;
             this.cmbCity.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbCity_KeyPress);
             // 
@@ -590,13 +590,13 @@ namespace POS
             // 
             this.cmbState.Location = new System.Drawing.Point(113, 118);
             this.cmbState.Name = "cmbState";
-            this.cmbState.Size = new System.Drawing.Size(165, 23);
+            this.cmbState.Size = new System.Drawing.Size(150, 23);
             this.cmbState.TabIndex = 27;
             this.cmbState.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbState_KeyPress);
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Location = new System.Drawing.Point(282, 118);
+            this.pictureBox1.Location = new System.Drawing.Point(267, 118);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(23, 23);
             this.pictureBox1.TabIndex = 28;
@@ -616,7 +616,7 @@ namespace POS
             // 
             this.cmbCountry.Location = new System.Drawing.Point(405, 118);
             this.cmbCountry.Name = "cmbCountry";
-            this.cmbCountry.Size = new System.Drawing.Size(165, 23);
+            this.cmbCountry.Size = new System.Drawing.Size(150, 23);
             this.cmbCountry.TabIndex = 30;
             this.cmbCountry.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbCountry_KeyPress);
             // 
@@ -632,7 +632,7 @@ namespace POS
             // 
             this.txtPhoneNo.Location = new System.Drawing.Point(697, 118);
             this.txtPhoneNo.Name = "txtPhoneNo";
-            this.txtPhoneNo.Size = new System.Drawing.Size(165, 23);
+            this.txtPhoneNo.Size = new System.Drawing.Size(150, 23);
             this.txtPhoneNo.TabIndex = 32;
             this.txtPhoneNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPhoneNo_KeyPress);
             // 
@@ -648,7 +648,7 @@ namespace POS
             // 
             this.txtMobileNo.Location = new System.Drawing.Point(113, 146);
             this.txtMobileNo.Name = "txtMobileNo";
-            this.txtMobileNo.Size = new System.Drawing.Size(165, 23);
+            this.txtMobileNo.Size = new System.Drawing.Size(150, 23);
             this.txtMobileNo.TabIndex = 34;
             this.txtMobileNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMobileNo_KeyPress);
             // 
@@ -664,7 +664,7 @@ namespace POS
             // 
             this.txtEmailId.Location = new System.Drawing.Point(405, 146);
             this.txtEmailId.Name = "txtEmailId";
-            this.txtEmailId.Size = new System.Drawing.Size(165, 23);
+            this.txtEmailId.Size = new System.Drawing.Size(150, 23);
             this.txtEmailId.TabIndex = 36;
             this.txtEmailId.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtEmailId_KeyPress);
             // 
@@ -680,7 +680,7 @@ namespace POS
             // 
             this.txtIdentifier.Location = new System.Drawing.Point(697, 146);
             this.txtIdentifier.Name = "txtIdentifier";
-            this.txtIdentifier.Size = new System.Drawing.Size(165, 23);
+            this.txtIdentifier.Size = new System.Drawing.Size(150, 23);
             this.txtIdentifier.TabIndex = 38;
             // 
             // label20
@@ -735,7 +735,7 @@ namespace POS
             "Single"});
             this.cmbMS.Location = new System.Drawing.Point(405, 174);
             this.cmbMS.Name = "cmbMS";
-            this.cmbMS.Size = new System.Drawing.Size(165, 23);
+            this.cmbMS.Size = new System.Drawing.Size(150, 23);
             this.cmbMS.TabIndex = 42;
             this.cmbMS.Text = "--Select Status--";
             this.cmbMS.TextChanged += new System.EventHandler(this.cmbMS_TextChanged);
@@ -752,7 +752,7 @@ namespace POS
             // 
             this.txtSpouseName.Location = new System.Drawing.Point(697, 174);
             this.txtSpouseName.Name = "txtSpouseName";
-            this.txtSpouseName.Size = new System.Drawing.Size(165, 23);
+            this.txtSpouseName.Size = new System.Drawing.Size(150, 23);
             this.txtSpouseName.TabIndex = 44;
             this.txtSpouseName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtSpouseName_KeyPress);
             // 
@@ -768,7 +768,7 @@ namespace POS
             // 
             this.dateTimePicker3.Location = new System.Drawing.Point(113, 202);
             this.dateTimePicker3.Name = "dateTimePicker3";
-            this.dateTimePicker3.Size = new System.Drawing.Size(165, 23);
+            this.dateTimePicker3.Size = new System.Drawing.Size(150, 23);
             this.dateTimePicker3.TabIndex = 46;
             this.dateTimePicker3.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             // 
@@ -784,7 +784,7 @@ namespace POS
             // 
             this.dateTimePicker1.Location = new System.Drawing.Point(405, 202);
             this.dateTimePicker1.Name = "dateTimePicker1";
-            this.dateTimePicker1.Size = new System.Drawing.Size(165, 23);
+            this.dateTimePicker1.Size = new System.Drawing.Size(150, 23);
             this.dateTimePicker1.TabIndex = 48;
             this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             // 
@@ -800,7 +800,7 @@ namespace POS
             // 
             this.dateTimePicker2.Location = new System.Drawing.Point(697, 202);
             this.dateTimePicker2.Name = "dateTimePicker2";
-            this.dateTimePicker2.Size = new System.Drawing.Size(165, 23);
+            this.dateTimePicker2.Size = new System.Drawing.Size(150, 23);
             this.dateTimePicker2.TabIndex = 50;
             this.dateTimePicker2.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             // 
@@ -816,7 +816,7 @@ namespace POS
             // 
             this.cmbMemType.Location = new System.Drawing.Point(113, 230);
             this.cmbMemType.Name = "cmbMemType";
-            this.cmbMemType.Size = new System.Drawing.Size(165, 23);
+            this.cmbMemType.Size = new System.Drawing.Size(150, 23);
             this.cmbMemType.TabIndex = 52;
             // 
             // label53
@@ -831,7 +831,7 @@ namespace POS
             // 
             this.txtPoint.Location = new System.Drawing.Point(405, 230);
             this.txtPoint.Name = "txtPoint";
-            this.txtPoint.Size = new System.Drawing.Size(165, 23);
+            this.txtPoint.Size = new System.Drawing.Size(150, 23);
             this.txtPoint.TabIndex = 54;
             this.txtPoint.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPoint_KeyPress);
             // 
@@ -847,7 +847,7 @@ namespace POS
             // 
             this.txtValue.Location = new System.Drawing.Point(697, 230);
             this.txtValue.Name = "txtValue";
-            this.txtValue.Size = new System.Drawing.Size(165, 23);
+            this.txtValue.Size = new System.Drawing.Size(150, 23);
             this.txtValue.TabIndex = 56;
             this.txtValue.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtValue_KeyPress);
             // 
@@ -863,7 +863,7 @@ namespace POS
             // 
             this.cmbRCard.Location = new System.Drawing.Point(113, 258);
             this.cmbRCard.Name = "cmbRCard";
-            this.cmbRCard.Size = new System.Drawing.Size(165, 23);
+            this.cmbRCard.Size = new System.Drawing.Size(150, 23);
             this.cmbRCard.TabIndex = 58;
             // 
             // label60
@@ -878,7 +878,7 @@ namespace POS
             // 
             this.cmbGRT.Location = new System.Drawing.Point(405, 258);
             this.cmbGRT.Name = "cmbGRT";
-            this.cmbGRT.Size = new System.Drawing.Size(165, 23);
+            this.cmbGRT.Size = new System.Drawing.Size(150, 23);
             this.cmbGRT.TabIndex = 60;
             this.cmbGRT.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbGRT_KeyPress);
             this.cmbGRT.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmbGRT_KeyDown);
@@ -895,7 +895,7 @@ namespace POS
             // 
             this.cmbCT.Location = new System.Drawing.Point(697, 258);
             this.cmbCT.Name = "cmbCT";
-            this.cmbCT.Size = new System.Drawing.Size(165, 23);
+            this.cmbCT.Size = new System.Drawing.Size(150, 23);
             this.cmbCT.TabIndex = 62;
             this.cmbCT.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbCT_KeyPress);
             this.cmbCT.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmbCT_KeyDown);
