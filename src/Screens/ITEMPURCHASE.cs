@@ -1,19 +1,40 @@
+using System;
 using System.Windows.Forms;
+using POS.Report;
 
 namespace POS
 {
     /// <summary>
-    /// Placeholder: this screen's own code is not in this source. It has only what its callers
-    /// use.
+    /// Asks for the item purchases: location, date range and an optional item range (F1 lists the
+    /// items), then shows ITEMPURCHASEFORM with them. Session and firm come from the owner's caption.
     /// </summary>
     public partial class ITEMPURCHASE : Form
     {
-        public System.Windows.Forms.ComboBox cmbFICode;
-        public System.Windows.Forms.ComboBox cmbTICode;
+        private ComboBox cmbLoc;
+        private DateTimePicker dtpFrom;
+        private DateTimePicker dtpTo;
+        public ComboBox cmbFICode;
+        public ComboBox cmbTICode;
+        private Button btnShow;
+        private string session;
+        private string firm;
 
         public ITEMPURCHASE()
         {
             InitializeComponent();
+        }
+
+        private void ITEMPURCHASE_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                ReportScreen.Caption(base.Owner, out this.session, out this.firm);
+                ReportScreen.Fill(this.cmbLoc, ReportScreen.LocationList, this.firm, true);
+            }
+            catch (Exception exception)
+            {
+                exception.ToString();
+            }
         }
 
         public void PassValue(string id, string nm)
@@ -26,19 +47,40 @@ namespace POS
             cmbTICode.Text = id;
         }
 
+        private void cmbItem_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F1)
+            {
+                ListofUser user = new ListofUser(this);
+                user.TXTSSNData(sender == this.cmbFICode ? "Help Purchase From Item Code" : "Help Purchase To Item Code", this.cmbLoc, this.firm, this.session);
+                user.Owner = this;
+                user.Show();
+            }
+        }
+
+        private void btnShow_Click(object sender, EventArgs e)
+        {
+            ITEMPURCHASEFORM form = new ITEMPURCHASEFORM();
+            form.SummaryData(this.cmbLoc.Text.Trim(), this.dtpFrom.Text, this.dtpTo.Text, this.cmbFICode.Text.Trim(), this.cmbTICode.Text.Trim(), this.session, this.firm);
+            form.Show();
+        }
+
         private void InitializeComponent()
         {
-            this.cmbFICode = new System.Windows.Forms.ComboBox();
-            this.cmbTICode = new System.Windows.Forms.ComboBox();
+            this.cmbLoc = new ComboBox { Name = "cmbLoc" };
+            this.dtpFrom = ReportScreen.Date("dtpFrom");
+            this.dtpTo = ReportScreen.Date("dtpTo");
+            this.cmbFICode = new ComboBox { Name = "cmbFICode" };
+            this.cmbTICode = new ComboBox { Name = "cmbTICode" };
+            this.btnShow = new Button { Name = "btnShow" };
             this.SuspendLayout();
-            this.cmbFICode.Location = new System.Drawing.Point(12, 12);
-            this.cmbFICode.Name = "cmbFICode";
-            this.Controls.Add(this.cmbFICode);
-            this.cmbTICode.Location = new System.Drawing.Point(12, 42);
-            this.cmbTICode.Name = "cmbTICode";
-            this.Controls.Add(this.cmbTICode);
+            ReportScreen.Layout(this, this.btnShow, "Location", this.cmbLoc, "From Date", this.dtpFrom, "To Date", this.dtpTo, "From Item", this.cmbFICode, "To Item", this.cmbTICode);
+            this.cmbFICode.KeyDown += new KeyEventHandler(this.cmbItem_KeyDown);
+            this.cmbTICode.KeyDown += new KeyEventHandler(this.cmbItem_KeyDown);
+            this.btnShow.Click += new EventHandler(this.btnShow_Click);
+            this.Load += new EventHandler(this.ITEMPURCHASE_Load);
             this.Name = "ITEMPURCHASE";
-            this.Text = "ITEMPURCHASE";
+            this.Text = "ITEM PURCHASE REPORT";
             this.ResumeLayout(false);
         }
     }

@@ -1,22 +1,60 @@
+using System;
 using System.Windows.Forms;
+using POS.Report;
 
 namespace POS
 {
     /// <summary>
-    /// Placeholder: this screen's own code is not in this source. It has only what its callers
-    /// use.
+    /// Asks for the item sale of a day: POS and dates, then shows BottomSaleForm with them (it reports
+    /// the from date). Session and firm come from the owner's caption.
     /// </summary>
     public partial class TopBottomItemSaleReport : Form
     {
+        private ComboBox cmbPOS;
+        private DateTimePicker dtpFrom;
+        private DateTimePicker dtpTo;
+        private Button btnShow;
+        private string session;
+        private string firm;
+
         public TopBottomItemSaleReport()
         {
             InitializeComponent();
         }
 
+        private void TopBottomItemSaleReport_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                ReportScreen.Caption(base.Owner, out this.session, out this.firm);
+                ReportScreen.Fill(this.cmbPOS, ReportScreen.POSList, this.firm, true);
+            }
+            catch (Exception exception)
+            {
+                exception.ToString();
+            }
+        }
+
+        private void btnShow_Click(object sender, EventArgs e)
+        {
+            BottomSaleForm form = new BottomSaleForm();
+            form.BOTTOMData(this.cmbPOS.Text.Trim(), this.dtpFrom.Text, this.dtpTo.Text, this.session, this.firm);
+            form.Show();
+        }
+
         private void InitializeComponent()
         {
+            this.cmbPOS = new ComboBox { Name = "cmbPOS" };
+            this.dtpFrom = ReportScreen.Date("dtpFrom");
+            this.dtpTo = ReportScreen.Date("dtpTo");
+            this.btnShow = new Button { Name = "btnShow" };
+            this.SuspendLayout();
+            ReportScreen.Layout(this, this.btnShow, "POS", this.cmbPOS, "From Date", this.dtpFrom, "To Date", this.dtpTo);
+            this.btnShow.Click += new EventHandler(this.btnShow_Click);
+            this.Load += new EventHandler(this.TopBottomItemSaleReport_Load);
             this.Name = "TopBottomItemSaleReport";
-            this.Text = "TopBottomItemSaleReport";
+            this.Text = "TOP/BOTTOM ITEM SALE REPORT";
+            this.ResumeLayout(false);
         }
     }
 }
