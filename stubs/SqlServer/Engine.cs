@@ -60,7 +60,9 @@ class Database
     Dictionary<string, TableInfo> tables = new(StringComparer.OrdinalIgnoreCase);
     public Database(string name, string path) { Name = name; Path = path; }
 
-    public TableInfo Table(SqliteConnection c, string name)
+    public TableInfo Lookup(string name) { lock (this) return tables.GetValueOrDefault(name); }
+
+    public void Refresh(SqliteConnection c)
     {
         long v;
         using (var cmd = c.CreateCommand()) { cmd.CommandText = "PRAGMA schema_version"; v = (long)cmd.ExecuteScalar(); }
@@ -80,7 +82,6 @@ class Database
                 }
                 tables = t; version = v;
             }
-            return tables.GetValueOrDefault(name);
         }
     }
 
@@ -142,13 +143,21 @@ class Session : ICatalog
         conn?.Dispose();
         Db = db;
         conn = db.Open(() => this);
+        schemaChecked = false;
     }
 
     public void Close() { conn?.Dispose(); conn = null; }
 
     static Dictionary<string, Var> NewVars() => new(StringComparer.OrdinalIgnoreCase);
 
-    public TableInfo Table(string name) => Db.Table(conn, name);
+    bool schemaChecked;
+
+    /// <summary>A table of the current database; the catalogue is checked against the file once a request and after DDL.</summary>
+    public TableInfo Table(string name)
+    {
+        if (!schemaChecked) { Db.Refresh(conn); schemaChecked = true; }
+        return Db.Lookup(name);
+    }
 
     Var GetVar(string name)
     {
@@ -182,28 +191,28 @@ class Session : ICatalog
         if (!Db.Name.Equals(loginDb, StringComparison.OrdinalIgnoreCase)) Use(server.Find(loginDb) ?? Db);
     }
 
-    void Raw(string sql) { using var c = conn.CreateCommand(); c.CommandText = sql; c.ExecuteNonQuery(); }
+    void Raw(string sql) { using var c = conn.CreateCommand(); c.CommandText = sql; c.ExecuteNonQuery(); schemaChecked = false; }
 
     // ---------------- entry points ----------------
 
     /// <summary>A SQL batch (or, from a script, one GO-separated batch).</summary>
     public void Batch(string sql, Results res)
     {
-        vars = NewVars();
+        vars = NewVars(); schemaChecked = false;
         try
         {
             var script = Server.Parse(sql);
             foreach (var b in script.Batches) RunList(b.Statements, res);
         }
-        catch (SqlError e) { Fail(e, res); }
         catch (ReturnSignal) { }
         catch (GotoSignal g) { Fail(new SqlError(133, $"A GOTO statement references the label '{g.Label}' but the label has not been declared."), res); }
+        catch (Exception e) { Fail(Map(e), res); }
     }
 
     /// <summary>sp_executesql: the statement with its declared, typed parameters.</summary>
     public void ExecuteSql(string sql, string paramDecl, List<RpcParam> args, Results res)
     {
-        vars = NewVars();
+        vars = NewVars(); schemaChecked = false;
         try
         {
             var decls = ParseDecl(paramDecl ?? "");
@@ -232,9 +241,9 @@ class Session : ICatalog
                 res.Add(new Results.ReturnValue(a.Name, ord, v?.Type ?? a.Type, v?.Value ?? DBNull.Value));
             }
         }
-        catch (SqlError e) { Fail(e, res); }
         catch (ReturnSignal) { }
         catch (GotoSignal g) { Fail(new SqlError(133, $"A GOTO statement references the label '{g.Label}' but the label has not been declared."), res); }
+        catch (Exception e) { Fail(Map(e), res); }
         res.Add(new Results.ReturnStatus(0));
     }
 
@@ -251,9 +260,9 @@ class Session : ICatalog
     /// <summary>A stored procedure called by RPC (CommandType.StoredProcedure).</summary>
     public void CallProcedure(string name, List<RpcParam> args, Results res)
     {
-        int ret = 0;
+        int ret = 0; schemaChecked = false;
         try { ret = Call(name, args, res, true); }
-        catch (SqlError e) { Fail(e, res); }
+        catch (Exception e) { Fail(Map(e), res); }
         res.Add(new Results.ReturnStatus(ret));
     }
 
@@ -284,13 +293,13 @@ class Session : ICatalog
     void Run(TSqlStatement st, Results res)
     {
         try { RunOne(st, res); }
-        catch (SqliteException e) { throw Map(e); }
-        catch (SqliteFunctionError e) { throw Map(e); }
+        catch (Exception e) when (e is not (SqlError or GotoSignal or ReturnSignal or BreakSignal)) { throw Map(e); }
     }
 
-    /// <summary>SQLite's errors in SQL Server's words.</summary>
-    SqlError Map(Exception e)
+    /// <summary>SQLite's errors (and any other failure) in SQL Server's words.</summary>
+    public SqlError Map(Exception e)
     {
+        if (e is SqlError se) return se;
         string m = e.Message;
         var tag = Regex.Match(m, Regex.Escape(SqlError.Tag) + @"(\d+)#(.*?)(?:'\.?)?$", RegexOptions.Singleline);
         if (tag.Success) return new SqlError(int.Parse(tag.Groups[1].Value), tag.Groups[2].Value);
@@ -303,6 +312,7 @@ class Session : ICatalog
             return new SqlError(515, $"Cannot insert the value NULL into column '{x.Groups[2].Value}', table '{Db.Name}.dbo.{x.Groups[1].Value}'; column does not allow nulls. INSERT fails.");
         if (m.Contains("database is locked") || m.Contains("database table is locked"))
             return new SqlError(1205, "Transaction was deadlocked on lock resources with another process and has been chosen as the deadlock victim. Rerun the transaction.", 13);
+        if (e is not SqliteException) Console.Error.WriteLine(e);
         return new SqlError(40000, Regex.Replace(m, @"^SQLite Error \d+: '(.*)'\.?$", "$1", RegexOptions.Singleline));
     }
 
@@ -472,8 +482,11 @@ class Session : ICatalog
         res.Add(new Results.Done(cmd, n, !noCount));
     }
 
+    public static bool Trace = Environment.GetEnvironmentVariable("SQLSERVER_TRACE") == "1";
+
     SqliteCommand Command(Translated tr)
     {
+        if (Trace) Console.Error.WriteLine("  sqlite: " + tr.Sql);
         var c = conn.CreateCommand();
         c.CommandText = tr.Sql;
         foreach (var v in tr.Vars)
@@ -799,7 +812,9 @@ class Session : ICatalog
         foreach (var dev in s.Devices)
         {
             string path = Convert.ToString(Eval(dev.PhysicalDevice ?? throw new SqlError(40000, "The SQL Server stand-in backs up to DISK only."), SType.NVarChar));
-            string full = Path.IsPathRooted(path) ? path : Path.Combine(server.DataDir, path);
+            // a Windows-style path: its backslashes are separators here; a relative path is taken from the data folder
+            string local = path.Replace('\\', '/');
+            string full = Path.IsPathRooted(local) ? local : Path.Combine(server.DataDir, local);
             string dir = Path.GetDirectoryName(full);
             if (string.IsNullOrEmpty(dir) || !Directory.Exists(dir))
             {

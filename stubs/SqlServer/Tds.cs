@@ -231,9 +231,9 @@ class TdsConnection
         if ((status & 0x18) != 0) session.Reset(); // RESETCONNECTION / RESETCONNECTIONSKIPTRAN
         var isRpc = new bool[1];
         try { handler(msg, res, isRpc); }
-        catch (SqlError e)
+        catch (Exception e)
         {
-            res.Add(new Results.Message(e, false));
+            res.Add(new Results.Message(session.Map(e), false));
             res.Add(new Results.Done(0, 0, false, true));
         }
         Send(Encode(res, isRpc[0], (status & 0x18) != 0));

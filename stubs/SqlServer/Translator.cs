@@ -828,7 +828,7 @@ class Translator
         if (v is DefaultLiteral) return "DEFAULT";
         var (s, t) = Expr(v, scope);
         if (t.Kind == TT.Unknown) return s == "NULL" ? s : $"ss_conv({s}, '{target.Decl}', '', 0)";
-        return Conv1(s, t, target.IsText ? target with { Len = 0 } : target);
+        return Conv1(s, t, target.IsText ? target with { Len = -1 } : target);
     }
 
     public Translated Update(UpdateSpecification up)
