@@ -208,6 +208,9 @@ class Translator
             scope.SelectAliases = cols;
             sb.Append(" ORDER BY ").Append(string.Join(", ", qs.OrderByClause.OrderByElements.Select(o => OrderItem(o, scope))));
         }
+        else if (qs.UniqueRowFilter == UniqueRowFilter.Distinct && assign?.Assign == null)
+            // SQL Server answers a DISTINCT through a sort, so its rows come back in order
+            sb.Append(" ORDER BY ").Append(string.Join(", ", cols.Select((c, i) => (i + 1).ToString(CultureInfo.InvariantCulture))));
         if (qs.TopRowFilter != null)
         {
             if (qs.TopRowFilter.Percent) throw NotSupported(qs.TopRowFilter);
@@ -654,8 +657,8 @@ class Translator
             case "DATEADD":
             case "DATEDIFF":
                 {
-                    if (ps.Count < 2 || ps[0] is not ColumnReferenceExpression part) throw NotSupported(f);
-                    string p = part.MultiPartIdentifier.Identifiers[0].Value;
+                    if (ps.Count < 2) throw NotSupported(f);
+                    string p = Text(ps[0]).Trim().Trim('[', ']', '\'').ToLowerInvariant();
                     var rest = ps.Skip(1).Select(x => Expr(x, scope)).ToList();
                     if (name == "DATEPART") return ($"ss_datepart('{p}', {Conv1(rest[0].Sql, rest[0].Type, SType.DateTime)})", SType.Int);
                     if (name == "DATEADD") return ($"ss_dateadd('{p}', {rest[0].Sql}, {Conv1(rest[1].Sql, rest[1].Type, SType.DateTime)})", rest[1].Type.IsDate ? rest[1].Type : SType.DateTime);
