@@ -431,7 +431,9 @@ class Session : ICatalog
                     return;
                 }
             case BeginTransactionStatement:
-                if (tranCount == 0) Raw("BEGIN");
+                // the write lock is taken at once: a transaction that read first could not write
+                // after another connection's commit (SQLite has no row locks to wait on)
+                if (tranCount == 0) Raw("BEGIN IMMEDIATE");
                 tranCount++;
                 return;
             case CommitTransactionStatement:
