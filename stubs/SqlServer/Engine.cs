@@ -44,7 +44,7 @@ class Server
         {
             var e = errors[0];
             string msg = e.Message.StartsWith("Incorrect syntax") ? e.Message : "Incorrect syntax: " + e.Message;
-            throw new SqlError(e.Number == 46010 ? 102 : 102, msg, 15);
+            throw new SqlError(102, msg, 15);
         }
         s = (TSqlScript)frag;
         if (parsed.Count > 20000) parsed.Clear();

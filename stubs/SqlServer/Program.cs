@@ -10,11 +10,11 @@ using System.Text;
 using System.Text.RegularExpressions;
 using SqlServerStandIn;
 
-string Arg(string name, string env, string dflt)
+string Arg(string name, string env = null, string dflt = null)
 {
     int i = Array.IndexOf(args, name);
     if (i >= 0 && i + 1 < args.Length) return args[i + 1];
-    return Environment.GetEnvironmentVariable(env) is { Length: > 0 } v ? v : dflt;
+    return env != null && Environment.GetEnvironmentVariable(env) is { Length: > 0 } v ? v : dflt;
 }
 
 if (args.Contains("--help") || args.Contains("-h"))
@@ -25,10 +25,10 @@ if (args.Contains("--help") || args.Contains("-h"))
 }
 
 var server = new Server(Arg("--data", "SQLSERVER_DATA", "sqlserver-data"));
-string script = Arg("--script", "-", null);
+string script = Arg("--script");
 if (script != null)
 {
-    string dbName = Arg("--database", "-", "master");
+    string dbName = Arg("--database", dflt: "master");
     var db = server.Find(dbName, create: true);
     var session = new Session(server, db);
     string text = File.ReadAllText(script);

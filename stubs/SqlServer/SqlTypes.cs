@@ -521,7 +521,7 @@ static class SqliteSetup
         c.CreateFunction("ss_error_message", () => (object)session()?.ErrorMessage ?? DBNull.Value);
         c.CreateFunction("ss_objname", (object v) =>
             v is null or DBNull ? DBNull.Value : (object)Regex.Replace(Text(v), @"^.*\.", "").Trim('[', ']'), isDeterministic: true);
-        c.CreateFunction("ss_raise", (long n, string m) => { throw new SqliteFunctionError((int)n, m); return 0L; });
+        c.CreateFunction<long, string, object>("ss_raise", (n, m) => throw new SqliteFunctionError((int)n, m));
     }
 
     static string Text(object v) => v switch { string s => s, long l => l.ToString(CultureInfo.InvariantCulture), double d => Conv.FloatText(d), byte[] b => Encoding.Unicode.GetString(b), _ => Convert.ToString(v, CultureInfo.InvariantCulture) };

@@ -17,7 +17,12 @@ class TdsListener
     public void Run(CancellationToken stop)
     {
         var l = new TcpListener(IPAddress.Loopback, port);
-        l.Start();
+        try { l.Start(); }
+        catch (SocketException e)
+        {
+            Console.Error.WriteLine($"SQL Server stand-in: cannot listen on 127.0.0.1:{port}: {e.Message}");
+            Environment.Exit(1);
+        }
         Console.WriteLine($"SQL Server stand-in listening on 127.0.0.1:{port}, data in {server.DataDir}");
         stop.Register(() => l.Stop());
         while (!stop.IsCancellationRequested)
