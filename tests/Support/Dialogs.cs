@@ -18,7 +18,7 @@ namespace POS.Tests
         public static DialogResult Answer = DialogResult.OK;
 
         [ThreadStatic]
-        static Timer timer;
+        static System.Windows.Forms.Timer timer;
 
         /// <summary>Starts answering message boxes on this thread and forgets the texts seen so far.</summary>
         public static void Start(DialogResult answer = DialogResult.OK)
@@ -29,7 +29,7 @@ namespace POS.Tests
             {
                 return;
             }
-            timer = new Timer { Interval = 20 };
+            timer = new System.Windows.Forms.Timer { Interval = 20 };
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
