@@ -1078,8 +1078,6 @@ GO
 CREATE TABLE [dbo].[APOS_Transfer_Internal](
     [Date] datetime NULL,
     [Firm] nvarchar(200) NULL,
-    -- From_Lcoation: the spelling of the search queries in ListofUser.13.cs; the other statements use From_Location
-    [From_Lcoation] nvarchar(200) NULL,
     [From_Location] nvarchar(200) NULL,
     [Reference_No] nvarchar(200) NULL,
     [Session] nvarchar(50) NULL

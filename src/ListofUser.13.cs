@@ -668,9 +668,7 @@ namespace POS
                 {
                     if (rbtnCode.Checked)
                     {
-                        // The location column here is spelled From_Lcoation. The query must use
-                        // this spelling as it stands in the table.
-                        string query = "select distinct Reference_No, Date from APOS_Transfer_Internal where From_Lcoation=@Pos and Reference_No like '%' + @Search + '%' order by Reference_No";
+                        string query = "select distinct Reference_No, Date from APOS_Transfer_Internal where From_Location=@Pos and Reference_No like '%' + @Search + '%' order by Reference_No";
 
                         cmd = new SqlCommand(query, con);
                         cmd.Parameters.AddWithValue("@Pos", pos);
@@ -685,7 +683,7 @@ namespace POS
                     else if (rbtnDesc.Checked)
                     {
                         // The date is matched as text against the server's own conversion of Date.
-                        string query = "select distinct Date, Reference_No from APOS_Transfer_Internal where From_Lcoation=@Pos and Date like '%' + @Search + '%' order by Date";
+                        string query = "select distinct Date, Reference_No from APOS_Transfer_Internal where From_Location=@Pos and Date like '%' + @Search + '%' order by Date";
 
                         cmd = new SqlCommand(query, con);
                         cmd.Parameters.AddWithValue("@Pos", pos);
@@ -698,7 +696,7 @@ namespace POS
                     }
                     else
                     {
-                        string query = "select distinct Reference_No, Date from APOS_Transfer_Internal where From_Lcoation=@Pos and Reference_No like '%' + @Search + '%' order by Reference_No";
+                        string query = "select distinct Reference_No, Date from APOS_Transfer_Internal where From_Location=@Pos and Reference_No like '%' + @Search + '%' order by Reference_No";
 
                         cmd = new SqlCommand(query, con);
                         cmd.Parameters.AddWithValue("@Pos", pos);

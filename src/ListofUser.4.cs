@@ -315,9 +315,7 @@ namespace POS
                     }
                     if (Text == "Reference No Help for Transfer Internal")
                     {
-                        // This filter uses the column name exactly as written, From_Lcoation, so
-                        // it has to match the table's column spelling.
-                        string qrystockintref = "select distinct Reference_No, Date from APOS_Transfer_Internal where From_Lcoation=@pos order by Reference_No";
+                        string qrystockintref = "select distinct Reference_No, Date from APOS_Transfer_Internal where From_Location=@pos order by Reference_No";
                         cmd = new SqlCommand(qrystockintref, con);
                         cmd.Parameters.AddWithValue("@pos", (object)pos ?? DBNull.Value);
                         da = new SqlDataAdapter(cmd);
