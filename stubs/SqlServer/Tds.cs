@@ -241,8 +241,13 @@ class TdsConnection
             res.Add(new Results.Message(session.Map(e), false));
             res.Add(new Results.Done(0, 0, false, true));
         }
+        // every error sent is logged with its request, for whoever reads the server's log
+        foreach (var m in res.Items.OfType<Results.Message>().Where(m => !m.IsInfo))
+            Console.Error.WriteLine($"[{spid}] Msg {m.Error.Number}: {m.Error.Message} -- {requestText}");
         Send(Encode(res, isRpc[0], (status & 0x18) != 0));
     }
+
+    string requestText = "";
 
     static int SkipHeaders(byte[] m)
     {
@@ -256,6 +261,7 @@ class TdsConnection
     {
         int p = SkipHeaders(m);
         string sql = Encoding.Unicode.GetString(m, p, m.Length - p);
+        requestText = sql.Length > 300 ? sql.Substring(0, 300) + "..." : sql;
         if (trace) Console.Error.WriteLine($"[{spid}] batch: {sql}");
         session.Batch(sql, res);
     }
@@ -284,6 +290,7 @@ class TdsConnection
             (a.Type, a.Value) = r.TypedValue();
             args.Add(a);
         }
+        requestText = name + " " + string.Join(", ", args.Select(a => $"{a.Name}={Shorten(a.Value)}"));
         if (trace) Console.Error.WriteLine($"[{spid}] rpc {name}: " + string.Join(", ", args.Select(a => $"{a.Name} {a.Type.Decl}{(a.Output ? " OUT" : "")}{(a.IsDefault ? " DEFAULT" : "")}={a.Value}")));
         if (name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
         {
@@ -295,8 +302,11 @@ class TdsConnection
         else session.CallProcedure(name, args, res);
     }
 
+    static string Shorten(object v) => v is string s ? (s.Length > 300 ? s.Substring(0, 300) + "..." : s) : v is byte[] b ? $"<{b.Length} bytes>" : Convert.ToString(v);
+
     void TransMgr(byte[] m, Results res, bool[] isRpc)
     {
+        requestText = "transaction request";
         var r = new TdsReader(m, SkipHeaders(m));
         ushort kind = r.UShort();
         string sql = kind switch { 5 => "BEGIN TRANSACTION", 7 => "COMMIT TRANSACTION", 8 => "ROLLBACK TRANSACTION", _ => null };
