@@ -16,4 +16,5 @@ $sqlserver --port "$POS_SQL_PORT" > "$data/server.log" 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null; rm -rf "$data"' EXIT
 for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$POS_SQL_PORT) 2>/dev/null && break; sleep 0.2; done
+kill -0 $server 2>/dev/null || { cat "$data/server.log"; exit 1; }
 xvfb-run -a dotnet test tests/POS.Tests.csproj --no-build "$@"
