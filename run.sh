@@ -4,11 +4,11 @@
 # the program under Mono from the working folder run/, where the paths C:\GMTSREPORTS\... that the
 # program reads and writes resolve (Mono takes them as file names in the working folder). Without a
 # display it runs under Xvfb.
-# Settings: POS_DB (database name, POS), POS_SQL_PORT (1433), POS_DATA (the data folder, data/).
+# Settings: POS_DB (database name, POS), POS_DATA (the data folder, data/).
 set -eu
 cd "$(dirname "$0")"
 export LANG=en_GB.UTF-8
-POS_DB=${POS_DB:-POS} POS_SQL_PORT=${POS_SQL_PORT:-1433} POS_DATA=${POS_DATA:-$PWD/data}
+POS_DB=${POS_DB:-POS} POS_DATA=${POS_DATA:-$PWD/data}
 dotnet build stubs/SqlServer -c Release -o out/sqlserver -v q -nologo
 dotnet build POS.csproj -v q -nologo
 sqlserver="dotnet out/sqlserver/SqlServer.dll --data $POS_DATA"
@@ -17,10 +17,10 @@ if [ ! -e "$POS_DATA/$POS_DB.db" ]; then
   $sqlserver --database "$POS_DB" --script db/schema.sql
   $sqlserver --database "$POS_DB" --script db/data.sql
 fi
-if ! (exec 3<>/dev/tcp/127.0.0.1/$POS_SQL_PORT) 2>/dev/null; then
-  $sqlserver --port "$POS_SQL_PORT" > "$POS_DATA/server.log" 2>&1 &
+if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
+  $sqlserver --port 1433 > "$POS_DATA/server.log" 2>&1 &
   trap "kill $! 2>/dev/null" EXIT
-  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$POS_SQL_PORT) 2>/dev/null && break; sleep 0.2; done
+  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
 fi
 mkdir -p run
 for f in GMTSREPORTS/*; do cp -n "$f" "run/C:\\GMTSREPORTS\\$(basename "$f")"; done

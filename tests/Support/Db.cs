@@ -11,7 +11,8 @@ namespace POS.Tests
     /// </summary>
     public static class Db
     {
-        public static readonly string Server = "127.0.0.1," + (Environment.GetEnvironmentVariable("POS_SQL_PORT") ?? "1433");
+        /// <summary>The settings file keeps no port (its fields are comma-separated), so the server listens on 1433.</summary>
+        public static readonly string Server = "127.0.0.1";
         public static readonly string Name = Environment.GetEnvironmentVariable("POS_DB") ?? "POS";
 
         public static string ConnectionString
