@@ -324,7 +324,7 @@ namespace POS
             // showing CHOOSE_FIRM.
             if (e.KeyCode == Keys.F11)
             {
-                if (this.Text != "SAMPLE VENDOR LTD" && !string.IsNullOrEmpty(uid))
+                if (this.Text != "CONTOSO RETAIL SYSTEMS" && !string.IsNullOrEmpty(uid))
                 {
                     closeAllActiveForm();
                     KEYNONE();

@@ -10,12 +10,15 @@ namespace POS
     public partial class Login : Form, IMessageFilter
     {
         /// <summary>
-        /// Runs after sign-in. It reads one Active flag per module from APOS_ActiveFeature and then
-        /// sets which menu entries are visible. Ordinary users see only the modules whose flag
-        /// reads "True". Administrators get every entry made visible in the block at the end.
+        /// Once LOGINCHECK has signed the user in, it reads one Active flag per module from
+        /// APOS_ActiveFeature and then sets which menu entries are visible. Ordinary users see only
+        /// the modules whose flag reads "True". Administrators get every entry made visible in the
+        /// block at the end.
         /// </summary>
         private void btnNext_Click(object sender, EventArgs e)
         {
+            if (!LOGINCHECK())
+                return;
             // The timer is started before any query runs, so it keeps ticking while the flag
             // lookups below are in progress. If a query fails, it stays enabled, because nothing
             // in the catch blocks stops it.
@@ -2731,6 +2734,9 @@ namespace POS
               createLocationToolStripMenuItem.Visible = true;
               configureMembershipToolStripMenuItem.Visible = true;
               attributesToolStripMenuItem1.Visible = true;
+              backDateUtilityToolStripMenuItem.Visible = true;
+              employeePlusToolStripMenuItem.Visible = true;
+              saleReturnToolStripMenuItem.Visible = true;
                             
               goodsWastageToolStripMenuItem.Visible=true;              
               manageSaleToolStripMenuItem.Visible=true;              

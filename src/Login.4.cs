@@ -381,7 +381,7 @@ namespace POS
 
                 if (IsFormAlreadyOpen(typeof(ItemMaster)) == null)
                 {
-                    cmm.Owner = (Form)this;
+                    cmm.MdiParent = this;
                     cmm.Show();
                 }
                 else
@@ -415,10 +415,9 @@ namespace POS
                     // goes to the supervisor login.
                     if (i == "Y")
                     {
-                        // This reads AUTO_DefineUserPasswordF, while the other handlers read
-                        // AUTO_DefineUserPassword. Rows[0] assumes a row exists for the user id;
-                        // with no row it throws IndexOutOfRangeException.
-                        sql = "select UserName from AUTO_DefineUserPasswordF where UserId=@uid";
+                        // Rows[0] assumes a row exists for the user id; with no row it throws
+                        // IndexOutOfRangeException.
+                        sql = "select UserName from AUTO_DefineUserPassword where UserId=@uid";
                         da = new SqlDataAdapter(sql, con);
                         da.SelectCommand.Parameters.AddWithValue("@uid", "" + uid);
                         ds = new DataSet();
@@ -433,7 +432,7 @@ namespace POS
                         ItemMaster cmm = new ItemMaster();
                         if (IsFormAlreadyOpen(typeof(ItemMaster)) == null)
                         {
-                            cmm.Owner = (Form)this;
+                            cmm.MdiParent = this;
                             cmm.Show();
                         }
                         else
@@ -455,10 +454,7 @@ namespace POS
                         cmm2(uid, userlevel, text, mname);
                         closeAllActiveForm();
                         KEYNONE();
-                        // This check looks for AdminLogin, while the form being shown is
-                        // ADMINSUPERLOGIN. An open ADMINSUPERLOGIN does not stop a second one from
-                        // appearing.
-                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
+                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             ccc.Owner = (Form)this;
                             ccc.Show();

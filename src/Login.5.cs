@@ -48,7 +48,7 @@ public partial class Login : Form, IMessageFilter
                 else
                 {
                     wastage2.BringToFront();
-                    wastage2.Show();
+                    wastage2.Focus();
                 }
                 return;
             }

@@ -795,7 +795,7 @@ namespace POS
             else
             {
                 newMDIChild.BringToFront();
-                newMDIChild.Show();
+                newMDIChild.Focus();
             }
         }
         private void setTimerToolStripMenuItem_Click(object sender, EventArgs e)

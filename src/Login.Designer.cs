@@ -104,7 +104,7 @@ void setTaxableReportToolStripMenuItem_Click(object sender, EventArgs e)
 void importPurchaseToolStripMenuItem_Click(object sender, EventArgs e)
 {
 	ImportPurchaseEntry frm = new ImportPurchaseEntry();
-	if ((IsFormAlreadyOpen(typeof(System.Net.IPEndPoint)) == null)) {
+	if ((IsFormAlreadyOpen(typeof(ImportPurchaseEntry)) == null)) {
 		frm.Owner = this;
 		frm.Show();
 	} else {
