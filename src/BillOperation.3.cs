@@ -74,21 +74,16 @@ namespace POS
         }
 
         /// <summary>
-        /// Reads firm, session and running date from the MDI parent's caption and the user level
-        /// from Login, the machine's 'Same MRP' setting, and fills the POS lists of the four tabs
-        /// the way the sibling forms do. cmbPOS is bound last: that raises
-        /// cmbPOS_SelectedIndexChanged, which needs firm, session and the level and sets the
-        /// location.
+        /// Reads firm, session and running date from the MDI parent's caption, the machine's
+        /// 'Same MRP' setting, and fills the POS lists of the four tabs the way the sibling forms
+        /// do. cmbPOS is bound last: that raises cmbPOS_SelectedIndexChanged, which needs firm and
+        /// session and sets the location. Login hands this form no user level (its own is
+        /// private), so userlevel stays unset and the bill lists keep to the running date.
         /// </summary>
         private void Bill_Operation_Load(object sender, EventArgs e)
         {
             try
             {
-                Login parentForm = this.MdiParent as Login;
-                if (parentForm != null)
-                {
-                    userlevel = parentForm.userlevel;
-                }
                 string text = this.MdiParent.Text;
                 string input = text.Substring(text.IndexOf("--") + 1);
                 Regex regex = new Regex(@"(\d+)[-](\d+)");
