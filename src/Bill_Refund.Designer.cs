@@ -12,6 +12,7 @@ namespace POS
             }
             base.Dispose(disposing);
         }
+
         #region Windows Form Designer generated code
 
         private void InitializeComponent()

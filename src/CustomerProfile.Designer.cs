@@ -1340,12 +1340,12 @@ namespace POS
             // 
             this.cmbVType.Location = new System.Drawing.Point(113, 10);
             this.cmbVType.Name = "cmbVType";
-            this.cmbVType.Size = new System.Drawing.Size(180, 23);
+            this.cmbVType.Size = new System.Drawing.Size(170, 23);
             this.cmbVType.TabIndex = 1;
             // 
             // pictureBox7
             // 
-            this.pictureBox7.Location = new System.Drawing.Point(297, 10);
+            this.pictureBox7.Location = new System.Drawing.Point(287, 10);
             this.pictureBox7.Name = "pictureBox7";
             this.pictureBox7.Size = new System.Drawing.Size(23, 23);
             this.pictureBox7.TabIndex = 2;
@@ -1365,7 +1365,7 @@ namespace POS
             // 
             this.txtVNo.Location = new System.Drawing.Point(425, 10);
             this.txtVNo.Name = "txtVNo";
-            this.txtVNo.Size = new System.Drawing.Size(180, 23);
+            this.txtVNo.Size = new System.Drawing.Size(170, 23);
             this.txtVNo.TabIndex = 4;
             // 
             // label32
@@ -1380,7 +1380,7 @@ namespace POS
             // 
             this.txtCompany.Location = new System.Drawing.Point(737, 10);
             this.txtCompany.Name = "txtCompany";
-            this.txtCompany.Size = new System.Drawing.Size(180, 23);
+            this.txtCompany.Size = new System.Drawing.Size(170, 23);
             this.txtCompany.TabIndex = 6;
             // 
             // label33
@@ -1395,7 +1395,7 @@ namespace POS
             // 
             this.txtDesignation.Location = new System.Drawing.Point(113, 40);
             this.txtDesignation.Name = "txtDesignation";
-            this.txtDesignation.Size = new System.Drawing.Size(180, 23);
+            this.txtDesignation.Size = new System.Drawing.Size(170, 23);
             this.txtDesignation.TabIndex = 8;
             this.txtDesignation.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDesignation_KeyPress);
             // 
@@ -1411,7 +1411,7 @@ namespace POS
             // 
             this.txtProfession.Location = new System.Drawing.Point(425, 40);
             this.txtProfession.Name = "txtProfession";
-            this.txtProfession.Size = new System.Drawing.Size(180, 23);
+            this.txtProfession.Size = new System.Drawing.Size(170, 23);
             this.txtProfession.TabIndex = 10;
             this.txtProfession.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtProfession_KeyPress);
             // 
@@ -1427,7 +1427,7 @@ namespace POS
             // 
             this.txtEducation.Location = new System.Drawing.Point(737, 40);
             this.txtEducation.Name = "txtEducation";
-            this.txtEducation.Size = new System.Drawing.Size(180, 23);
+            this.txtEducation.Size = new System.Drawing.Size(170, 23);
             this.txtEducation.TabIndex = 12;
             // 
             // label36
@@ -1442,7 +1442,7 @@ namespace POS
             // 
             this.txtLifeStyle.Location = new System.Drawing.Point(113, 70);
             this.txtLifeStyle.Name = "txtLifeStyle";
-            this.txtLifeStyle.Size = new System.Drawing.Size(180, 23);
+            this.txtLifeStyle.Size = new System.Drawing.Size(170, 23);
             this.txtLifeStyle.TabIndex = 14;
             this.txtLifeStyle.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtLifeStyle_KeyPress);
             // 
@@ -1458,7 +1458,7 @@ namespace POS
             // 
             this.txtPersonality.Location = new System.Drawing.Point(425, 70);
             this.txtPersonality.Name = "txtPersonality";
-            this.txtPersonality.Size = new System.Drawing.Size(180, 23);
+            this.txtPersonality.Size = new System.Drawing.Size(170, 23);
             this.txtPersonality.TabIndex = 16;
             this.txtPersonality.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPersonality_KeyPress);
             // 
@@ -1474,7 +1474,7 @@ namespace POS
             // 
             this.txtPANNo.Location = new System.Drawing.Point(737, 70);
             this.txtPANNo.Name = "txtPANNo";
-            this.txtPANNo.Size = new System.Drawing.Size(180, 23);
+            this.txtPANNo.Size = new System.Drawing.Size(170, 23);
             this.txtPANNo.TabIndex = 18;
             // 
             // label39
@@ -1489,7 +1489,7 @@ namespace POS
             // 
             this.NDTFMembers.Location = new System.Drawing.Point(113, 100);
             this.NDTFMembers.Name = "NDTFMembers";
-            this.NDTFMembers.Size = new System.Drawing.Size(180, 23);
+            this.NDTFMembers.Size = new System.Drawing.Size(170, 23);
             this.NDTFMembers.TabIndex = 20;
             // 
             // label63
