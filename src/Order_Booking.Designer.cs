@@ -538,7 +538,8 @@ namespace POS
             // 
             // dateTimePicker1
             // 
-            this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Time;
+            this.dateTimePicker1.CustomFormat = "HH:mm";
+            this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePicker1.ShowUpDown = true;
             this.dateTimePicker1.Location = new System.Drawing.Point(91, 39);
             this.dateTimePicker1.Name = "dateTimePicker1";
@@ -573,7 +574,8 @@ namespace POS
             // 
             // dateTimePicker4
             // 
-            this.dateTimePicker4.Format = System.Windows.Forms.DateTimePickerFormat.Time;
+            this.dateTimePicker4.CustomFormat = "HH:mm";
+            this.dateTimePicker4.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePicker4.ShowUpDown = true;
             this.dateTimePicker4.Location = new System.Drawing.Point(91, 85);
             this.dateTimePicker4.Name = "dateTimePicker4";
@@ -695,7 +697,7 @@ namespace POS
             this.label24.AutoSize = true;
             this.label24.Location = new System.Drawing.Point(166, 14);
             this.label24.Name = "label24";
-            this.label24.Size = new System.Drawing.Size(200, 15);
+            this.label24.Size = new System.Drawing.Size(160, 15);
             this.label24.TabIndex = 51;
             this.label24.Text = "Description";
             // 
@@ -703,13 +705,13 @@ namespace POS
             // 
             this.txtDescription.Location = new System.Drawing.Point(166, 30);
             this.txtDescription.Name = "txtDescription";
-            this.txtDescription.Size = new System.Drawing.Size(200, 21);
+            this.txtDescription.Size = new System.Drawing.Size(160, 21);
             this.txtDescription.TabIndex = 52;
             // 
             // label25
             // 
             this.label25.AutoSize = true;
-            this.label25.Location = new System.Drawing.Point(371, 14);
+            this.label25.Location = new System.Drawing.Point(331, 14);
             this.label25.Name = "label25";
             this.label25.Size = new System.Drawing.Size(70, 15);
             this.label25.TabIndex = 53;
@@ -717,7 +719,7 @@ namespace POS
             // 
             // txtMRP
             // 
-            this.txtMRP.Location = new System.Drawing.Point(371, 30);
+            this.txtMRP.Location = new System.Drawing.Point(331, 30);
             this.txtMRP.Name = "txtMRP";
             this.txtMRP.Size = new System.Drawing.Size(70, 21);
             this.txtMRP.TabIndex = 54;
@@ -725,7 +727,7 @@ namespace POS
             // label26
             // 
             this.label26.AutoSize = true;
-            this.label26.Location = new System.Drawing.Point(446, 14);
+            this.label26.Location = new System.Drawing.Point(406, 14);
             this.label26.Name = "label26";
             this.label26.Size = new System.Drawing.Size(70, 15);
             this.label26.TabIndex = 55;
@@ -733,7 +735,7 @@ namespace POS
             // 
             // txtRate
             // 
-            this.txtRate.Location = new System.Drawing.Point(446, 30);
+            this.txtRate.Location = new System.Drawing.Point(406, 30);
             this.txtRate.Name = "txtRate";
             this.txtRate.Size = new System.Drawing.Size(70, 21);
             this.txtRate.TabIndex = 56;
@@ -743,7 +745,7 @@ namespace POS
             // label27
             // 
             this.label27.AutoSize = true;
-            this.label27.Location = new System.Drawing.Point(521, 14);
+            this.label27.Location = new System.Drawing.Point(481, 14);
             this.label27.Name = "label27";
             this.label27.Size = new System.Drawing.Size(65, 15);
             this.label27.TabIndex = 57;
@@ -756,7 +758,12 @@ namespace POS
             0,
             0,
             0});
-            this.numericUpDown3.Location = new System.Drawing.Point(521, 30);
+            this.numericUpDown3.Value = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.numericUpDown3.Location = new System.Drawing.Point(481, 30);
             this.numericUpDown3.Name = "numericUpDown3";
             this.numericUpDown3.Size = new System.Drawing.Size(65, 21);
             this.numericUpDown3.TabIndex = 58;
@@ -765,7 +772,7 @@ namespace POS
             // label28
             // 
             this.label28.AutoSize = true;
-            this.label28.Location = new System.Drawing.Point(591, 14);
+            this.label28.Location = new System.Drawing.Point(551, 14);
             this.label28.Name = "label28";
             this.label28.Size = new System.Drawing.Size(50, 15);
             this.label28.TabIndex = 59;
@@ -773,7 +780,7 @@ namespace POS
             // 
             // txtDisc
             // 
-            this.txtDisc.Location = new System.Drawing.Point(591, 30);
+            this.txtDisc.Location = new System.Drawing.Point(551, 30);
             this.txtDisc.Name = "txtDisc";
             this.txtDisc.Size = new System.Drawing.Size(50, 21);
             this.txtDisc.TabIndex = 60;
@@ -783,7 +790,7 @@ namespace POS
             // label29
             // 
             this.label29.AutoSize = true;
-            this.label29.Location = new System.Drawing.Point(646, 14);
+            this.label29.Location = new System.Drawing.Point(606, 14);
             this.label29.Name = "label29";
             this.label29.Size = new System.Drawing.Size(60, 15);
             this.label29.TabIndex = 61;
@@ -792,7 +799,7 @@ namespace POS
             // txtQOH
             // 
             this.txtQOH.ReadOnly = true;
-            this.txtQOH.Location = new System.Drawing.Point(646, 30);
+            this.txtQOH.Location = new System.Drawing.Point(606, 30);
             this.txtQOH.Name = "txtQOH";
             this.txtQOH.Size = new System.Drawing.Size(60, 21);
             this.txtQOH.TabIndex = 62;
@@ -800,23 +807,23 @@ namespace POS
             // label30
             // 
             this.label30.AutoSize = true;
-            this.label30.Location = new System.Drawing.Point(711, 14);
+            this.label30.Location = new System.Drawing.Point(671, 14);
             this.label30.Name = "label30";
-            this.label30.Size = new System.Drawing.Size(110, 15);
+            this.label30.Size = new System.Drawing.Size(100, 15);
             this.label30.TabIndex = 63;
             this.label30.Text = "Sales Person";
             // 
             // txtSP
             // 
-            this.txtSP.Location = new System.Drawing.Point(711, 30);
+            this.txtSP.Location = new System.Drawing.Point(671, 30);
             this.txtSP.Name = "txtSP";
-            this.txtSP.Size = new System.Drawing.Size(110, 21);
+            this.txtSP.Size = new System.Drawing.Size(100, 21);
             this.txtSP.TabIndex = 64;
             // 
             // btnSave
             // 
             this.btnSave.UseVisualStyleBackColor = true;
-            this.btnSave.Location = new System.Drawing.Point(826, 28);
+            this.btnSave.Location = new System.Drawing.Point(776, 28);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(60, 24);
             this.btnSave.TabIndex = 65;
@@ -826,7 +833,7 @@ namespace POS
             // btnModify
             // 
             this.btnModify.UseVisualStyleBackColor = true;
-            this.btnModify.Location = new System.Drawing.Point(889, 28);
+            this.btnModify.Location = new System.Drawing.Point(839, 28);
             this.btnModify.Name = "btnModify";
             this.btnModify.Size = new System.Drawing.Size(60, 24);
             this.btnModify.TabIndex = 66;
@@ -836,7 +843,7 @@ namespace POS
             // btnDelete
             // 
             this.btnDelete.UseVisualStyleBackColor = true;
-            this.btnDelete.Location = new System.Drawing.Point(952, 28);
+            this.btnDelete.Location = new System.Drawing.Point(902, 28);
             this.btnDelete.Name = "btnDelete";
             this.btnDelete.Size = new System.Drawing.Size(60, 24);
             this.btnDelete.TabIndex = 67;

@@ -630,6 +630,11 @@ namespace POS
             0,
             0,
             0});
+            this.numericUpDown1.Value = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
             this.numericUpDown1.Location = new System.Drawing.Point(585, 30);
             this.numericUpDown1.Name = "numericUpDown1";
             this.numericUpDown1.Size = new System.Drawing.Size(65, 21);
