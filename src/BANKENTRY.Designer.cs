@@ -41,7 +41,7 @@ namespace POS
             this.label9 = new System.Windows.Forms.Label();
             this.txtNARRATION = new System.Windows.Forms.TextBox();
             this.label10 = new System.Windows.Forms.Label();
-            this.dateRP = new System.Windows.Forms.DateTimePicker();
+            this.dateRP = new POS.Class.DatePicker();
             this.label11 = new System.Windows.Forms.Label();
             this.btnDELETE = new System.Windows.Forms.Button();
             this.btnCLOSE = new System.Windows.Forms.Button();

@@ -2349,7 +2349,7 @@ namespace POS
             this.panel2 = new Panel();
             this.cmbBillNo = new ComboBox();
             this.cmbPOS = new ComboBox();
-            this.dateTimePicker1 = new DateTimePicker();
+            this.dateTimePicker1 = new POS.Class.DatePicker();
             this.label3 = new Label();
             this.label2 = new Label();
             this.label1 = new Label();

@@ -21,7 +21,7 @@ namespace POS
             this.cmbGroup = new System.Windows.Forms.ComboBox();
             this.label5 = new System.Windows.Forms.Label();
             this.rbtnMasterData = new System.Windows.Forms.RadioButton();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker1 = new POS.Class.DatePicker();
             this.cmbNTStruct = new System.Windows.Forms.ComboBox();
             this.cmbOTStruct = new System.Windows.Forms.ComboBox();
             this.cmbPOS = new System.Windows.Forms.ComboBox();

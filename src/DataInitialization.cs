@@ -997,8 +997,8 @@ namespace POS
             this.dataGridView2 = new DataGridView();
             this.Column3 = new DataGridViewCheckBoxColumn();
             this.Column4 = new DataGridViewTextBoxColumn();
-            this.dateTimePicker1 = new DateTimePicker();
-            this.dateTimePicker2 = new DateTimePicker();
+            this.dateTimePicker1 = new POS.Class.DatePicker();
+            this.dateTimePicker2 = new POS.Class.DatePicker();
             this.label1 = new Label();
             this.label2 = new Label();
             this.toolStrip1 = new ToolStrip();

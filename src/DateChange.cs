@@ -877,7 +877,7 @@ namespace POS
             this.btnPrevious = new System.Windows.Forms.Button();
             this.btnNext = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.dateGET = new System.Windows.Forms.DateTimePicker();
+            this.dateGET = new POS.Class.DatePicker();
             this.chkAutoBackup = new System.Windows.Forms.CheckBox();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolStripClose = new System.Windows.Forms.ToolStripButton();

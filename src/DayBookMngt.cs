@@ -1858,7 +1858,7 @@ namespace POS
             this.cmbDBHead = new ComboBox();
             this.cmbSMode = new ComboBox();
             this.cmbPOS = new ComboBox();
-            this.dateTimePicker1 = new DateTimePicker();
+            this.dateTimePicker1 = new POS.Class.DatePicker();
             this.btnClose = new Button();
             this.btnNew = new Button();
             this.btnOk = new Button();

@@ -80,9 +80,9 @@ namespace POS
             this.label37 = new System.Windows.Forms.Label();
             this.cmbITYPE = new System.Windows.Forms.ComboBox();
             this.label23 = new System.Windows.Forms.Label();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker1 = new POS.Class.DatePicker();
             this.label24 = new System.Windows.Forms.Label();
-            this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker2 = new POS.Class.DatePicker();
             this.chkExpire = new System.Windows.Forms.CheckBox();
             this.label30 = new System.Windows.Forms.Label();
             this.panel3 = new System.Windows.Forms.Panel();

@@ -32,7 +32,7 @@ namespace POS
             this.cmbPOS = new System.Windows.Forms.ComboBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.label42 = new System.Windows.Forms.Label();
-            this.dateOrder = new System.Windows.Forms.DateTimePicker();
+            this.dateOrder = new POS.Class.DatePicker();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label4 = new System.Windows.Forms.Label();
             this.txtCustPhoneNo = new System.Windows.Forms.TextBox();
@@ -52,13 +52,13 @@ namespace POS
             this.txtCrLimit = new System.Windows.Forms.TextBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.label14 = new System.Windows.Forms.Label();
-            this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker2 = new POS.Class.DatePicker();
             this.label15 = new System.Windows.Forms.Label();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker1 = new POS.Class.DatePicker();
             this.label16 = new System.Windows.Forms.Label();
-            this.dateTimePicker3 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker3 = new POS.Class.DatePicker();
             this.label17 = new System.Windows.Forms.Label();
-            this.dateTimePicker4 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker4 = new POS.Class.DatePicker();
             this.label18 = new System.Windows.Forms.Label();
             this.txtDMsg = new System.Windows.Forms.TextBox();
             this.label19 = new System.Windows.Forms.Label();

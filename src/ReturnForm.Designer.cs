@@ -32,7 +32,7 @@ namespace POS
             this.txtRefNo = new System.Windows.Forms.TextBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
             this.label3 = new System.Windows.Forms.Label();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker1 = new POS.Class.DatePicker();
             this.label4 = new System.Windows.Forms.Label();
             this.cmbSCode = new System.Windows.Forms.ComboBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();

@@ -38,8 +38,8 @@ namespace POS
             this.toolStripNew = new System.Windows.Forms.ToolStripButton();
             this.toolStripAlert = new System.Windows.Forms.ToolStripButton();
             this.toolStripPrint = new System.Windows.Forms.ToolStripButton();
-            this.dateTO = new System.Windows.Forms.DateTimePicker();
-            this.dateFRM = new System.Windows.Forms.DateTimePicker();
+            this.dateTO = new POS.Class.DatePicker();
+            this.dateFRM = new POS.Class.DatePicker();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.cmbPOS = new System.Windows.Forms.ComboBox();

@@ -1021,7 +1021,7 @@ namespace POS
             this.label15 = new Label();
             this.cmbType = new ComboBox();
             this.label1 = new Label();
-            this.dateEntry = new DateTimePicker();
+            this.dateEntry = new POS.Class.DatePicker();
             this.label16 = new Label();
             this.txtEntryNo = new TextBox();
             this.rbtnNew = new RadioButton();

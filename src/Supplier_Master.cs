@@ -1684,13 +1684,13 @@ namespace POS
             this.txtSName = new TextBox();
             this.tabPage4 = new TabPage();
             this.panel13 = new Panel();
-            this.dateTimePicker5 = new DateTimePicker();
-            this.dateTimePicker4 = new DateTimePicker();
+            this.dateTimePicker5 = new POS.Class.DatePicker();
+            this.dateTimePicker4 = new POS.Class.DatePicker();
             this.txtFormType = new TextBox();
             this.txtRegNo = new TextBox();
-            this.dateTimePicker3 = new DateTimePicker();
+            this.dateTimePicker3 = new POS.Class.DatePicker();
             this.txtCSTNo = new TextBox();
-            this.dateTimePicker2 = new DateTimePicker();
+            this.dateTimePicker2 = new POS.Class.DatePicker();
             this.txtLSTNo = new TextBox();
             this.txtRemark = new TextBox();
             this.txtPONotes = new TextBox();
@@ -1739,7 +1739,7 @@ namespace POS
             this.cmbSGroup = new ComboBox();
             this.pbSCategory = new PictureBox();
             this.pictureBox2 = new PictureBox();
-            this.dateTimePicker1 = new DateTimePicker();
+            this.dateTimePicker1 = new POS.Class.DatePicker();
             this.cmbSCategory = new ComboBox();
             this.txtItemCategory = new TextBox();
             this.txtCreditLimit = new TextBox();
