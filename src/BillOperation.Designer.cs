@@ -28,7 +28,7 @@ namespace POS
             this.label1 = new System.Windows.Forms.Label();
             this.cmbPOS = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker1 = new POS.Class.DatePicker();
             this.label3 = new System.Windows.Forms.Label();
             this.cmbBillNo = new System.Windows.Forms.ComboBox();
             this.label4 = new System.Windows.Forms.Label();

@@ -23,7 +23,7 @@ namespace POS
             this.cmbCustCode = new System.Windows.Forms.ComboBox();
             this.pictureBox5 = new System.Windows.Forms.PictureBox();
             this.label50 = new System.Windows.Forms.Label();
-            this.dateTimePicker7 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker7 = new POS.Class.DatePicker();
             this.label54 = new System.Windows.Forms.Label();
             this.txtSMob = new System.Windows.Forms.TextBox();
             this.label55 = new System.Windows.Forms.Label();
@@ -65,11 +65,11 @@ namespace POS
             this.label16 = new System.Windows.Forms.Label();
             this.txtSpouseName = new System.Windows.Forms.TextBox();
             this.label17 = new System.Windows.Forms.Label();
-            this.dateTimePicker3 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker3 = new POS.Class.DatePicker();
             this.label18 = new System.Windows.Forms.Label();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker1 = new POS.Class.DatePicker();
             this.label19 = new System.Windows.Forms.Label();
-            this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker2 = new POS.Class.DatePicker();
             this.label51 = new System.Windows.Forms.Label();
             this.cmbMemType = new System.Windows.Forms.ComboBox();
             this.label53 = new System.Windows.Forms.Label();
@@ -94,9 +94,9 @@ namespace POS
             this.cmbCategory = new System.Windows.Forms.ComboBox();
             this.pictureBox4 = new System.Windows.Forms.PictureBox();
             this.label25 = new System.Windows.Forms.Label();
-            this.dateTimePicker4 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker4 = new POS.Class.DatePicker();
             this.label2 = new System.Windows.Forms.Label();
-            this.dateTimePicker5 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker5 = new POS.Class.DatePicker();
             this.pictureBox6 = new System.Windows.Forms.PictureBox();
             this.btnBrowse = new System.Windows.Forms.Button();
             this.label56 = new System.Windows.Forms.Label();
@@ -117,7 +117,7 @@ namespace POS
             this.label27 = new System.Windows.Forms.Label();
             this.rtxtCustDislike = new System.Windows.Forms.RichTextBox();
             this.label28 = new System.Windows.Forms.Label();
-            this.dateTimePicker6 = new System.Windows.Forms.DateTimePicker();
+            this.dateTimePicker6 = new POS.Class.DatePicker();
             this.label29 = new System.Windows.Forms.Label();
             this.dataGridView2 = new System.Windows.Forms.DataGridView();
             this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
