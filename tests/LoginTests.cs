@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -19,49 +18,17 @@ namespace POS.Tests
             return Convert.ToString(Db.Scalar("select Logged from AUTO_LOGIN where User_Id=@User_Id", "@User_Id", "admin"));
         }
 
-        /// <summary>The files Form1_Load reads from C:\GMTSREPORTS, as Mono finds them in the working folder.</summary>
-        static void Placeholders()
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "GMTSREPORTS")))
-            {
-                dir = dir.Parent;
-            }
-            Assert.True(dir != null, "no GMTSREPORTS folder above the tests");
-            foreach (string file in Directory.GetFiles(Path.Combine(dir.FullName, "GMTSREPORTS")))
-            {
-                string target = @"C:\GMTSREPORTS\" + Path.GetFileName(file);
-                if (!File.Exists(target))
-                {
-                    File.Copy(file, target);
-                }
-            }
-        }
-
-        static void Wait(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
-
         [Fact]
         public void WrongPasswordIsRefusedThenTheUserLogsInAndTheMenusEnableAfterCurrentDate()
         {
-            Placeholders();
+            Start.Placeholders();
             Db.Use();
             Db.Exec("update AUTO_LOGIN set Logged='0' where User_Id=@User_Id", "@User_Id", "admin");
             Dialogs.Start();
             Login login = Ui.Show(new Login());
             try
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != login).ToList())
-                {
-                    f.Close();
-                }
+                Start.CloseOthers(login);
                 typeof(Login).GetMethod("LOGINLOAD", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null);
                 Assert.Equal("001", Ui.Find<TextBox>(login, "cmbCCode").Text);
                 Assert.Equal("2026-2027", Ui.Find<ComboBox>(login, "cmbSession").Text);
@@ -87,7 +54,7 @@ namespace POS.Tests
                 Assert.EndsWith("--2026-2027", login.Text);
 
                 // timer1 fills the startup bar, then opens CurrentDate; its OK enables the menus.
-                Wait(() => Application.OpenForms.OfType<CurrentDate>().Any());
+                Start.Wait(() => Application.OpenForms.OfType<CurrentDate>().Any());
                 CurrentDate current = Ui.Open<CurrentDate>();
                 Assert.NotNull(current);
                 Assert.False(login.MainMenuStrip.Enabled);
