@@ -758,10 +758,11 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void GstReportSummarisesTheBillsOfRegisteredCustomersAsB2BAndTheOthersAsB2CS()
+        public void GstReportSummarisesRegisteredCustomersAsB2BAndTheOthersAsB2CLOrB2CSByAmount()
         {
             DateTime day = Jul01.AddDays(10);
             TwoBills("SLR2401", "SLR2402", day, day);
+            Sales.Bill("SLR2403", day, "SLRC31", "Paid", "admin", "SLRI30", "5000", "60");
             Login login = null;
             try
             {
@@ -775,15 +776,15 @@ namespace POS.Tests
                 Assert.Equal(new[] { "09ABCDE1234F1Z5" }, Sales.Column(report, "Cust_TINNO"));
                 Assert.Equal("SUMMARY FOR B2B FROM 11/07/2026 TO 11/07/2026", Sales.Parameter(report, "HEADER"));
 
-                // B2CS takes the unregistered customers' bills (its amount test IsNumeric(Amount)
-                // < 250000 always holds), HSN every bill.
-                foreach (string[] c in new[] { new[] { "B2CS", "GSTB2CSREPORT.rpt", "SLR2402" }, new[] { "HSN", "GSTHSNREPORT.rpt", "SLR2401 SLR2402" } })
+                // Unregistered customers' bills go to B2CL above 250000 and to B2CS below it; HSN
+                // takes every bill.
+                foreach (string[] c in new[] { new[] { "B2CL", "GSTB2CLREPORT.rpt", "SLR2403" }, new[] { "B2CS", "GSTB2CSREPORT.rpt", "SLR2402" }, new[] { "HSN", "GSTHSNREPORT.rpt", "SLR2401 SLR2402 SLR2403" } })
                 {
                     Ui.Set(screen, "cmbType", c[0]);
                     report = Sales.Show<GSTB2B>(screen);
                     Assert.Equal(@"C:\GMTSREPORTS\" + c[1], report.FileName);
                     Assert.Equal(c[2], string.Join(" ", Sales.Column(report, "Bill_No")));
-                    Assert.True(report.ParameterValues.ContainsKey("GSTIN"));
+                    Assert.Equal(c[0] != "B2CL", report.ParameterValues.ContainsKey("GSTIN"));
                 }
             }
             finally
