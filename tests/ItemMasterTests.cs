@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -78,7 +79,7 @@ namespace POS.Tests
                 Ui.Click(im, "btnSave");
 
                 Assert.Contains("ITEM SAVED SUCCESSFULLY", Dialogs.Text);
-                var item = Db.Table("select * from APOS_Item_Master where Item_Code='81'").Rows.Cast<System.Data.DataRow>().Single();
+                var item = Db.Table("select * from APOS_Item_Master where Item_Code='81'").Rows.Cast<DataRow>().Single();
                 Assert.Equal("IM SOAP", item["Description"]);
                 Assert.Equal("POS1", item["POS_Code"]);
                 Assert.Equal("50", item["MRP"]);
@@ -88,11 +89,11 @@ namespace POS.Tests
                 Assert.Equal("Y", item["Active"]);
                 Assert.Equal("10", item["QOH"]);
                 Assert.Equal("*81*", item["BarCode_Print"]);
-                var stock = Db.Table("select * from APOS_PurchaseMaster where Item_Code='81'").Rows.Cast<System.Data.DataRow>().Single();
+                var stock = Db.Table("select * from APOS_PurchaseMaster where Item_Code='81'").Rows.Cast<DataRow>().Single();
                 Assert.Equal("MAIN", stock["Location"]);
                 Assert.Equal("10", stock["QOH"]);
                 Assert.Equal("50", stock["MRP"]);
-                var rate = Db.Table("select * from APOS_TempRate where Item_Code='81'").Rows.Cast<System.Data.DataRow>().Single();
+                var rate = Db.Table("select * from APOS_TempRate where Item_Code='81'").Rows.Cast<DataRow>().Single();
                 Assert.Equal("MAIN", rate["Location"]);
                 Assert.Equal("50", rate["MRP"]);
                 Assert.Equal("45", rate["Rate_F"]);
@@ -188,7 +189,7 @@ namespace POS.Tests
                 Assert.Equal(1, Rows("APOS_Item_Master", "85"));
                 Assert.Equal("55", Db.Scalar("select MRP from APOS_Item_Master where Item_Code='85'"));
                 Assert.Equal("55", Db.Scalar("select MRP from APOS_PurchaseMaster where Item_Code='85' and Location='MAIN'"));
-                Assert.Equal(new[] { "50", "55" }, Db.Table("select MRP from APOS_TempRate where Item_Code='85' order by MRP").Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0]));
+                Assert.Equal(new[] { "50", "55" }, Db.Table("select MRP from APOS_TempRate where Item_Code='85' order by MRP").Rows.Cast<DataRow>().Select(r => (string)r[0]));
             }
             finally
             {

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -71,7 +73,7 @@ namespace POS.Tests
             return ob;
         }
 
-        static System.Collections.Generic.List<string> Orders(Order_Booking ob)
+        static List<string> Orders(Order_Booking ob)
         {
             ComboBox orders = Ui.Find<ComboBox>(ob, "cmbOBooking");
             return orders.Items.Cast<object>().Select(o => orders.GetItemText(o)).ToList();
@@ -113,7 +115,7 @@ namespace POS.Tests
                 grid.CurrentCell = grid.Rows[1].Cells[0];
                 // A click on the candle's row header: a headless run has no mouse, so the grid's
                 // own OnRowHeaderMouseClick raises the event that the designer wires.
-                typeof(DataGridView).GetMethod("OnRowHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                typeof(DataGridView).GetMethod("OnRowHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(-1, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
                 Dialogs.Answer = DialogResult.OK;
                 Assert.Equal(1, grid.Rows.Count);
@@ -211,7 +213,7 @@ namespace POS.Tests
         static string Tip(Form form)
         {
             ToolTip tip = Ui.Field<ToolTip>(form, "tooltip");
-            Control window = (Control)typeof(ToolTip).GetField("tooltip_window", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tip);
+            Control window = (Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip);
             return window.Text;
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -123,6 +124,13 @@ namespace POS.Tests
             return rates;
         }
 
+        /// <summary>The reference look-up opens from the picture box beside the reference number.</summary>
+        static void OpenReferenceList(ReturnForm rf)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Ui.Find<PictureBox>(rf, "pictureBox2"), new object[] { EventArgs.Empty });
+        }
+
         /// <summary>F1 item look-up, MRP and rate typed in, quantity and tax, then Add.</summary>
         static void AddLine(ReturnForm rf, string code, string mrp, string rate, int qty)
         {
@@ -223,9 +231,7 @@ namespace POS.Tests
             try
             {
                 ReturnForm rf = Start.Menu<ReturnForm>(login, "goodsReturnToolStripMenuItem1");
-                // The reference look-up opens from the picture box beside the reference number.
-                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(Ui.Find<PictureBox>(rf, "pictureBox2"), new object[] { EventArgs.Empty });
+                OpenReferenceList(rf);
                 Pick("RF7");
                 Assert.Equal("RF7", Ui.Find<TextBox>(rf, "txtRefNo").Text);
                 Assert.Equal("RFS1", Ui.Find<ComboBox>(rf, "cmbSCode").Text);
@@ -259,8 +265,7 @@ namespace POS.Tests
             try
             {
                 ReturnForm rf = Start.Menu<ReturnForm>(login, "goodsReturnToolStripMenuItem1");
-                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(Ui.Find<PictureBox>(rf, "pictureBox2"), new object[] { EventArgs.Empty });
+                OpenReferenceList(rf);
                 Pick("RF8");
                 Ui.Click(rf, "btnDel");
 
@@ -315,7 +320,7 @@ namespace POS.Tests
         static string Tip(Form form)
         {
             ToolTip tip = Ui.Field<ToolTip>(form, "tooltip");
-            Control window = (Control)typeof(ToolTip).GetField("tooltip_window", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tip);
+            Control window = (Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip);
             return window.Text;
         }
     }
