@@ -610,6 +610,7 @@ namespace POS
             this.txtRate.Name = "txtRate";
             this.txtRate.Size = new System.Drawing.Size(65, 21);
             this.txtRate.TabIndex = 43;
+            this.txtRate.Text = "0";
             this.txtRate.TextChanged += new System.EventHandler(this.txtRate_TextChanged);
             this.txtRate.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtRate_KeyDown);
             this.txtRate.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtRate_KeyPress);
