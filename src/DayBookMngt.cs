@@ -1047,14 +1047,14 @@ namespace POS
             cmbTBANKNAME.Text = "";
         }
         /// <summary>
-        /// Same as GETRESET except that txtRefNo is kept, because it runs right after a type change
-        /// has just filled it.
+        /// Same as GETRESET except that txtRefNo and the type are kept, because it runs right after
+        /// a type change has just filled them (Mono shows the picked type before SelectedIndexChanged,
+        /// not after it as Windows does, so clearing it here left the type blank).
         /// </summary>
         private void GRESET()
         {
             dataGridView1.Rows.Clear();
             cmbDBHead.Text = "";
-            cmbDBType.Text = "";
             cmbSMode.Text = "";
             txtCCCheque.Text = "";
             cmbBANKNAME.Text = "";

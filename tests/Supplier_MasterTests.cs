@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using Xunit;
@@ -47,9 +48,11 @@ namespace POS.Tests
             Application.DoEvents();
         }
 
-        static string TipTitle(Supplier_Master form)
+        /// <summary>The text of the help balloon the form last showed (Mono's ToolTip keeps it on its tip window).</summary>
+        static string Tip(Form form)
         {
-            return Ui.Field<ToolTip>(form, "tooltip").ToolTipTitle;
+            ToolTip tip = Ui.Field<ToolTip>(form, "tooltip");
+            return ((Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip)).Text;
         }
 
         [Fact]
@@ -103,12 +106,13 @@ namespace POS.Tests
                 Supplier_Master form = Start.Menu<Supplier_Master>(login, "createSupplierToolStripMenuItem");
                 Dialogs.Seen.Clear();
                 Ui.Click(form, "btnOk");
-                Assert.Equal("Empty", TipTitle(form));
+                Assert.Equal("Please Enter Supplier Code", Tip(form));
+                Assert.True(Ui.Find<TextBox>(form, "txtSName").Focused);
 
                 Ui.Set(form, "txtSName", "SM BAD MAIL");
                 Ui.Set(form, "txtEmailId", "ab@x");
                 Ui.Click(form, "btnOk");
-                Assert.Equal("Wrong Input", TipTitle(form));
+                Assert.Equal("Please Enter Correct Email Id", Tip(form));
                 Assert.Null(Supplier("SMB1"));
                 Assert.Equal("", Dialogs.Text);
                 Assert.Equal("1", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
@@ -172,7 +176,7 @@ namespace POS.Tests
                 Ui.Set(form, "txtLSTNo", "27ABCDE1234F1Z");
                 Dialogs.Seen.Clear();
                 Ui.Click(form, "btnOk");
-                Assert.Equal("Wrong Input", Ui.Field<ToolTip>(form, "tooltip").ToolTipTitle);
+                Assert.Equal("Please Enter Correct GSTIN No.", Tip(form));
                 Assert.Equal("", Supplier("SMD1")["LST_No"].ToString());
 
                 Ui.Set(form, "txtLSTNo", "27ABCDE1234F1Z5");
