@@ -698,9 +698,9 @@ namespace POS
                         String str1 = "select POS_Code,Order_No from APOS_OrderBooking where POS_Code=@POS_Code and Order_No=@Order_No and Session=@Session and Firm=@Firm";
                         cmd = new SqlCommand(str1, con);
                         cmd.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
-                        // This lookup compares Order_No with the Order/Bill type text, such as
-                        // "O-Order", not with the composed series number.
-                        cmd.Parameters.AddWithValue("@Order_No", cmbOBill.Text.Trim());
+                        // An order or estimate carries the composed starting number, for example
+                        // "O00001", as a bill does.
+                        cmd.Parameters.AddWithValue("@Order_No", cmbSeriesNo.Text.Trim()+""+txtCurrentNo.Text.Trim());
                         cmd.Parameters.AddWithValue("@Session", session);
                         cmd.Parameters.AddWithValue("@Firm", firm);
                         SqlDataReader sqldr = null;
