@@ -1,0 +1,242 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>
+    /// Supplier invoice/payment entry (Transactions > Supplier Invoice Payment Entry): Dr/Cr lines
+    /// of suppliers found through SP_LEDGERKEYUP, saved under the number the 'AS Payment' counter
+    /// gives through GETASRECEIPTSERIES and GETASRECEIPTCURRSERIES; an entry picked for Modify is
+    /// saved again or cancelled.
+    /// </summary>
+    public class SupplierInvoicePaymentEntryTests
+    {
+        const string Counter = "Transaction_Description='AS Payment' and Transaction_Location='POS1'";
+
+        /// <summary>
+        /// Runs a test with two suppliers (entered by Supplier_Master) and the 'AS Payment' counter
+        /// numbering SIP0701 on; put back afterwards.
+        /// </summary>
+        static void Run(Action<SupplierInvoicePaymentEntry> test)
+        {
+            DataRow old = Db.Table("select Prefix,Reference_No from APOS_Transaction_Type where " + Counter).Rows[0];
+            Db.Exec("update APOS_Transaction_Type set Prefix='SIP',Reference_No='0701' where " + Counter);
+            Db.Exec("insert into APOS_Supplier_Master(Supplier_Code,Supplier_Name,CityName) values('SIPS1','SIP FIRST SUPPLIER','PUNE')");
+            Db.Exec("insert into APOS_Supplier_Master(Supplier_Code,Supplier_Name,CityName) values('SIPS2','SIP SECOND SUPPLIER','NASIK')");
+            Login login = Start.LogIn();
+            try
+            {
+                SupplierInvoicePaymentEntry form = Start.Menu<SupplierInvoicePaymentEntry>(login, "supplierInvoicePaymentEntryToolStripMenuItem");
+                Assert.Equal("POS1", Ui.Find<ComboBox>(form, "cmbPOS").Text);
+                Dialogs.Seen.Clear();
+                test(form);
+            }
+            finally
+            {
+                Dialogs.Answer = DialogResult.OK;
+                Start.Stop(login);
+                Db.Exec("delete from APOS_AR_CustSettlement where AR_ReceiptNo like 'SIP%'");
+                Db.Exec("delete from APOS_Supplier_Master where Supplier_Code like 'SIPS%'");
+                Db.Exec("update APOS_Transaction_Type set Prefix=@p,Reference_No=@r where " + Counter, "@p", old["Prefix"], "@r", old["Reference_No"]);
+            }
+        }
+
+        /// <summary>An entry's line as btnSave_Click writes it.</summary>
+        static void Seed(string entry, string type, string code, string name, string bctype, string number, string amount)
+        {
+            Db.Exec("insert into APOS_AR_CustSettlement(AR_ReceiptNo,EntryType,Received_Date,Cust_Code,Cust_Name,BCType,BCTypeNo,PInvoiceNo,Cheque_No,Cust_CurrRecptAmt,DR,CR,Narration,Type,Status,POS_Code,Session,Firm) " +
+                "values(@e,@t,@d,@c,@n,@b,@no,@pi,@ch,@a,@dr,@cr,'OLD','ASIP','Completed','POS1','2026-2027','DEMO STORE')",
+                "@e", entry, "@t", type, "@d", new DateTime(2026, 12, 14), "@c", code, "@n", name, "@b", bctype, "@no", number,
+                "@pi", bctype == "Bill No." ? number : "", "@ch", bctype == "Cheque No." ? number : "", "@a", amount,
+                "@dr", type == "Dr" ? amount : "0.00", "@cr", type == "Cr" ? amount : "0.00");
+        }
+
+        static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Types a supplier code (its key release runs the SP_LEDGERKEYUP search) and takes the
+        /// top suggestion with Enter.
+        /// </summary>
+        static void Supplier(SupplierInvoicePaymentEntry form, string typed)
+        {
+            TextBox code = Ui.Find<TextBox>(form, "txtSCode");
+            code.Text = typed;
+            Raise(code, "OnKeyUp", new KeyEventArgs(Keys.D1));
+            Assert.True(Ui.Find<DataGridView>(form, "dgvSupplierList").Visible);
+            Ui.Key(code, Keys.Enter);
+        }
+
+        static void Line(SupplierInvoicePaymentEntry form, string type, string typed, string bctype, string number, string amount, string remark)
+        {
+            Ui.Find<ComboBox>(form, "cmbType").SelectedItem = type;
+            Supplier(form, typed);
+            Ui.Find<ComboBox>(form, "cmbBCType").SelectedItem = bctype;
+            Ui.Set(form, "txtBillChequeNo", number);
+            Ui.Set(form, "txtInvPmtAmount", amount);
+            Ui.Set(form, "txtRemark", remark);
+            Ui.Click(form, "btnAdd");
+        }
+
+        /// <summary>
+        /// Switches to Modify and picks an entry: F1 opens the entry list FormList, which is
+        /// missing from the source, so the pick it would hand back through PassEntryNo is made here.
+        /// </summary>
+        static void Pick(SupplierInvoicePaymentEntry form, string entry)
+        {
+            Ui.Find<RadioButton>(form, "rbtnModify").PerformClick();
+            Application.DoEvents();
+            Ui.Key(form, Keys.F1);
+            FormList list = Ui.Open<FormList>();
+            Assert.NotNull(list);
+            list.Close();
+            form.PassEntryNo(entry);
+        }
+
+        static DataTable Lines(string entry)
+        {
+            return Db.Table("select * from APOS_AR_CustSettlement where AR_ReceiptNo=@e order by EntryType desc", "@e", entry);
+        }
+
+        /// <summary>The text of the help balloon the form last showed (Mono's ToolTip keeps it on its tip window).</summary>
+        static string Tip(Form form)
+        {
+            ToolTip tip = Ui.Field<ToolTip>(form, "toolTipTitle");
+            return ((Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip)).Text;
+        }
+
+        [Fact]
+        public void ANewEntrySavesItsBillAndChequeLinesUnderTheNextNumber()
+        {
+            Run(form =>
+            {
+                Assert.Equal("SIP0701", Ui.Find<TextBox>(form, "txtEntryNo").Text);
+                Line(form, "Dr", "FIRST", "Bill No.", "INV77", "1500", "FIRST BILL");
+                Line(form, "Cr", "NASIK", "Cheque No.", "CHQ9", "1000", "PART PAID");
+                Assert.Equal(2, Ui.Find<DataGridView>(form, "dgvSuppBillPayment").Rows.Count);
+                Ui.Click(form, "btnSave");
+
+                Assert.Equal("SUPPLIER INVOICE/PAYMENT ENTRY SAVED SUCCESSFULLY", Dialogs.Text);
+                DataTable t = Lines("SIP0701");
+                Assert.Equal(2, t.Rows.Count);
+                DataRow dr = t.Rows[0];
+                Assert.Equal("Dr", dr["EntryType"]);
+                Assert.Equal(new DateTime(2026, 12, 14), dr["Received_Date"]);
+                Assert.Equal("SIPS1", dr["Cust_Code"]);
+                Assert.Equal("SIP FIRST SUPPLIER", dr["Cust_Name"]);
+                Assert.Equal("INV77", dr["PInvoiceNo"]);
+                Assert.Equal("", dr["Cheque_No"]);
+                Assert.Equal("1500", dr["DR"]);
+                Assert.Equal("0.00", dr["CR"]);
+                Assert.Equal("FIRST BILL", dr["Narration"]);
+                Assert.Equal("ASIP", dr["Type"]);
+                Assert.Equal("Completed", dr["Status"]);
+                Assert.Equal("POS1", dr["POS_Code"]);
+                Assert.Equal("2026-2027", dr["Session"]);
+                Assert.Equal("DEMO STORE", dr["Firm"]);
+                DataRow cr = t.Rows[1];
+                Assert.Equal("SIPS2", cr["Cust_Code"]);
+                Assert.Equal("Cheque No.", cr["BCType"]);
+                Assert.Equal("CHQ9", cr["Cheque_No"]);
+                Assert.Equal("", cr["PInvoiceNo"]);
+                Assert.Equal("0.00", cr["DR"]);
+                Assert.Equal("1000", cr["CR"]);
+                // The procedure advanced the counter, and the form offers the next number.
+                Assert.Equal("0702", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
+                Assert.Equal("SIP0702", Ui.Find<TextBox>(form, "txtEntryNo").Text);
+                Assert.Equal(0, Ui.Find<DataGridView>(form, "dgvSuppBillPayment").Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void ALineNeedsASupplierTheSameLineAddedAgainIsReplacedAndAnEmptyEntryIsNotSaved()
+        {
+            Run(form =>
+            {
+                Ui.Click(form, "btnSave");
+                Assert.Equal("Must be One Record to Save/Update", Tip(form));
+                Ui.Find<ComboBox>(form, "cmbType").SelectedItem = "Dr";
+                Ui.Click(form, "btnAdd");
+                Assert.Equal("SUPPLIER CODE SHOULDN'T EMPTY", Tip(form));
+
+                Line(form, "Dr", "SIPS1", "Bill No.", "INV5", "100", "ONE");
+                Line(form, "Dr", "SIPS1", "Bill No.", "INV5", "", "AGAIN");
+                DataGridView grid = Ui.Find<DataGridView>(form, "dgvSuppBillPayment");
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("0", grid[6, 0].Value);
+                Assert.Equal("AGAIN", grid[7, 0].Value);
+
+                // The grid's delete column removes a line once the user confirms (a click on its
+                // image raised through the grid's OnCellContentClick).
+                Line(form, "Cr", "SIPS2", "Cheque No.", "CHQ5", "80", "TWO");
+                Assert.Equal(2, grid.Rows.Count);
+                MethodInfo click = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                Dialogs.Answer = DialogResult.Cancel;
+                click.Invoke(grid, new object[] { new DataGridViewCellEventArgs(8, 0) });
+                Assert.Equal(2, grid.Rows.Count);
+                Dialogs.Answer = DialogResult.OK;
+                click.Invoke(grid, new object[] { new DataGridViewCellEventArgs(8, 0) });
+                Assert.Equal("CHQ5", grid.Rows.Cast<DataGridViewRow>().Single().Cells[5].Value);
+                Assert.Equal("ARE YOU SURE WANT TO DELETE?" + Environment.NewLine + "ARE YOU SURE WANT TO DELETE?", Dialogs.Text);
+                Assert.Equal(0, Lines("SIP0701").Rows.Count);
+                Assert.Equal("0701", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
+            });
+        }
+
+        [Fact]
+        public void AModifiedEntryIsSavedAgainWithTheLineAdded()
+        {
+            Seed("SIP0650", "Dr", "SIPS1", "SIP FIRST SUPPLIER", "Bill No.", "INV1", "400");
+            Seed("SIP0650", "Cr", "SIPS2", "SIP SECOND SUPPLIER", "Cheque No.", "CHQ1", "300");
+            Run(form =>
+            {
+                Pick(form, "SIP0650");
+                DataGridView grid = Ui.Find<DataGridView>(form, "dgvSuppBillPayment");
+                Assert.Equal(2, grid.Rows.Count);
+                Line(form, "Cr", "SIPS2", "Cheque No.", "CHQ2", "350", "NEW CHEQUE");
+                Assert.Equal(3, grid.Rows.Count);
+
+                Ui.Click(form, "btnSave");
+                Assert.Equal("SUPPLIER INVOICE/PAYMENT ENTRY UPDATED SUCCESSFULLY", Dialogs.Text);
+                DataTable t = Lines("SIP0650");
+                Assert.Equal(new[] { "CHQ1", "CHQ2", "INV1" }, t.Rows.Cast<DataRow>().Select(r => (string)r["BCTypeNo"]).OrderBy(n => n).ToArray());
+                DataRow added = t.Select("BCTypeNo='CHQ2'").Single();
+                Assert.Equal("350", added["CR"]);
+                Assert.Equal("0.00", added["DR"]);
+                Assert.Equal("CHQ2", added["Cheque_No"]);
+                Assert.Equal("NEW CHEQUE", added["Narration"]);
+                Assert.Equal(new DateTime(2026, 12, 14), added["Received_Date"]);
+                Assert.Equal("400", t.Select("BCTypeNo='INV1'").Single()["DR"]);
+                Assert.Equal("0701", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
+            });
+        }
+
+        [Fact]
+        public void DeleteCancelsEveryLineOfThePickedEntry()
+        {
+            Seed("SIP0660", "Dr", "SIPS1", "SIP FIRST SUPPLIER", "Bill No.", "INV2", "250");
+            Seed("SIP0660", "Cr", "SIPS1", "SIP FIRST SUPPLIER", "Cheque No.", "CHQ3", "250");
+            Run(form =>
+            {
+                Pick(form, "SIP0660");
+                Dialogs.Answer = DialogResult.Cancel;
+                Ui.Click(form, "btnDelete");
+                Assert.Equal("Completed", Lines("SIP0660").Rows[0]["Status"]);
+
+                Dialogs.Seen.Clear();
+                Dialogs.Answer = DialogResult.OK;
+                Ui.Click(form, "btnDelete");
+                Assert.Equal("ARE YOU SURE WANT TO DELETE?" + Environment.NewLine + "SUPPLIER INVOICE/PAYMENT ENTRY DELETED SUCCESSFULLY", Dialogs.Text);
+                Assert.All(Lines("SIP0660").Rows.Cast<DataRow>(), r => Assert.Equal("Cancelled", r["Status"]));
+                Assert.Equal(2, Lines("SIP0660").Rows.Count);
+            });
+        }
+    }
+}
