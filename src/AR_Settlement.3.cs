@@ -58,11 +58,11 @@ namespace POS
                         }
                         if (string.IsNullOrEmpty(txtCCard.Text.Trim()))
                         {
-                            creditcard = "0.00";
+                            credit = "0.00";
                         }
                         else
                         {
-                            creditcard = txtCCard.Text.Trim();
+                            credit = txtCCard.Text.Trim();
                         }
                         if (string.IsNullOrEmpty(txtCheque.Text.Trim()))
                         {
@@ -681,11 +681,11 @@ namespace POS
                         }
                         if (string.IsNullOrEmpty(txtSCCard.Text.Trim()))
                         {
-                            creditcard = "0.00";
+                            credit = "0.00";
                         }
                         else
                         {
-                            creditcard = txtSCCard.Text.Trim();
+                            credit = txtSCCard.Text.Trim();
                         }
                         if (string.IsNullOrEmpty(txtSCheque.Text.Trim()))
                         {
