@@ -575,9 +575,9 @@ namespace POS
                         da.Fill(dt);
                         con.Close();
 
-                        // The foreach takes its rows from the table dt holds when the loop starts.
-                        // Assigning a new DataTable to dt inside the body does not change which
-                        // bills are walked.
+                        // Each bill's printed row is added to one table, so the grid lists every
+                        // bill of the customer, not only the last one walked.
+                        DataTable bills = new DataTable();
                         foreach (DataRow row in dt.AsEnumerable())
                         {
                             string query13 = "select Bill_No,Date,Amount,Remark from APOS_BillPrint where Bill_No=@Bill_No and Session=@Session and Firm=@Firm and POS_Code=@POS_Code";
@@ -586,8 +586,7 @@ namespace POS
                             da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
                             da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                             da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
-                            dt = new DataTable();
-                            da.Fill(dt);
+                            da.Fill(bills);
                             dataGridView4.AutoGenerateColumns = false;
                             dataGridView4.Columns[0].Name = "Date";
                             dataGridView4.Columns[0].DataPropertyName = "Date";
@@ -597,7 +596,7 @@ namespace POS
                             dataGridView4.Columns[2].DataPropertyName = "Amount";
                             dataGridView4.Columns[3].Name = "Remark";
                             dataGridView4.Columns[3].DataPropertyName = "Remark";                            
-                            dataGridView4.DataSource = dt;
+                            dataGridView4.DataSource = bills;
                             dataGridView4.ClearSelection();
 
 

@@ -390,8 +390,8 @@ namespace POS
                         this.da.Fill(this.ds);
                         if (this.ds.Tables[0].Rows.Count > 0)
                         {
-                            this.cmbPOS.DataSource = this.ds.Tables[0];
                             this.cmbPOS.DisplayMember = "POS_Code";
+                            this.cmbPOS.DataSource = this.ds.Tables[0];
                             this.cmbPOS.SelectedIndex = 0;
                         }
                         else
@@ -402,8 +402,8 @@ namespace POS
                             this.da.Fill(this.ds, "APOS_SaleInfo");
                             if (this.ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
                             {
-                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.DisplayMember = "POS_Code";
+                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.SelectedIndex = 0;
                             }
                         }
@@ -426,8 +426,8 @@ namespace POS
                             this.da.Fill(this.ds, "APOS_SaleInfo");
                             if (this.ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
                             {
-                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.DisplayMember = "POS_Code";
+                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.SelectedIndex = -1;
                             }
                             this.cmbPOS.Text = set.Tables[0].Rows[0]["POS_Code"].ToString();
@@ -440,8 +440,8 @@ namespace POS
                             this.da.Fill(this.ds, "APOS_SaleInfo");
                             if (this.ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
                             {
-                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.DisplayMember = "POS_Code";
+                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.SelectedIndex = 0;
                             }
                         }
@@ -489,8 +489,8 @@ namespace POS
                             this.da.Fill(this.ds, "APOS_SaleInfo");
                             if (this.ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
                             {
-                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.DisplayMember = "POS_Code";
+                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.SelectedIndex = 0;
                             }
                         }
@@ -510,8 +510,8 @@ namespace POS
                             this.da.Fill(this.ds, "APOS_SaleInfo");
                             if (this.ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
                             {
-                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.DisplayMember = "POS_Code";
+                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.SelectedIndex = -1;
                             }
                             this.cmbPOS.Text = set2.Tables[0].Rows[0]["POS_Code"].ToString();
@@ -524,8 +524,8 @@ namespace POS
                             this.da.Fill(this.ds, "APOS_SaleInfo");
                             if (this.ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
                             {
-                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.DisplayMember = "POS_Code";
+                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.SelectedIndex = 0;
                             }
                         }
