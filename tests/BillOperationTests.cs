@@ -34,7 +34,7 @@ namespace POS.Tests
             Db.Exec("insert into APOS_BillPrint(Bill_No,Amount,SubTotal,POS_Code,Date,Bill_Status,Status,Sett_Mode,Cash,Loyality_Card,Card_No,Cust_Code,Location,Session,Firm) " +
                 "values(@Bill,'200','200','POS1',@Date,@Status,@Status,@Mode,@Cash,@Loyalty,@Card,'BOPC1','MAIN',@Session,@Firm)",
                 "@Bill", bill, "@Date", Day, "@Status", status, "@Mode", mode, "@Cash", cash, "@Loyalty", loyalty, "@Card", card, "@Session", Session, "@Firm", Firm);
-            Db.Exec("insert into APOS_CustBill(Bill_No,Cust_Code,Cust_Name,Comments,POS_Code,Location,Session,Firm,LO_Date) values(@Bill,'BOPC1','BOP CUSTOMER','',  'POS1','MAIN',@Session,@Firm,@Date)",
+            Db.Exec("insert into APOS_CustBill(Bill_No,Cust_Code,Cust_Name,Comments,POS_Code,Location,Session,Firm,LO_Date) values(@Bill,'BOPC1','BOP CUSTOMER','','POS1','MAIN',@Session,@Firm,@Date)",
                 "@Bill", bill, "@Session", Session, "@Firm", Firm, "@Date", Day);
             Db.Exec("insert into APOS_AR_CustSettlement(AR_ReceiptNo,Cust_Code,Cust_Name,Settlement_Mode,Received_Date,Cash_Amt,Loyality_Card,DR,CR,Status,Type,POS_Code,Location,Session,Firm) " +
                 "values(@Bill,'BOPC1','BOP CUSTOMER',@Mode,@Date,@Cash,@Loyalty,'200','200',@Status,'AR','POS1','MAIN',@Session,@Firm)",
