@@ -21,12 +21,14 @@ namespace POS.Tests
         /// <summary>
         /// Runs a test with a head in the day book master (entered by a screen missing from the
         /// source), the Receipt and Payment counters numbering DBK0501 on, and the day's cash in
-        /// hand of POS1 taken away; all put back afterwards.
+        /// hand of POS1 taken away; all put back afterwards (with no opening balance of the day
+        /// left behind by the form's roll-forward).
         /// </summary>
         static void Run(Action<Login> test)
         {
             DataTable counters = Db.Table("select Transaction_Description,Prefix,Reference_No from APOS_Transaction_Type where Transaction_Description in ('Receipt','Payment') and Transaction_Location='POS1'");
             DataTable hand = Db.Table("select * from APOS_DayBook_CashHand where Date=@d and " + Scope, "@d", Day);
+            bool opened = Convert.ToInt32(Db.Scalar("select count(*) from APOS_DayBook_OpenBal where Date=@d and " + Scope, "@d", Day)) > 0;
             Db.Exec("insert into APOS_DayBook_Master(DBHead,DBType) values(@h,'Receipt')", "@h", Head);
             Db.Exec("update APOS_Transaction_Type set Prefix='DBK',Reference_No='0501' where Transaction_Description in ('Receipt','Payment') and Transaction_Location='POS1'");
             Db.Exec("delete from APOS_DayBook_CashHand where Date=@d and " + Scope, "@d", Day);
@@ -42,6 +44,10 @@ namespace POS.Tests
                 Db.Exec("delete from AUTO_BANKBALANCE where RPNO like 'DBK%'");
                 Db.Exec("delete from APOS_DayBook_Master where DBHead=@h", "@h", Head);
                 Db.Exec("delete from APOS_DayBook_CashHand where Date=@d and " + Scope, "@d", Day);
+                if (!opened)
+                {
+                    Db.Exec("delete from APOS_DayBook_OpenBal where Date=@d and " + Scope, "@d", Day);
+                }
                 foreach (DataRow r in hand.Rows)
                 {
                     Db.Exec("insert into APOS_DayBook_CashHand(Date,POS_Code,CashIn_Hand,Location,Session,Firm) values(@d,'POS1',@c,'MAIN','2026-2027','DEMO STORE')", "@d", Day, "@c", r["CashIn_Hand"]);
