@@ -966,7 +966,17 @@ namespace POS
         {
             if ((e.ColumnIndex == 8) && (MessageBox.Show("ARE YOU SURE WANT TO DELETE?", "DELETE", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK))
             {
-                this.dgvSuppBillPayment.Rows.RemoveAt(e.RowIndex);
+                // A loaded entry's line is deleted from its table: on a bound grid Mono's RemoveAt
+                // only drops the grid row, which comes back when a line is added.
+                DataRowView bound = this.dgvSuppBillPayment.Rows[e.RowIndex].DataBoundItem as DataRowView;
+                if (bound != null)
+                {
+                    bound.Delete();
+                }
+                else
+                {
+                    this.dgvSuppBillPayment.Rows.RemoveAt(e.RowIndex);
+                }
             }
         }
         /// <summary>

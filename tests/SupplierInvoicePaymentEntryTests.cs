@@ -191,7 +191,7 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void AModifiedEntryIsSavedAgainWithTheLineAdded()
+        public void AModifiedEntryIsSavedAgainWithoutTheLineRemovedAndWithTheLineAdded()
         {
             Seed("SIP0650", "Dr", "SIPS1", "SIP FIRST SUPPLIER", "Bill No.", "INV1", "400");
             Seed("SIP0650", "Cr", "SIPS2", "SIP SECOND SUPPLIER", "Cheque No.", "CHQ1", "300");
@@ -200,13 +200,17 @@ namespace POS.Tests
                 Pick(form, "SIP0650");
                 DataGridView grid = Ui.Find<DataGridView>(form, "dgvSuppBillPayment");
                 Assert.Equal(2, grid.Rows.Count);
+                // The delete column's image clicked through the grid's OnCellContentClick.
+                int cheque = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[5].Value) == "CHQ1").Index;
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(8, cheque) });
+                Assert.Equal(1, grid.Rows.Count);
                 Line(form, "Cr", "SIPS2", "Cheque No.", "CHQ2", "350", "NEW CHEQUE");
-                Assert.Equal(3, grid.Rows.Count);
-
+                Assert.Equal(new[] { "INV1", "CHQ2" }, grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[5].Value)).ToArray());
+                Dialogs.Seen.Clear();
                 Ui.Click(form, "btnSave");
                 Assert.Equal("SUPPLIER INVOICE/PAYMENT ENTRY UPDATED SUCCESSFULLY", Dialogs.Text);
                 DataTable t = Lines("SIP0650");
-                Assert.Equal(new[] { "CHQ1", "CHQ2", "INV1" }, t.Rows.Cast<DataRow>().Select(r => (string)r["BCTypeNo"]).OrderBy(n => n).ToArray());
+                Assert.Equal(new[] { "CHQ2", "INV1" }, t.Rows.Cast<DataRow>().Select(r => (string)r["BCTypeNo"]).OrderBy(n => n).ToArray());
                 DataRow added = t.Select("BCTypeNo='CHQ2'").Single();
                 Assert.Equal("350", added["CR"]);
                 Assert.Equal("0.00", added["DR"]);
