@@ -692,9 +692,8 @@ namespace POS
                     {
                         sno = sno + 1;
                         dgvPHYSTOCK.Rows[i].Cells[0].Value = sno.ToString();
-                        // In this mode the picker's date text goes into column 6, the physical QOH
-                        // column.
-                        dgvPHYSTOCK.Rows[i].Cells[6].Value = dateTimePicker1.Text;
+                        // The picker's date text goes into column 7, the as-on date, as in Item mode.
+                        dgvPHYSTOCK.Rows[i].Cells[7].Value = dateTimePicker1.Text;
                     }
                 }
                 catch (SqlException ex)
@@ -737,8 +736,8 @@ namespace POS
                 for (int i = 0; i < dgvPHYSTOCK.Rows.Count; i++)
                 {
 
-                    // As in All mode, column 6 receives the date text.
-                    dgvPHYSTOCK.Rows[i].Cells[6].Value = dateTimePicker1.Text;
+                    // As in All mode, column 7 receives the date text.
+                    dgvPHYSTOCK.Rows[i].Cells[7].Value = dateTimePicker1.Text;
                 }
 
             }
