@@ -288,9 +288,11 @@ namespace POS
                         if (this.ds.Tables[0].Rows.Count > 0)
                         {
                             // Single: the list holds only this machine's POS codes, and the first
-                            // one is selected.
-                            this.cmbPOS.DataSource = this.ds.Tables[0];
+                            // one is selected. Here and below DisplayMember is set before the data, so
+                            // the code's text raises cmbPOS_TextChanged (Mono shows a later
+                            // DisplayMember's text without raising it).
                             this.cmbPOS.DisplayMember = "POS_Code";
+                            this.cmbPOS.DataSource = this.ds.Tables[0];
                             this.cmbPOS.SelectedIndex = 0;
                         }
                         else
@@ -306,8 +308,8 @@ namespace POS
                             this.con.Close();
                             if (this.ds.Tables[0].Rows.Count > 0)
                             {
-                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.DisplayMember = "POS_Code";
+                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.SelectedIndex = 0;
                             }
                         }
@@ -349,8 +351,8 @@ namespace POS
                             this.con.Close();
                             if (this.ds.Tables[0].Rows.Count > 0)
                             {
-                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.DisplayMember = "POS_Code";
+                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.SelectedIndex = 0;
                             }
                         }
@@ -401,8 +403,8 @@ namespace POS
                             this.con.Close();
                             if (this.ds.Tables[0].Rows.Count > 0)
                             {
-                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.DisplayMember = "POS_Code";
+                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.SelectedIndex = 0;
                             }
                         }
@@ -440,8 +442,8 @@ namespace POS
                             this.con.Close();
                             if (this.ds.Tables[0].Rows.Count > 0)
                             {
-                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.DisplayMember = "POS_Code";
+                                this.cmbPOS.DataSource = this.ds.Tables[0];
                                 this.cmbPOS.SelectedIndex = 0;
                             }
                         }
@@ -1186,8 +1188,9 @@ namespace POS
                 try
                 {
                     // Lines moved out completely still sit in the old grid with quantity "0". They
-                    // are deleted from APOS_Billing first, so the update loop below only rewrites
-                    // items that still have quantity. The test is on the text "0", which is what
+                    // are deleted from APOS_Billing first and stay in the grid (under Mono, removing a
+                    // row while the rows are enumerated throws, and so does removing it from a bound grid), so the update loop
+                    // below finds no line for them. The test is on the text "0", which is what
                     // the move handlers write for an empty line.
                     int num = -1;
                     foreach (DataGridViewRow row in (IEnumerable) this.dataGridView1.Rows)
@@ -1206,13 +1209,12 @@ namespace POS
                             this.con.Open();
                             this.cmd.ExecuteNonQuery();
                             this.con.Close();
-                            this.dataGridView1.Rows.RemoveAt(row.Index);
                         }
                     }
                     // New-bill lines at quantity 0 are removed from the grid here, so they are
                     // never inserted. A forward move of 0 units, which txtNQty accepts, leaves
-                    // such a line.
-                    foreach (DataGridViewRow row2 in (IEnumerable) this.dataGridView4.Rows)
+                    // such a line. The loop runs over a copy of the rows, from which rows can be removed.
+                    foreach (DataGridViewRow row2 in this.dataGridView4.Rows.Cast<DataGridViewRow>().ToList())
                     {
                         if (row2.Cells[2].Value.ToString().Equals("0"))
                         {
