@@ -23,8 +23,11 @@ namespace POS.Tests
                 "@i", item, "@d", item + " ITEM", "@q", qty, "@r", rate, "@s", subTotal, "@dp", discPer, "@di", disc, "@v", vat, "@t", taxable, "@n", net);
         }
 
+        static string series;
+
         static void Seed()
         {
+            series = Convert.ToString(Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='B-Bill' and POS_Code='POS1'"));
             Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Factor,TaxOn,STax,Status) values('BSGST5','1','BSGST5','5','On Value','Extra','A-Active')");
             Db.Exec("insert into APOS_Tax_Code_Setup(Tax_Code) values('BSGST5')");
             Db.Exec("insert into APOS_Item_Master(Item_Code,Description,Tax,POS_Code,Firm) values('BS1','BS1 ITEM','BSGST5','POS1','DEMO STORE')");
@@ -37,7 +40,10 @@ namespace POS.Tests
 
         static void Clean()
         {
-            Db.Exec("update APOS_Series_Master set Current_No='B00001',Session='2026-2027' where OrderBill='B-Bill' and POS_Code='POS1'");
+            if (series != null)
+            {
+                Db.Exec("update APOS_Series_Master set Current_No=@c,Session='2026-2027' where OrderBill='B-Bill' and POS_Code='POS1'", "@c", series);
+            }
             Db.Exec("delete from APOS_Tax_Structure where Tax_Structure_Code='BSGST5'");
             Db.Exec("delete from APOS_Tax_Code_Setup where Tax_Code='BSGST5'");
             Db.Exec("delete from APOS_Item_Master where Item_Code like 'BS%'");
