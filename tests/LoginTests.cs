@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -66,6 +68,122 @@ namespace POS.Tests
             {
                 login.Close();
                 Application.DoEvents();
+            }
+            Assert.Equal("0", Logged());
+        }
+            /// <summary>The handler that a click on this menu item, toolbar button or picture box runs, or null.</summary>
+        static Delegate ClickHandler(object item)
+        {
+            Type type = item is ToolStripItem ? typeof(ToolStripItem) : typeof(Control);
+            // The key of the Click event in the item's event list: ClickEvent in Mono, EventClick in .NET.
+            FieldInfo key = type.GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static) ?? type.GetField("EventClick", BindingFlags.NonPublic | BindingFlags.Static);
+            EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(item);
+            return events[key.GetValue(null)];
+        }
+
+        /// <summary>
+        /// Every menu item, toolbar button and picture box of the main window that has a Click
+        /// handler is clicked in turn as admin; each must open one screen (its own handler runs,
+        /// no message box), which is closed again before the next. Items whose handler opens
+        /// nothing by design must open nothing; those that end the program, sign out or start
+        /// outside programs are not clicked.
+        /// </summary>
+        [Fact]
+        public void EveryMenuItemToolbarButtonAndTileOpensItsScreen()
+        {
+            HashSet<string> notClicked = new HashSet<string>
+            {
+                "exitToolStripMenuItem1", "toolStripButton1", "toolStripExitPOS", "pictureBox2", // close the program
+                "logoutToolStripMenuItem",                                                     // signs out (its own test)
+                "calculatorToolStripMenuItem1", "userGuideToolStripMenuItem",                    // start calc / the help viewer
+                "checkPrintToolStripMenuItem",                                                 // opens a workbook in Excel
+            };
+            HashSet<string> opensNothing = new HashSet<string>
+            {
+                "discountMasterToolStripMenuItem", "transactionToolStripMenuItem", "dailyCollectionReportToolStripMenuItem",
+                "itemQuantityReportToolStripMenuItem", "customerCardToolStripMenuItem1", "databaseSettingToolStripMenuItem",
+                "masterUtilityToolStripMenuItem",                                              // empty handlers
+                "pictureBox3",                                                                 // hides and shows the main window
+                "pbCLOSE",                                                                     // hides the licence reminder
+            };
+            Login login = Start.LogIn();
+            try
+            {
+                var items = typeof(Login).GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                    .Where(f => typeof(ToolStripItem).IsAssignableFrom(f.FieldType) || typeof(PictureBox).IsAssignableFrom(f.FieldType))
+                    .Select(f => new { f.Name, Item = f.GetValue(login) })
+                    .Where(x => x.Item != null && ClickHandler(x.Item) != null && !notClicked.Contains(x.Name)).ToList();
+                Assert.True(items.Count > 200, items.Count + " clickable items");
+                List<string> faults = new List<string>();
+                foreach (var x in items)
+                {
+                    List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+                    Dialogs.Seen.Clear();
+                    if (x.Item is ToolStripItem)
+                    {
+                        ((ToolStripItem)x.Item).PerformClick();
+                    }
+                    else
+                    {
+                        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(x.Item, new object[] { EventArgs.Empty });
+                    }
+                    Application.DoEvents();
+                    List<Form> opened = Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f)).ToList();
+                    string result = string.Join(",", opened.Select(f => f.GetType().Name)) + Dialogs.Text;
+                    if (opensNothing.Contains(x.Name) ? result != "" : opened.Count != 1 || Dialogs.Seen.Count > 0)
+                    {
+                        faults.Add(x.Name + " -> " + result);
+                    }
+                    foreach (Form f in opened)
+                    {
+                        f.Close();
+                    }
+                    Application.DoEvents();
+                    if (opened.Any(f => !f.IsDisposed) || !login.MainMenuStrip.Enabled)
+                    {
+                        faults.Add(x.Name + ": its screen did not close or left the menus disabled");
+                    }
+                }
+                Assert.Empty(faults);
+            }
+            finally
+            {
+                Start.Stop(login);
+            }
+        }
+
+        /// <summary>
+        /// Logout resets the Logged flag, closes the open screens, disables the menus and shows
+        /// the login panel again, so that the same user can sign in again.
+        /// </summary>
+        [Fact]
+        public void LogoutResetsTheLoggedFlagClosesTheScreensAndShowsTheLoginPanel()
+        {
+            Login login = Start.LogIn();
+            try
+            {
+                Session session = Start.Menu<Session>(login, "sESSIONToolStripMenuItem");
+                Assert.Equal("1", Logged());
+                Ui.Field<ToolStripMenuItem>(login, "logoutToolStripMenuItem").PerformClick();
+                Application.DoEvents();
+                Assert.Equal("0", Logged());
+                Assert.True(session.IsDisposed);
+                Assert.True(Ui.Find<Panel>(login, "panel3").Visible);
+                Assert.False(login.MainMenuStrip.Enabled);
+                Assert.False(Ui.Field<ToolStrip>(login, "toolStrip1").Enabled);
+                Assert.Equal("CONTOSO RETAIL SYSTEMS", login.Text);
+                Assert.Equal(Keys.None, Ui.Field<ToolStripMenuItem>(login, "createItemToolStripMenuItem").ShortcutKeys);
+
+                Ui.Set(login, "txtUserId", "admin");
+                Ui.Set(login, "txtPassword", "admin");
+                Ui.Click(login, "btnNext");
+                Assert.DoesNotContain("User Already Logged In", Dialogs.Text);
+                Assert.False(Ui.Find<Panel>(login, "panel3").Visible);
+                Assert.Equal("1", Logged());
+            }
+            finally
+            {
+                Start.Stop(login);
             }
             Assert.Equal("0", Logged());
         }
