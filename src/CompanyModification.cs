@@ -237,6 +237,7 @@ namespace POS
                     this.txtWebsite.Text = row["WebSite"].ToString();
                     this.txtLicKey.Text = row["License_Key"].ToString();
                     this.txtSKey.Text = row["Software_Key"].ToString();
+                    this.txtPin.Text = row["PinCode"].ToString();
                     this.txtCSName.Text = row["Com_SName"].ToString();
                 }
             }

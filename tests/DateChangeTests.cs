@@ -1,0 +1,96 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>
+    /// Day end / change of the running date from the dateChange menu: Previous and Next step the
+    /// running date of the caption, SAVE stores it in AUTO_RunningDate and the caption.
+    /// </summary>
+    public class DateChangeTests
+    {
+        static string RunningDate()
+        {
+            return Convert.ToString(Db.Scalar("select SW_RunDate from AUTO_RunningDate"));
+        }
+
+        static void SetRunningDate(string date)
+        {
+            Db.Exec("update AUTO_RunningDate set SW_RunDate=@Date", "@Date", date);
+        }
+
+        static string Day(int fromToday)
+        {
+            return DateTime.Today.AddDays(fromToday).ToString("dd/MM/yyyy");
+        }
+
+        [Fact]
+        public void DayEndMovesTheRunningDateToTheNextDay()
+        {
+            string before = RunningDate();
+            SetRunningDate(Day(-1));
+            Login login = Start.LogIn();
+            try
+            {
+                DateChange screen = Start.Menu<DateChange>(login, "dateChangeToolStripMenuItem2");
+                Assert.False(login.MainMenuStrip.Enabled);
+                Assert.Equal(Day(-1), Ui.Find<DateTimePicker>(screen, "dateGET").Text);
+                Ui.Click(screen, "btnNext");
+                Assert.Equal(Day(0), Ui.Find<DateTimePicker>(screen, "dateGET").Text);
+                Ui.Click(screen, "btnSave");
+                Assert.Contains("Are you sure want to Day End", Dialogs.Text);
+                Assert.Contains("Date Change Successfully", Dialogs.Text);
+                Assert.DoesNotContain("backup", Dialogs.Text);
+                Assert.Equal(Day(0), RunningDate());
+                Assert.Contains("Running Date ->" + Day(0), login.Text);
+                Assert.EndsWith("--2026-2027", login.Text);
+
+                screen.Close();
+                Application.DoEvents();
+                Assert.True(login.MainMenuStrip.Enabled);
+            }
+            finally
+            {
+                Start.Stop(login);
+                SetRunningDate(before);
+            }
+        }
+
+        [Fact]
+        public void AFutureDateHeldBillsAndBillsOnTheRunningDateKeepTheRunningDate()
+        {
+            string before = RunningDate();
+            SetRunningDate(Day(0));
+            Db.Exec("insert into AUTO_SAVEITEM(Bill_No) values(@Bill_No)", "@Bill_No", "DCH1");
+            Db.Exec("insert into APOS_Billing(Bill_No,Date,POS_Code) values(@Bill_No,@Date,@POS)", "@Bill_No", "DCB1", "@Date", DateTime.Today, "@POS", "POS1");
+            Login login = Start.LogIn();
+            try
+            {
+                DateChange screen = Start.Menu<DateChange>(login, "dateChangeToolStripMenuItem2");
+                Ui.Click(screen, "btnNext");
+                Ui.Click(screen, "btnSave");
+                Assert.Contains("Date Should be less or equal to System Date", Dialogs.Text);
+
+                Ui.Click(screen, "btnPrevious");
+                Ui.Click(screen, "btnSave");
+                Assert.Contains("You can't change date. Bill No. already exist on this date", Dialogs.Text);
+                Assert.Equal(Day(0), Ui.Find<DateTimePicker>(screen, "dateGET").Text);
+
+                Db.Exec("delete from APOS_Billing where Bill_No=@Bill_No", "@Bill_No", "DCB1");
+                Ui.Click(screen, "btnPrevious");
+                Ui.Click(screen, "btnSave");
+                Assert.Contains("SOME BILL ARE IN HOLD", Dialogs.Text);
+                Assert.DoesNotContain("Date Change Successfully", Dialogs.Text);
+                Assert.Equal(Day(0), RunningDate());
+            }
+            finally
+            {
+                Start.Stop(login);
+                Db.Exec("delete from AUTO_SAVEITEM where Bill_No=@Bill_No", "@Bill_No", "DCH1");
+                Db.Exec("delete from APOS_Billing where Bill_No=@Bill_No", "@Bill_No", "DCB1");
+                SetRunningDate(before);
+            }
+        }
+    }
+}
