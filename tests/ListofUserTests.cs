@@ -44,11 +44,31 @@ namespace POS.Tests
             return ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(r => r["Cust_Code"].ToString()).ToList();
         }
 
+        /// <summary>
+        /// Opening CustomerProfile reserves the next customer code for this machine (a row in
+        /// APOS_TempCustomer, the 'Customer Code' counter moved on); a test that opens it takes
+        /// the reservation back, so that other tests see the numbering as seeded.
+        /// </summary>
+        static Action KeepCustomerNumbering()
+        {
+            object counter = Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description='Customer Code'");
+            var reserved = Db.Table("select Customer_Code from APOS_TempCustomer").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
+            return () =>
+            {
+                foreach (var code in Db.Table("select Customer_Code from APOS_TempCustomer").Rows.Cast<DataRow>().Select(r => r[0].ToString()).Except(reserved).ToList())
+                {
+                    Db.Exec("delete from APOS_TempCustomer where Customer_Code=@Code", "@Code", code);
+                }
+                Db.Exec("update APOS_Transaction_Type set Reference_No=@No where Transaction_Description='Customer Code'", "@No", counter);
+            };
+        }
+
         [Fact]
         public void F1ListsTheCustomersFiltersThemAndHandsThePickedCodeToTheOwner()
         {
             Db.Exec("insert into APOS_Customer(Cust_Code,Cust_Name,Cust_PhoneNo,POS_Code) values('LUA01','LU ALPHA','0100000001','POS1')");
             Db.Exec("insert into APOS_Customer(Cust_Code,Cust_Name,Cust_PhoneNo,POS_Code) values('LUB02','LU BETA','0100000002','POS1')");
+            Action restore = KeepCustomerNumbering();
             Login login = Start.LogIn();
             try
             {
@@ -100,6 +120,7 @@ namespace POS.Tests
             finally
             {
                 Start.Stop(login);
+                restore();
                 Db.Exec("delete from APOS_Customer where Cust_Code in ('LUA01','LUB02')");
             }
         }
@@ -145,6 +166,7 @@ namespace POS.Tests
                 new[] { "purchaseSupplierWiseToolStripMenuItem1", "Help on From Supplier Code", "Supplier_Code", "F1:txtFSCode" },
                 new[] { "purchaseSupplierWiseToolStripMenuItem1", "Help on To Supplier Code", "Supplier_Code", "F1:txtTSCode" },
             };
+            Action restore = KeepCustomerNumbering();
             Login login = Start.LogIn();
             try
             {
@@ -180,6 +202,7 @@ namespace POS.Tests
             finally
             {
                 Start.Stop(login);
+                restore();
             }
         }
     }

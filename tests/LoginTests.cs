@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -71,7 +72,27 @@ namespace POS.Tests
             }
             Assert.Equal("0", Logged());
         }
-            /// <summary>The handler that a click on this menu item, toolbar button or picture box runs, or null.</summary>
+
+        /// <summary>
+        /// Opening CustomerProfile reserves the next customer code for this machine (a row in
+        /// APOS_TempCustomer, the 'Customer Code' counter moved on); a test that opens it takes
+        /// the reservation back, so that other tests see the numbering as seeded.
+        /// </summary>
+        static Action KeepCustomerNumbering()
+        {
+            object counter = Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description='Customer Code'");
+            var reserved = Db.Table("select Customer_Code from APOS_TempCustomer").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
+            return () =>
+            {
+                foreach (var code in Db.Table("select Customer_Code from APOS_TempCustomer").Rows.Cast<DataRow>().Select(r => r[0].ToString()).Except(reserved).ToList())
+                {
+                    Db.Exec("delete from APOS_TempCustomer where Customer_Code=@Code", "@Code", code);
+                }
+                Db.Exec("update APOS_Transaction_Type set Reference_No=@No where Transaction_Description='Customer Code'", "@No", counter);
+            };
+        }
+
+        /// <summary>The handler that a click on this menu item, toolbar button or picture box runs, or null.</summary>
         static Delegate ClickHandler(object item)
         {
             Type type = item is ToolStripItem ? typeof(ToolStripItem) : typeof(Control);
@@ -106,6 +127,7 @@ namespace POS.Tests
                 "pictureBox3",                                                                 // hides and shows the main window
                 "pbCLOSE",                                                                     // hides the licence reminder
             };
+            Action restore = KeepCustomerNumbering();
             Login login = Start.LogIn();
             try
             {
@@ -149,6 +171,7 @@ namespace POS.Tests
             finally
             {
                 Start.Stop(login);
+                restore();
             }
         }
 
