@@ -1,6 +1,6 @@
 -- Starting data of the POS database: the plainest rows that the program needs to start and log in
 -- and that its screens need to open and number their documents. Load it after schema.sql.
--- Firm DEMO STORE, company code 001, session 2026-2027, running date 14/12/2026, POS POS1 at
+-- Firm DEMO STORE, company code 001, session 2026-2027, running date the day the database is made, POS POS1 at
 -- location MAIN, user admin / admin (level Admin).
 -- There is no AUTOENROLL and no LICENSE_ACTIVE row, and PCS_INFO.Expiry_Date is left empty: the
 -- licence check stays as the code has it.
@@ -15,7 +15,7 @@ GO
 
 -- Session (Status True is the default one) and running date (dd/MM/yyyy text)
 insert into AUTO_Session(Session,Status,Firm) values('2026-2027','True','DEMO STORE')
-insert into AUTO_RunningDate(SW_RunDate) values('14/12/2026')
+insert into AUTO_RunningDate(SW_RunDate) values(CONVERT(nvarchar(10), GETDATE(), 103))
 GO
 
 -- The admin user
@@ -42,9 +42,9 @@ insert into APOS_Transaction_Type(Transaction_Description,Transaction_Location,S
 insert into APOS_Transaction_Type(Transaction_Description,Transaction_Location,Session,Firm,Prefix,Reference_No,Ref_Auto) values('Voucher','POS1','2026-2027','DEMO STORE','','1','1')
 insert into APOS_Transaction_Type(Transaction_Description,Transaction_Location,Session,Firm,Prefix,Reference_No,Ref_Auto) values('Bank','POS1','2026-2027','DEMO STORE','','1','1')
 insert into APOS_Transaction_Type(Transaction_Description,Transaction_Location,Session,Firm,Prefix,Reference_No,Ref_Auto) values('Return','MAIN','2026-2027','DEMO STORE','','0','1')
-insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,Reset_Daily,Reset_Weekly,Reset_Monthly,Remark,POS_Code,Manual,SBS,Type,Create_Date,Session,Firm) values('B-Bill','B','B00001','0','N','N','N','','POS1','N','N','0','14/12/2026','2026-2027','DEMO STORE')
-insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,Reset_Daily,Reset_Weekly,Reset_Monthly,Remark,POS_Code,Manual,SBS,Type,Create_Date,Session,Firm) values('E-Estimate','E','E00001','0','N','N','N','','POS1','N','N','0','14/12/2026','2026-2027','DEMO STORE')
-insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,Reset_Daily,Reset_Weekly,Reset_Monthly,Remark,POS_Code,Manual,SBS,Type,Create_Date,Session,Firm) values('O-Order','O','O00001','0','N','N','N','','POS1','N','N','0','14/12/2026','2026-2027','DEMO STORE')
+insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,Reset_Daily,Reset_Weekly,Reset_Monthly,Remark,POS_Code,Manual,SBS,Type,Create_Date,Session,Firm) values('B-Bill','B','B00001','0','N','N','N','','POS1','N','N','0',CONVERT(nvarchar(10), GETDATE(), 103),'2026-2027','DEMO STORE')
+insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,Reset_Daily,Reset_Weekly,Reset_Monthly,Remark,POS_Code,Manual,SBS,Type,Create_Date,Session,Firm) values('E-Estimate','E','E00001','0','N','N','N','','POS1','N','N','0',CONVERT(nvarchar(10), GETDATE(), 103),'2026-2027','DEMO STORE')
+insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,Reset_Daily,Reset_Weekly,Reset_Monthly,Remark,POS_Code,Manual,SBS,Type,Create_Date,Session,Firm) values('O-Order','O','O00001','0','N','N','N','','POS1','N','N','0',CONVERT(nvarchar(10), GETDATE(), 103),'2026-2027','DEMO STORE')
 GO
 
 -- Flags read without a machine name; False keeps the plain path (no day-end stock run, no backup)
