@@ -52,7 +52,7 @@ namespace POS.Tests
                 var rows = Db.Table("select Customer_Name,Mobile_No,Gift_Name,Gift_Point,Date from APOS_AssignGift where Card_No='AGCARD1'");
                 Assert.Single(rows.Rows);
                 Assert.Equal("AG CUSTOMER|9000000001|AG MUG|100", rows.Rows[0]["Customer_Name"] + "|" + rows.Rows[0]["Mobile_No"] + "|" + rows.Rows[0]["Gift_Name"] + "|" + rows.Rows[0]["Gift_Point"]);
-                Assert.Equal(new DateTime(2026, 12, 14), (DateTime)rows.Rows[0]["Date"]);
+                Assert.Equal(DateTime.Today, (DateTime)rows.Rows[0]["Date"]);
                 // The grid lists the assignment and the boxes are cleared for the next one.
                 DataGridView grid = Ui.Find<DataGridView>(form, "dgvAGIFT");
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "AGCARD1".Equals(r.Cells["Card_No"].Value));

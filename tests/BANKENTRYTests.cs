@@ -49,7 +49,7 @@ namespace POS.Tests
             bool receipt = type == "Receipt";
             Db.Exec("insert into AUTO_BANKBALANCE(RPNO,Date,Bank_Name,Receipt,Payment,SETTMODE,ChequeNo,ChequeBank,TransferBank,PartyName,Narration,Status,ATYPE,Firm,Session) " +
                 "values(@v,@d,'BE BANK ONE',@r,@p,'Cash','','','','BE PARTY','OLD','Paid',@t,'DEMO STORE','2026-2027')",
-                "@v", voucher, "@d", new DateTime(2026, 12, 14), "@r", receipt ? amount : "0", "@p", receipt ? "0" : amount, "@t", type);
+                "@v", voucher, "@d", DateTime.Today, "@r", receipt ? amount : "0", "@p", receipt ? "0" : amount, "@t", type);
         }
 
         static DataRow Entry(string voucher)
@@ -90,7 +90,7 @@ namespace POS.Tests
 
                 Assert.Equal("BANK ENTRY SAVED SUCCESSFULLY", Dialogs.Text);
                 DataRow r = Entry("BEV0801");
-                Assert.Equal(new DateTime(2026, 12, 14), r["Date"]);
+                Assert.Equal(DateTime.Today, r["Date"]);
                 Assert.Equal("BE BANK TWO", r["Bank_Name"]);
                 Assert.Equal("Receipt", r["ATYPE"]);
                 Assert.Equal("2500", r["Receipt"]);

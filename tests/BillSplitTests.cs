@@ -16,11 +16,12 @@ namespace POS.Tests
     public class BillSplitTests
     {
         const string Keys = "POS_Code='POS1' and Location='MAIN' and Session='2026-2027' and Firm='DEMO STORE'";
+        static readonly string Today = DateTime.Today.ToString("dd/MM/yyyy");
 
         static void Line(string item, string qty, string rate, string subTotal, string discPer, string disc, string vat, string taxable, string net)
         {
-            Db.Exec("insert into APOS_Billing(S_No,Bill_No,Item_Code,Item_Description,Quantity,Rate,SubTotal,VAT_Percentage,Discount_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,NetAmount,Tax_Code,POS_Code,Location,Session,Firm,Date,Bill_Status,Type) values('1','BS1001',@i,@d,@q,@r,@s,'5',@dp,@di,@v,@t,'0.00',@n,'BSGST5','POS1','MAIN','2026-2027','DEMO STORE',Convert(DateTime,'14/12/2026',103),'Pending','Billed')",
-                "@i", item, "@d", item + " ITEM", "@q", qty, "@r", rate, "@s", subTotal, "@dp", discPer, "@di", disc, "@v", vat, "@t", taxable, "@n", net);
+            Db.Exec("insert into APOS_Billing(S_No,Bill_No,Item_Code,Item_Description,Quantity,Rate,SubTotal,VAT_Percentage,Discount_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,NetAmount,Tax_Code,POS_Code,Location,Session,Firm,Date,Bill_Status,Type) values('1','BS1001',@i,@d,@q,@r,@s,'5',@dp,@di,@v,@t,'0.00',@n,'BSGST5','POS1','MAIN','2026-2027','DEMO STORE',Convert(DateTime,@day,103),'Pending','Billed')",
+                "@day", Today, "@i", item, "@d", item + " ITEM", "@q", qty, "@r", rate, "@s", subTotal, "@dp", discPer, "@di", disc, "@v", vat, "@t", taxable, "@n", net);
         }
 
         static string series;
@@ -34,7 +35,7 @@ namespace POS.Tests
             Db.Exec("insert into APOS_Item_Master(Item_Code,Description,Tax,POS_Code,Firm) values('BS2','BS2 ITEM','BSGST5','POS1','DEMO STORE')");
             Line("BS1", "10", "40", "400", "10", "40", "20", "360", "380");
             Line("BS2", "2", "100", "200", "0", "0", "10", "200", "210");
-            Db.Exec("insert into APOS_BillPrint(Bill_No,SubTotal,Discount,VAT,Amount,Taxable_Amt,NonTax_Amt,POS_Code,Location,Session,Firm,Date,Bill_Status) values('BS1001','600','40','30','590','560','0','POS1','MAIN','2026-2027','DEMO STORE',Convert(DateTime,'14/12/2026',103),'Pending')");
+            Db.Exec("insert into APOS_BillPrint(Bill_No,SubTotal,Discount,VAT,Amount,Taxable_Amt,NonTax_Amt,POS_Code,Location,Session,Firm,Date,Bill_Status) values('BS1001','600','40','30','590','560','0','POS1','MAIN','2026-2027','DEMO STORE',Convert(DateTime,@day,103),'Pending')", "@day", Today);
             Db.Exec("update APOS_Series_Master set Current_No='BSP001' where OrderBill='B-Bill' and POS_Code='POS1'");
         }
 
@@ -120,10 +121,10 @@ namespace POS.Tests
                 Assert.Equal("", Dialogs.Text);
                 Assert.Equal("7|280.00|28.00|14.00|252.00|0.00|266.00", Row("select Quantity,SubTotal,Discount,VAT,Taxable_Amt,NonTax_Amt,NetAmount from APOS_Billing where Bill_No='BS1001' and Item_Code='BS1' and " + Keys));
                 Assert.Equal("2|200|0|10|200|210", Row("select Quantity,SubTotal,Discount,VAT,Taxable_Amt,NetAmount from APOS_Billing where Bill_No='BS1001' and Item_Code='BS2' and " + Keys));
-                Assert.Equal("1|BS1|BS1 ITEM|3|40|120.00|10|5|12.00|6.00|108.00|0.00|114.00|BSGST5|14/12/2026|Pending|Billed",
+                Assert.Equal("1|BS1|BS1 ITEM|3|40|120.00|10|5|12.00|6.00|108.00|0.00|114.00|BSGST5|" + Today + "|Pending|Billed",
                     Row("select S_No,Item_Code,Item_Description,Quantity,Rate,SubTotal,Discount_Percentage,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,NetAmount,Tax_Code,Date,Bill_Status,Type from APOS_Billing where Bill_No='BSP001' and " + Keys));
-                Assert.Equal("480.00|24.00|452.00|476.00|14/12/2026", Row("select SubTotal,VAT,Taxable_Amt,Amount,Date from APOS_BillPrint where Bill_No='BS1001' and " + Keys));
-                Assert.Equal("120.00|6.00|108.00|114.00|14/12/2026|Pending", Row("select SubTotal,VAT,Taxable_Amt,Amount,Date,Bill_Status from APOS_BillPrint where Bill_No='BSP001' and " + Keys));
+                Assert.Equal("480.00|24.00|452.00|476.00|" + Today, Row("select SubTotal,VAT,Taxable_Amt,Amount,Date from APOS_BillPrint where Bill_No='BS1001' and " + Keys));
+                Assert.Equal("120.00|6.00|108.00|114.00|" + Today + "|Pending", Row("select SubTotal,VAT,Taxable_Amt,Amount,Date,Bill_Status from APOS_BillPrint where Bill_No='BSP001' and " + Keys));
                 Assert.Equal("BSP001", Row("select Bill_No from APOS_CustBill where Bill_No='BSP001' and " + Keys));
                 Assert.Equal("BSP002", Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='B-Bill' and POS_Code='POS1'"));
                 // The form is cleared for the next split.

@@ -53,7 +53,7 @@ namespace POS.Tests
             {
                 ChangeTaxStructure form = Start.Menu<ChangeTaxStructure>(login, "changeItemTaxStructureToolStripMenuItem1");
                 Assert.Equal("POS1", Ui.Find<ComboBox>(form, "cmbPOS").Text);
-                Assert.Equal(new DateTime(2026, 12, 14), Ui.Find<DateTimePicker>(form, "dateTimePicker1").Value.Date);
+                Assert.Equal(DateTime.Today, Ui.Find<DateTimePicker>(form, "dateTimePicker1").Value.Date);
                 Fill(form, "CTSGRP", "CTS5", "CTS12");
                 Ui.Click(form, "btnSave");
 
@@ -61,7 +61,7 @@ namespace POS.Tests
                 var rows = Db.Table("select POS_Code,Group_Code,New_TaxStruc,Effect_Date,Status from APOS_ChangeTaxStructure where Old_TaxStruc='CTS5'");
                 Assert.Single(rows.Rows);
                 Assert.Equal("POS1|CTSGRP|CTS12|Active", rows.Rows[0]["POS_Code"] + "|" + rows.Rows[0]["Group_Code"] + "|" + rows.Rows[0]["New_TaxStruc"] + "|" + rows.Rows[0]["Status"]);
-                Assert.Equal(new DateTime(2026, 12, 14), (DateTime)rows.Rows[0]["Effect_Date"]);
+                Assert.Equal(DateTime.Today, (DateTime)rows.Rows[0]["Effect_Date"]);
                 Assert.Equal("CTS12/CTS12", Tax("CTS1"));
                 Assert.Equal("CTS5/CTS5", Tax("CTS2"));
                 Assert.Equal("CTS5/CTS5", Tax("CTS3"));

@@ -61,7 +61,7 @@ namespace POS.Tests
                 DataInitialization form = Start.Menu<DataInitialization>(login, "initializationToolStripMenuItem");
                 Ui.Find<RadioButton>(form, "rbtnTI").PerformClick();
                 Assert.True(Ui.Find<DataGridView>(form, "dataGridView2").Visible);
-                Assert.Equal(new DateTime(2026, 12, 14), Ui.Find<DateTimePicker>(form, "dateTimePicker1").Value.Date);
+                Assert.Equal(DateTime.Today, Ui.Find<DateTimePicker>(form, "dateTimePicker1").Value.Date);
                 Assert.Equal("POS1", Ui.Find<ComboBox>(form, "cmbPOS").Text);
                 Assert.Equal("MAIN", Ui.Find<ComboBox>(form, "cmbLoc").Text);
                 Ui.Find<DateTimePicker>(form, "dateTimePicker1").Value = new DateTime(2019, 1, 10);

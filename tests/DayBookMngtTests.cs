@@ -16,7 +16,7 @@ namespace POS.Tests
     {
         const string Head = "DBK HEAD";
         const string Scope = "POS_Code='POS1' and Location='MAIN' and Session='2026-2027' and Firm='DEMO STORE'";
-        static readonly DateTime Day = new DateTime(2026, 12, 14);
+        static readonly DateTime Day = DateTime.Today;
 
         /// <summary>
         /// Runs a test with a head in the day book master (entered by a screen missing from the

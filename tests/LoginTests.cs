@@ -51,7 +51,7 @@ namespace POS.Tests
                 Assert.Equal("Admin", Ui.Field<string>(login, "userlevel"));
                 Assert.Equal("001", Ui.Field<string>(login, "c_code"));
                 Assert.Equal("DEMO STORE", Ui.Field<string>(login, "c_name"));
-                Assert.Equal("14/12/2026", Ui.Field<string>(login, "date"));
+                Assert.Equal(DateTime.Today.ToString("dd/MM/yyyy"), Ui.Field<string>(login, "date"));
                 Assert.Equal("1", Logged());
                 Assert.Contains("-> DEMO STORE  ", login.Text);
                 Assert.EndsWith("--2026-2027", login.Text);

@@ -56,7 +56,7 @@ namespace POS.Tests
                 SALEEXPORT form = Start.Menu<SALEEXPORT>(login, "importSaleToolStripMenuItem");
                 Assert.Equal("POS1", Ui.Find<ComboBox>(form, "cmbPOS").Text);
                 Assert.Equal(@"D:\SaleExport\", Ui.Find<TextBox>(form, "txtPATH").Text);
-                Assert.Equal(new DateTime(2026, 12, 14), Ui.Find<DateTimePicker>(form, "dateFRM").Value.Date);
+                Assert.Equal(DateTime.Today, Ui.Find<DateTimePicker>(form, "dateFRM").Value.Date);
                 Ui.Find<DateTimePicker>(form, "dateFRM").Value = new DateTime(2026, 3, 1);
                 Ui.Find<DateTimePicker>(form, "dateTO").Value = new DateTime(2026, 3, 2);
                 Ui.Set(form, "txtPATH", folder);

@@ -40,8 +40,8 @@ namespace POS.Tests
         static void Seed(string type, string series, string sbs)
         {
             Db.Exec("insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,Reset_Daily,Reset_Weekly,Reset_Monthly,Remark,POS_Code,Manual,SBS,Type,Create_Date,Session,Firm) " +
-                "values(@o,@s,@c,'0','N','N','N','','POS1','N',@sbs,@t,'14/12/2026','2026-2027','DEMO STORE')",
-                "@o", type, "@s", series, "@c", series + "00001", "@sbs", sbs, "@t", sbs == "Y" ? "1" : "0");
+                "values(@o,@s,@c,'0','N','N','N','','POS1','N',@sbs,@t,@d,'2026-2027','DEMO STORE')",
+                "@d", DateTime.Today.ToString("dd/MM/yyyy"), "@o", type, "@s", series, "@c", series + "00001", "@sbs", sbs, "@t", sbs == "Y" ? "1" : "0");
         }
 
         static void Fill(Series_Master form, string type, string series, string current)

@@ -19,6 +19,14 @@ namespace POS.Tests
         public const string Firm = "DEMO STORE";
         public const string Session = "2026-2027";
         public const string Sno = "Developed by TELRONO-";
+        // The running date (today) and the period the reports are run for: the two weeks up to it.
+        public static readonly DateTime Today = DateTime.Today;
+        public static readonly string From = Text(Today.AddDays(-13)), To = Text(Today);
+
+        public static string Text(DateTime date)
+        {
+            return date.ToString("dd/MM/yyyy");
+        }
 
         public static ReportDocument Show<T>(Form screen) where T : Form
         {
@@ -97,7 +105,7 @@ namespace POS.Tests
             Clean();
             Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Item_Category,Opening_Balance,POS_Code,Firm) values('F2D1','F2 DAY ONE','PCS','GENERAL','10','POS1',@Firm)", "@Firm", ReportRun.Firm);
             Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Item_Category,Opening_Balance,POS_Code,Firm) values('F2D2','F2 DAY TWO','PCS','GENERAL','8','POS1',@Firm)", "@Firm", ReportRun.Firm);
-            DateTime day = new DateTime(2026, 12, 14);
+            DateTime day = ReportRun.Today;
             foreach (string table in new[] { "APOS_Transfer_Issue", "APOS_Transfer_Receipt", "APOS_Wastage" })
             {
                 string quantity = table == "APOS_Transfer_Issue" ? "3" : table == "APOS_Transfer_Receipt" ? "5" : "1";
@@ -113,7 +121,7 @@ namespace POS.Tests
                 DaysStock screen = Start.Menu<DaysStock>(login, "daysStockToolStripMenuItem1");
                 Ui.Set(screen, "cmbFrmCode", "F2D1");
                 Ui.Set(screen, "cmbToCode", "F2D2");
-                Ui.Set(screen, "dtpDate", "14/12/2026");
+                Ui.Set(screen, "dtpDate", ReportRun.To);
                 ReportDocument report = ReportRun.Show<DayStockForm>(screen);
 
                 Assert.Equal(@"C:\GMTSREPORTS\DayStockReport.rpt", report.FileName);
@@ -168,7 +176,7 @@ namespace POS.Tests
             try
             {
                 QuantityonHand screen = Start.Menu<QuantityonHand>(login, "quantityOnHandToolStripMenuItem1");
-                Ui.Set(screen, "dtpDate", "14/12/2026");
+                Ui.Set(screen, "dtpDate", ReportRun.To);
                 // location, from, to: the rows of the seeded items
                 object[][] codes =
                 {
@@ -185,7 +193,7 @@ namespace POS.Tests
                     ReportDocument report = ReportRun.Show<QOHCodeForm>(screen);
                     Assert.Equal(@"C:\GMTSREPORTS\QOHCodeReport.rpt", report.FileName);
                     Assert.Equal((string[])c[3], ReportRun.Mine(report, "Item_Code").OrderBy(s => s).ToArray());
-                    Assert.Equal("Quantity On Hand As On 14/12/2026", report.ParameterValues["Header"]);
+                    Assert.Equal("Quantity On Hand As On " + ReportRun.To, report.ParameterValues["Header"]);
                     Assert.Equal(ReportRun.Firm, report.ParameterValues["FIRM"]);
                     Assert.Equal("", report.ParameterValues["RPHEAD"]);
                     Assert.Equal(ReportRun.Sno, report.ParameterValues["SNO"]);
@@ -387,10 +395,10 @@ namespace POS.Tests
                 + " values(@Reference_No,@Reference_No,@Date,@Item_Code,@Item_Description,'PCS',@Rate,@Rate,@Quantity,@Amount,@Supplier_Code,@Supplier_Name,@Location,@Session,@Firm)";
             object[][] rows =
             {
-                new object[] { "F2E1", new DateTime(2026, 12, 5), "F2P1", "10", "4", "40", "F2S1", "MAIN" },
-                new object[] { "F2E2", new DateTime(2026, 12, 6), "F2P2", "15", "2", "30", "F2S2", "MAIN" },
-                new object[] { "F2E3", new DateTime(2026, 12, 20), "F2P1", "10", "1", "10", "F2S1", "MAIN" },
-                new object[] { "F2E4", new DateTime(2026, 12, 7), "F2P2", "11", "5", "55", "F2S2", "F2LOC" },
+                new object[] { "F2E1", ReportRun.Today.AddDays(-9), "F2P1", "10", "4", "40", "F2S1", "MAIN" },
+                new object[] { "F2E2", ReportRun.Today.AddDays(-8), "F2P2", "15", "2", "30", "F2S2", "MAIN" },
+                new object[] { "F2E3", ReportRun.Today.AddDays(6), "F2P1", "10", "1", "10", "F2S1", "MAIN" },
+                new object[] { "F2E4", ReportRun.Today.AddDays(-7), "F2P2", "11", "5", "55", "F2S2", "F2LOC" },
             };
             foreach (object[] r in rows)
             {
@@ -411,14 +419,14 @@ namespace POS.Tests
             {
                 ITEMPURCHASE screen = Start.Menu<ITEMPURCHASE>(login, "itemPurchaseReportToolStripMenuItem");
                 Assert.Equal("MAIN", Ui.Find<ComboBox>(screen, "cmbLoc").Text);
-                ReportRun.Dates(screen, "01/12/2026", "14/12/2026");
+                ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
                 ReportDocument all = ReportRun.Show<ITEMPURCHASEFORM>(screen);
                 Assert.Equal(@"C:\GMTSREPORTS\ITEMPURCHASEREPORT.rpt", all.FileName);
                 Assert.Equal(new[] { "F2P1", "F2P2" }, ReportRun.Mine(all, "Item_Code").OrderBy(s => s).ToArray());
                 DataRow p1 = all.DataSource.Select("Item_Code='F2P1'")[0];
                 Assert.Equal("F2 ITEM F2P1|4|40", string.Join("|", p1["Item_Description"], p1["Quantity"], p1["Amount"]));
                 Assert.Equal(ReportRun.Firm, all.ParameterValues["FIRM"]);
-                Assert.Equal("ITEM WISE PURCHASE FROM 01/12/2026 TO 14/12/2026", all.ParameterValues["HEADER"]);
+                Assert.Equal("ITEM WISE PURCHASE FROM " + ReportRun.From + " TO " + ReportRun.To, all.ParameterValues["HEADER"]);
 
                 Ui.Set(screen, "cmbFICode", "F2P2");
                 Ui.Set(screen, "cmbTICode", "F2P9");
@@ -440,14 +448,14 @@ namespace POS.Tests
             try
             {
                 ItemWisePurchaseEntry screen = Start.Menu<ItemWisePurchaseEntry>(login, "itemWisePurchaseEntryToolStripMenuItem");
-                ReportRun.Dates(screen, "01/12/2026", "14/12/2026");
+                ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
                 ReportDocument all = ReportRun.Show<ItemWisePurchaseEntryForm>(screen);
                 Assert.Equal(@"C:\GMTSREPORTS\ItemWisePurchaseEntryReport.rpt", all.FileName);
                 Assert.Equal(new[] { "F2E1", "F2E2" }, ReportRun.Mine(all, "Reference_No").OrderBy(s => s).ToArray());
                 DataRow e1 = all.DataSource.Select("Reference_No='F2E1'")[0];
-                Assert.Equal("F2P1|10|4|40|F2S1|F2 SUPPLIER F2S1|05/12/2026", string.Join("|", e1["Item_Code"], e1["Rate"], e1["Quantity"], e1["Amount"],
+                Assert.Equal("F2P1|10|4|40|F2S1|F2 SUPPLIER F2S1|" + ReportRun.Text(ReportRun.Today.AddDays(-9)), string.Join("|", e1["Item_Code"], e1["Rate"], e1["Quantity"], e1["Amount"],
                     e1["Supplier_Code"], e1["Supplier_Name"], ((DateTime)e1["Date"]).ToString("dd/MM/yyyy")));
-                Assert.Equal("Item Purchase Entry From 01/12/2026 to 14/12/2026", all.ParameterValues["Header"]);
+                Assert.Equal("Item Purchase Entry From " + ReportRun.From + " to " + ReportRun.To, all.ParameterValues["Header"]);
                 Assert.Equal(ReportRun.Firm, all.ParameterValues["FIRM"]);
                 Assert.Equal("", all.ParameterValues["RPHEAD"]);
                 Assert.Equal(ReportRun.Sno, all.ParameterValues["SNO"]);
@@ -481,7 +489,7 @@ namespace POS.Tests
         static PurchaseSupplier OpenSuppliers(Login login, string type)
         {
             PurchaseSupplier screen = Start.Menu<PurchaseSupplier>(login, "purchaseSupplierWiseToolStripMenuItem1");
-            ReportRun.Dates(screen, "01/12/2026", "14/12/2026");
+            ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
             ReportRun.Choose(screen, "cmbType", type);
             return screen;
         }
@@ -537,7 +545,7 @@ namespace POS.Tests
                     Assert.Equal((string[])c[3], ReportRun.Mine(report, "Reference_No").OrderBy(s => s).ToArray());
                     Assert.Equal(ReportRun.Firm, report.ParameterValues["FIRM"]);
                     Assert.Equal("", report.ParameterValues["RPHEAD"]);
-                    Assert.Equal("SUPPLIER WISE PURCHASE FROM 01/12/2026 TO 14/12/2026", report.ParameterValues["HEADER"]);
+                    Assert.Equal("SUPPLIER WISE PURCHASE FROM " + ReportRun.From + " TO " + ReportRun.To, report.ParameterValues["HEADER"]);
                     Assert.Equal(ReportRun.Sno, report.ParameterValues["SNO"]);
                 }
                 DataRow e4 = ReportRun.Show<PurSupplierWiseForm>(screen).DataSource.Select("Reference_No='F2E4'")[0];
@@ -557,10 +565,10 @@ namespace POS.Tests
             // Orders as order booking writes them: item lines and the customer's order with its dates.
             object[][] orders =
             {
-                new object[] { "F2O1", "P", new DateTime(2026, 12, 10) },
-                new object[] { "F2O2", "P", new DateTime(2026, 12, 12) },
-                new object[] { "F2O3", "D", new DateTime(2026, 12, 12) },
-                new object[] { "F2O4", "P", new DateTime(2026, 12, 20) },
+                new object[] { "F2O1", "P", ReportRun.Today.AddDays(-4) },
+                new object[] { "F2O2", "P", ReportRun.Today.AddDays(-2) },
+                new object[] { "F2O3", "D", ReportRun.Today.AddDays(-2) },
+                new object[] { "F2O4", "P", ReportRun.Today.AddDays(6) },
             };
             foreach (object[] o in orders)
             {
@@ -573,12 +581,12 @@ namespace POS.Tests
             try
             {
                 PENDINGORDER screen = Start.Menu<PENDINGORDER>(login, "pendingOrderToolStripMenuItem");
-                ReportRun.Dates(screen, "01/12/2026", "14/12/2026");
+                ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
                 ReportDocument all = ReportRun.Show<PENDIGORDERFORM>(screen);
                 Assert.Equal(@"C:\GMTSREPORTS\PENDINGORDERREPORT.rpt", all.FileName);
                 Assert.Equal(new[] { "F2O1", "F2O2" }, ReportRun.Mine(all, "Order_No").OrderBy(s => s).ToArray());
                 DataRow o1 = all.DataSource.Select("Order_No='F2O1'")[0];
-                Assert.Equal("F2I1|F2 CAKE|2|10/12/2026|10:00 AM|12/12/2026|05:00 PM", string.Join("|", o1["Item_Code"], o1["Item_Description"], o1["Quantity"],
+                Assert.Equal("F2I1|F2 CAKE|2|" + ReportRun.Text(ReportRun.Today.AddDays(-4)) + "|10:00 AM|" + ReportRun.Text(ReportRun.Today.AddDays(-2)) + "|05:00 PM", string.Join("|", o1["Item_Code"], o1["Item_Description"], o1["Quantity"],
                     ((DateTime)o1["OB_Date"]).ToString("dd/MM/yyyy"), o1["OB_Time"], ((DateTime)o1["OD_Date"]).ToString("dd/MM/yyyy"), o1["OD_Time"]));
                 Assert.Equal(ReportRun.Firm, all.ParameterValues["FIRM"]);
 
@@ -618,12 +626,12 @@ namespace POS.Tests
                 + " values(@No,@Date,'F2C1','F2 PARTY',@DR,@CR,@CR,'Receipt',@Status,@Session,@Firm)";
             object[][] rows =
             {
-                new object[] { "F2R1", new DateTime(2026, 11, 10), "1000", "0", "Active", ReportRun.Session },
-                new object[] { "F2R2", new DateTime(2026, 12, 1), "500", "0", "Active", ReportRun.Session },
-                new object[] { "F2R3", new DateTime(2026, 12, 10), "0", "400", "Active", ReportRun.Session },
-                new object[] { "F2R4", new DateTime(2026, 12, 12), "300", "0", "Cancelled", ReportRun.Session },
-                new object[] { "F2R5", new DateTime(2026, 12, 20), "50", "0", "Active", ReportRun.Session },
-                new object[] { "F2R6", new DateTime(2026, 11, 1), "200", "0", "Active", "2025-2026" },
+                new object[] { "F2R1", ReportRun.Today.AddDays(-34), "1000", "0", "Active", ReportRun.Session },
+                new object[] { "F2R2", ReportRun.Today.AddDays(-13), "500", "0", "Active", ReportRun.Session },
+                new object[] { "F2R3", ReportRun.Today.AddDays(-4), "0", "400", "Active", ReportRun.Session },
+                new object[] { "F2R4", ReportRun.Today.AddDays(-2), "300", "0", "Cancelled", ReportRun.Session },
+                new object[] { "F2R5", ReportRun.Today.AddDays(6), "50", "0", "Active", ReportRun.Session },
+                new object[] { "F2R6", ReportRun.Today.AddDays(-43), "200", "0", "Active", "2025-2026" },
             };
             foreach (object[] r in rows)
             {
@@ -633,13 +641,13 @@ namespace POS.Tests
             try
             {
                 PARTYLEDGER screen = Start.Menu<PARTYLEDGER>(login, "partyLedgerToolStripMenuItem");
-                ReportRun.Dates(screen, "01/12/2026", "14/12/2026");
+                ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
                 ReportDocument all = ReportRun.Show<PARTYLEDGERFORM>(screen);
                 Assert.Equal(@"C:\GMTSREPORTS\PARTYLEDGERREPORTWOC.rpt", all.FileName);
                 Assert.Equal(new[] { "F2R2", "F2R3" }, ReportRun.Mine(all, "AR_ReceiptNo").OrderBy(s => s).ToArray());
                 Assert.Equal(ReportRun.Firm, all.ParameterValues["FIRM"]);
                 Assert.Equal("", all.ParameterValues["PARTYNAME"]);
-                Assert.Equal("LEDGER FROM 01/12/2026 TO 14/12/2026", all.ParameterValues["HEADER"]);
+                Assert.Equal("LEDGER FROM " + ReportRun.From + " TO " + ReportRun.To, all.ParameterValues["HEADER"]);
 
                 Ui.Set(screen, "txtPARTY", "F2C1");
                 Ui.Set(screen, "txtName", "F2 PARTY");
@@ -679,12 +687,12 @@ namespace POS.Tests
             }
             object[][] vouchers =
             {
-                new object[] { "F2V1", new DateTime(2026, 12, 10), "F2 RENT", "500", "Active" },
-                new object[] { "F2V2", new DateTime(2026, 12, 11), "F2 COMMISSION", "200", "Active" },
-                new object[] { "F2V3", new DateTime(2026, 12, 12), "F2 FREIGHT", "300", "Active" },
-                new object[] { "F2V4", new DateTime(2026, 12, 12), "F2 RENT", "999", "Cancelled" },
-                new object[] { "F2V5", new DateTime(2026, 12, 20), "F2 RENT", "100", "Active" },
-                new object[] { "F2V6", new DateTime(2026, 12, 10), "F2 NO HEAD", "100", "Active" },
+                new object[] { "F2V1", ReportRun.Today.AddDays(-4), "F2 RENT", "500", "Active" },
+                new object[] { "F2V2", ReportRun.Today.AddDays(-3), "F2 COMMISSION", "200", "Active" },
+                new object[] { "F2V3", ReportRun.Today.AddDays(-2), "F2 FREIGHT", "300", "Active" },
+                new object[] { "F2V4", ReportRun.Today.AddDays(-2), "F2 RENT", "999", "Cancelled" },
+                new object[] { "F2V5", ReportRun.Today.AddDays(6), "F2 RENT", "100", "Active" },
+                new object[] { "F2V6", ReportRun.Today.AddDays(-4), "F2 NO HEAD", "100", "Active" },
             };
             foreach (object[] v in vouchers)
             {
@@ -721,10 +729,10 @@ namespace POS.Tests
             try
             {
                 PROFITLOSS screen = Start.Menu<PROFITLOSS>(login, "profitLossAccountToolStripMenuItem");
-                ReportRun.Dates(screen, "01/12/2026", "14/12/2026");
+                ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
                 ReportDocument report = ReportRun.Show<PROFITLOSSFORM>(screen);
                 Assert.Equal(@"C:\GMTSREPORTS\PROFITLOSSREPORT.rpt", report.FileName);
-                string header = "PROFIT & LOSS ACCOUNT FROM 01/12/2026 TO 14/12/2026";
+                string header = "PROFIT & LOSS ACCOUNT FROM " + ReportRun.From + " TO " + ReportRun.To;
                 AssertAccount(report, header);
                 Assert.Equal(2, report.Subreports.Count);
                 AssertSubreport(report, 0, "INDIRECTEXPENSE.rpt", "F2V1", header);
@@ -746,10 +754,10 @@ namespace POS.Tests
             try
             {
                 TRADINGACCOUNT screen = Start.Menu<TRADINGACCOUNT>(login, "tradingAccountToolStripMenuItem");
-                ReportRun.Dates(screen, "01/12/2026", "14/12/2026");
+                ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
                 ReportDocument report = ReportRun.Show<TRADINGACCFORM>(screen);
                 Assert.Equal(@"C:\GMTSREPORTS\TRADINGACCREPORT.rpt", report.FileName);
-                string header = "TRADING ACCOUNT FROM 01/12/2026 TO 14/12/2026";
+                string header = "TRADING ACCOUNT FROM " + ReportRun.From + " TO " + ReportRun.To;
                 AssertAccount(report, header);
                 Assert.Equal(1, report.Subreports.Count);
                 AssertSubreport(report, 0, "DIRECTEXPENSE.rpt", "F2V3", header);

@@ -50,7 +50,7 @@ namespace POS.Tests
         {
             Db.Exec("insert into APOS_AR_CustSettlement(AR_ReceiptNo,EntryType,Received_Date,Cust_Code,Cust_Name,BCType,BCTypeNo,PInvoiceNo,Cheque_No,Cust_CurrRecptAmt,DR,CR,Narration,Type,Status,POS_Code,Session,Firm) " +
                 "values(@e,@t,@d,@c,@n,@b,@no,@pi,@ch,@a,@dr,@cr,'OLD','ASIP','Completed','POS1','2026-2027','DEMO STORE')",
-                "@e", entry, "@t", type, "@d", new DateTime(2026, 12, 14), "@c", code, "@n", name, "@b", bctype, "@no", number,
+                "@e", entry, "@t", type, "@d", DateTime.Today, "@c", code, "@n", name, "@b", bctype, "@no", number,
                 "@pi", bctype == "Bill No." ? number : "", "@ch", bctype == "Cheque No." ? number : "", "@a", amount,
                 "@dr", type == "Dr" ? amount : "0.00", "@cr", type == "Cr" ? amount : "0.00");
         }
@@ -128,7 +128,7 @@ namespace POS.Tests
                 Assert.Equal(2, t.Rows.Count);
                 DataRow dr = t.Rows[0];
                 Assert.Equal("Dr", dr["EntryType"]);
-                Assert.Equal(new DateTime(2026, 12, 14), dr["Received_Date"]);
+                Assert.Equal(DateTime.Today, dr["Received_Date"]);
                 Assert.Equal("SIPS1", dr["Cust_Code"]);
                 Assert.Equal("SIP FIRST SUPPLIER", dr["Cust_Name"]);
                 Assert.Equal("INV77", dr["PInvoiceNo"]);
@@ -216,7 +216,7 @@ namespace POS.Tests
                 Assert.Equal("0.00", added["DR"]);
                 Assert.Equal("CHQ2", added["Cheque_No"]);
                 Assert.Equal("NEW CHEQUE", added["Narration"]);
-                Assert.Equal(new DateTime(2026, 12, 14), added["Received_Date"]);
+                Assert.Equal(DateTime.Today, added["Received_Date"]);
                 Assert.Equal("400", t.Select("BCTypeNo='INV1'").Single()["DR"]);
                 Assert.Equal("0701", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
             });
