@@ -22,8 +22,8 @@ namespace POS.Tests
         const string Session = "2026-2027";
         static readonly DateTime Today = DateTime.Today;
 
-        /// <summary>A pending order of the given lines (code, description, quantity, rate), as btnSaveOrder's new-order branch writes it.</summary>
-        static void SeedOrder(string orderNo, string type, params string[][] lines)
+        /// <summary>A pending order booked on the given day with the given lines (code, description, quantity, rate), as btnSaveOrder's new-order branch writes it.</summary>
+        static void SeedOrder(string orderNo, string type, DateTime booked, params string[][] lines)
         {
             double total = 0;
             int sno = 1;
@@ -32,15 +32,15 @@ namespace POS.Tests
                 string amount = (Convert.ToDouble(line[2]) * Convert.ToDouble(line[3])).ToString("0.00");
                 total += Convert.ToDouble(amount);
                 Db.Exec("insert into APOS_OrderBooking(S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt) values(@s,@o,@c,@d,@q,@a,'0',@r,'0','0.00','0.00','0.00',@a,'NT',@a,'POS1',@day,'P','Billed','','OBC1',@r,'MAIN',@ssn,@f,@t,'NT','0.00','NT','0.00',@r,'I','','0','0.00')",
-                    "@day", Today, "@s", (sno++).ToString(), "@o", orderNo, "@c", line[0], "@d", line[1], "@q", line[2], "@r", line[3], "@a", amount, "@ssn", Session, "@f", Firm, "@t", type);
+                    "@day", booked, "@s", (sno++).ToString(), "@o", orderNo, "@c", line[0], "@d", line[1], "@q", line[2], "@r", line[3], "@a", amount, "@ssn", Session, "@f", Firm, "@t", type);
                 // The slip's query joins the lines to the item master of the POS.
                 Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Active,POS_Code,Firm) values(@c,@d,'PCS','Y','POS1',@f)", "@c", line[0], "@d", line[1], "@f", Firm);
             }
             string sum = total.ToString("0.00");
             Db.Exec("insert into APOS_OrderPrint(POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Order_Time,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value) values('POS1',@a,@a,'-0.00','0.00',@o,@day,'10:00','0.00',@a,'P','Cash','N','','','','','N','','','BIRTHDAY','','20','OBC1','MAIN',@ssn,@f,@t,'0','0','0','0','0.00')",
-                "@day", Today, "@a", sum, "@o", orderNo, "@ssn", Session, "@f", Firm, "@t", type);
+                "@day", booked, "@a", sum, "@o", orderNo, "@ssn", Session, "@f", Firm, "@t", type);
             Db.Exec("insert into APOS_CustOrder(POS_Code,Order_No,Cust_Code,Cust_Name,Address,EmailId,Mobile_No,OB_Date,OB_Time,OD_Date,OD_Time,Location,Session,Firm) values('POS1',@o,'OBC1',' OB GUEST','TOWN','','9000000001',@day,'10:00',@next,'11:00','MAIN',@ssn,@f)",
-                "@day", Today, "@next", Today.AddDays(1), "@o", orderNo, "@ssn", Session, "@f", Firm);
+                "@day", booked, "@next", booked.AddDays(1), "@o", orderNo, "@ssn", Session, "@f", Firm);
         }
 
         /// <summary>The customer as the new-order save inserts it.</summary>
@@ -93,11 +93,11 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void ModifyDropsTheRemovedLineSavesTheNewTotalsAndPrintsTheSlipAgain()
+        public void ModifyDropsTheRemovedLineSavesTheNewTotalsAndPrintsTheSlipOfTheBookingDay()
         {
             CleanUp();
             SeedCustomer();
-            SeedOrder("OB901", "O-Order", new[] { "OB1", "OB CAKE", "2", "50" }, new[] { "OB2", "OB CANDLE", "1", "20" });
+            SeedOrder("OB901", "O-Order", Today.AddDays(-1), new[] { "OB1", "OB CAKE", "2", "50" }, new[] { "OB2", "OB CANDLE", "1", "20" });
             Db.Exec("update APOS_SaleInfo set Order_Printing='Y' where POS_Code='POS1'");
             string printed = Outside.Printer.Folder;
             DateTime since = DateTime.Now;
@@ -151,8 +151,8 @@ namespace POS.Tests
         {
             CleanUp();
             SeedCustomer();
-            SeedOrder("OB902", "O-Order", new[] { "OB3", "OB PASTRY", "3", "10" });
-            SeedOrder("OB905", "O-Order", new[] { "OB6", "OB MUFFIN", "1", "15" });
+            SeedOrder("OB902", "O-Order", Today, new[] { "OB3", "OB PASTRY", "3", "10" });
+            SeedOrder("OB905", "O-Order", Today, new[] { "OB6", "OB MUFFIN", "1", "15" });
             Login login = Start.LogIn();
             try
             {
@@ -178,8 +178,8 @@ namespace POS.Tests
         {
             CleanUp();
             SeedCustomer();
-            SeedOrder("OB903", "O-Order", new[] { "OB4", "OB BREAD", "1", "30" });
-            SeedOrder("OB904", "E-Estimate", new[] { "OB5", "OB BUN", "1", "5" });
+            SeedOrder("OB903", "O-Order", Today, new[] { "OB4", "OB BREAD", "1", "30" });
+            SeedOrder("OB904", "E-Estimate", Today, new[] { "OB5", "OB BUN", "1", "5" });
             Login login = Start.LogIn();
             try
             {
