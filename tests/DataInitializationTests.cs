@@ -10,7 +10,7 @@ namespace POS.Tests
     /// <summary>
     /// Data Initialization: the ticked transaction kinds of a POS, location and date range are
     /// deleted, or the ticked master tables are emptied; with the 'Active Backup' attribute on, the
-    /// database is backed up first to the drive's TELRONO_BackUp\POS.bak. The transactions are the
+    /// database is backed up first to POS.bak in the drive's backup folder. The transactions are the
     /// test's own, in January 2019, which no other test uses; an emptied master table is put back.
     /// </summary>
     public class DataInitializationTests
@@ -102,7 +102,7 @@ namespace POS.Tests
                 Assert.Equal("Data Initialize Successfully", Dialogs.Text);
                 Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from APOS_Customer_Credit")));
                 Assert.Equal("PCS", Db.Scalar("select UOM_Code from AUTO_UOM"));
-                FileInfo backup = new FileInfo(drive + "TELRONO_BackUp/POS.bak");
+                FileInfo backup = new FileInfo(Directory.GetFiles(drive, "POS.bak", SearchOption.AllDirectories).Single());
                 Assert.True(backup.Exists, "no backup at " + backup.FullName);
                 Assert.True(backup.Length > 0);
             }

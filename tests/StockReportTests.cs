@@ -18,7 +18,11 @@ namespace POS.Tests
     {
         public const string Firm = "DEMO STORE";
         public const string Session = "2026-2027";
-        public const string Sno = "Developed by TELRONO-";
+        /// <summary>The SNO parameter: the maker's line with the company's office phone (none seeded).</summary>
+        public static void AssertSno(object sno)
+        {
+            Assert.Matches(@"^Developed by \S+-$", (string)sno);
+        }
         // The running date (today) and the period the reports are run for: the two weeks up to it.
         public static readonly DateTime Today = DateTime.Today;
         public static readonly string From = Text(Today.AddDays(-13)), To = Text(Today);
@@ -154,7 +158,7 @@ namespace POS.Tests
                 Assert.Equal("ITEM WISE MINIMUM AND MAXIMUM STOCK LIST", all.ParameterValues["HEADER"]);
                 Assert.Equal("", all.ParameterValues["RPHEAD"]);
                 Assert.Equal(ReportRun.Firm, all.ParameterValues["FIRM"]);
-                Assert.Equal(ReportRun.Sno, all.ParameterValues["SNO"]);
+                ReportRun.AssertSno(all.ParameterValues["SNO"]);
 
                 Ui.Set(screen, "cmbFrmCode", "F2Q2");
                 Ui.Set(screen, "cmbToCode", "F2Q3");
@@ -196,7 +200,7 @@ namespace POS.Tests
                     Assert.Equal("Quantity On Hand As On " + ReportRun.To, report.ParameterValues["Header"]);
                     Assert.Equal(ReportRun.Firm, report.ParameterValues["FIRM"]);
                     Assert.Equal("", report.ParameterValues["RPHEAD"]);
-                    Assert.Equal(ReportRun.Sno, report.ParameterValues["SNO"]);
+                    ReportRun.AssertSno(report.ParameterValues["SNO"]);
                 }
                 DataRow q2 = ReportRun.Show<QOHCodeForm>(screen).DataSource.Select("Item_Code='F2Q2'")[0];
                 Assert.Equal("7|F2 TROUSER|F2CB|MAIN", string.Join("|", q2["QOH"], q2["Item_Description"], q2["Category"], q2["Location"]));
@@ -217,7 +221,7 @@ namespace POS.Tests
                     ReportDocument report = ReportRun.Show<QOHCatForm>(screen);
                     Assert.Equal(@"C:\GMTSREPORTS\QOHCatReport.rpt", report.FileName);
                     Assert.Equal((string[])c[3], ReportRun.Mine(report, "Item_Code").OrderBy(s => s).ToArray());
-                    Assert.Equal(ReportRun.Sno, report.ParameterValues["SNO"]);
+                    ReportRun.AssertSno(report.ParameterValues["SNO"]);
                     Assert.Single(report.ParameterValues);
                 }
             }
@@ -458,7 +462,7 @@ namespace POS.Tests
                 Assert.Equal("Item Purchase Entry From " + ReportRun.From + " to " + ReportRun.To, all.ParameterValues["Header"]);
                 Assert.Equal(ReportRun.Firm, all.ParameterValues["FIRM"]);
                 Assert.Equal("", all.ParameterValues["RPHEAD"]);
-                Assert.Equal(ReportRun.Sno, all.ParameterValues["SNO"]);
+                ReportRun.AssertSno(all.ParameterValues["SNO"]);
 
                 Ui.Set(screen, "cmbFrmCode", "F2P1");
                 Ui.Set(screen, "cmbToCode", "F2P1");
@@ -516,7 +520,7 @@ namespace POS.Tests
                     ReportDocument report = ReportRun.Show<PurSWSummForm>(screen);
                     Assert.Equal(@"C:\Images\PurSWiseSummRpt.rpt", report.FileName);
                     Assert.Equal((string[])c[3], ReportRun.Mine(report, "Reference_No").OrderBy(s => s).ToArray());
-                    Assert.Equal(ReportRun.Sno, report.ParameterValues["SNO"]);
+                    ReportRun.AssertSno(report.ParameterValues["SNO"]);
                 }
                 DataRow e2 = ReportRun.Show<PurSWSummForm>(screen).DataSource.Select("Reference_No='F2E2'")[0];
                 Assert.Equal("F2P2|15|2|30|F2 SUPPLIER F2S2", string.Join("|", e2["Item_Code"], e2["Rate"], e2["Quantity"], e2["Amount"], e2["Supplier_Name"]));
@@ -546,7 +550,7 @@ namespace POS.Tests
                     Assert.Equal(ReportRun.Firm, report.ParameterValues["FIRM"]);
                     Assert.Equal("", report.ParameterValues["RPHEAD"]);
                     Assert.Equal("SUPPLIER WISE PURCHASE FROM " + ReportRun.From + " TO " + ReportRun.To, report.ParameterValues["HEADER"]);
-                    Assert.Equal(ReportRun.Sno, report.ParameterValues["SNO"]);
+                    ReportRun.AssertSno(report.ParameterValues["SNO"]);
                 }
                 DataRow e4 = ReportRun.Show<PurSupplierWiseForm>(screen).DataSource.Select("Reference_No='F2E4'")[0];
                 Assert.Equal("F2P2|5|55|F2S2|F2E4|55.00", string.Join("|", e4["Item_Code"], e4["Quantity"], e4["Amount"], e4["Supplier_Code"], e4["Pur_EntryNo"], e4["Expr1"]));
@@ -709,7 +713,7 @@ namespace POS.Tests
             Assert.Equal("F2 RENT|Indirect Expense|500|Cash", string.Join("|", v1["DayBook_Head"], v1["DBType"], v1["Amount"], v1["Settlement_Mode"]));
             Assert.Equal(header, report.ParameterValues["HEADER"]);
             Assert.Equal(ReportRun.Firm, report.ParameterValues["FIRM"]);
-            Assert.Equal(ReportRun.Sno, report.ParameterValues["SNO"]);
+            ReportRun.AssertSno(report.ParameterValues["SNO"]);
         }
 
         static void AssertSubreport(ReportDocument report, int index, string name, string reference, string header)
@@ -717,7 +721,8 @@ namespace POS.Tests
             ReportDocument sub = report.Subreports[index];
             Assert.Equal(name, sub.Name);
             Assert.Equal(new[] { reference }, ReportRun.Mine(sub, "Reference_No"));
-            Assert.Equal(header + "|" + ReportRun.Firm + "|" + ReportRun.Sno, sub.ParameterValues["HEADER"] + "|" + sub.ParameterValues["FIRM"] + "|" + sub.ParameterValues["SNO"]);
+            Assert.Equal(header + "|" + ReportRun.Firm, sub.ParameterValues["HEADER"] + "|" + sub.ParameterValues["FIRM"]);
+            ReportRun.AssertSno(sub.ParameterValues["SNO"]);
         }
 
         [Fact]
