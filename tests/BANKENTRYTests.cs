@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -66,13 +65,6 @@ namespace POS.Tests
             Application.DoEvents();
         }
 
-        /// <summary>The text of the help balloon the form last showed (Mono's ToolTip keeps it on its tip window).</summary>
-        static string Tip(Form form)
-        {
-            ToolTip tip = Ui.Field<ToolTip>(form, "tooltip");
-            return ((Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip)).Text;
-        }
-
         [Fact]
         public void ANewReceiptIsSavedAsPaidUnderTheNextVoucherNumber()
         {
@@ -112,13 +104,13 @@ namespace POS.Tests
             Run(form =>
             {
                 Ui.Click(form, "btnSAVE");
-                Assert.Equal("BANK NAME SHOULDN'T EMPTY", Tip(form));
+                Assert.Equal("BANK NAME SHOULDN'T EMPTY", Ui.Tip(form));
                 Pick(form, "cmbBANKNAME", "BE BANK ONE");
                 Ui.Click(form, "btnSAVE");
-                Assert.Equal("ENTRY TYPE SHOULDN'T EMPTY", Tip(form));
+                Assert.Equal("ENTRY TYPE SHOULDN'T EMPTY", Ui.Tip(form));
                 Pick(form, "cmbTYPE", "Payment");
                 Ui.Click(form, "btnSAVE");
-                Assert.Equal("AMOUNT SHOULDN'T EMPTY", Tip(form));
+                Assert.Equal("AMOUNT SHOULDN'T EMPTY", Ui.Tip(form));
                 Assert.Equal("", Dialogs.Text);
                 Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from AUTO_BANKBALANCE where RPNO like 'BEV%'")));
                 Assert.Equal("0801", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
@@ -168,7 +160,7 @@ namespace POS.Tests
 
                 Ui.Key(form, Keys.F2);
                 Ui.Click(form, "btnDELETE");
-                Assert.Equal("VOUCHER NO. SHOULDN'T EMPTY", Tip(form));
+                Assert.Equal("VOUCHER NO. SHOULDN'T EMPTY", Ui.Tip(form));
                 Assert.Equal("Paid", Entry("BEV0760")["Status"]);
 
                 Ui.Set(form, "txtVoucherNo", "BEV0760");

@@ -114,13 +114,6 @@ namespace POS.Tests
             Assert.Equal(refno, Ui.Find<TextBox>(form, "txtRefNo").Text);
         }
 
-        /// <summary>The text of the help balloon the form last showed (Mono's ToolTip keeps it on its tip window).</summary>
-        static string Tip(Form form)
-        {
-            ToolTip tip = Ui.Field<ToolTip>(form, "tooltip");
-            return ((Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip)).Text;
-        }
-
         static DataRow Voucher(string refno)
         {
             return Db.Table("select * from APOS_DayBook_Management where Reference_No=@r", "@r", refno).Rows.Cast<DataRow>().Single();
@@ -196,7 +189,7 @@ namespace POS.Tests
                 // Add refuses a line without an amount.
                 Pick(form, "cmbDBHead", Head);
                 Ui.Click(form, "btnAdd");
-                Assert.Equal("Please Enter Amount", Tip(form));
+                Assert.Equal("Please Enter Amount", Ui.Tip(form));
                 Assert.Equal(0, Ui.Find<DataGridView>(form, "dataGridView1").Rows.Count);
 
                 Db.Exec("insert into APOS_DayBook_CashHand(Date,POS_Code,CashIn_Hand,Location,Session,Firm) values(@d,'POS1','999.00','MAIN','2026-2027','DEMO STORE')", "@d", Day);

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -41,14 +40,6 @@ namespace POS.Tests
         static int Rows(string table, string code)
         {
             return Convert.ToInt32(Db.Scalar("select count(*) from " + table + " where Item_Code=@c", "@c", code));
-        }
-
-        /// <summary>The text of the help balloon the form last showed (Mono's ToolTip keeps it on its tip window).</summary>
-        static string Tip(Form form)
-        {
-            ToolTip tip = Ui.Field<ToolTip>(form, "tooltip");
-            Control window = (Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip);
-            return window.Text;
         }
 
         static void Fill(ItemMaster im, string code, string desc, string mrp)
@@ -116,12 +107,12 @@ namespace POS.Tests
                 ItemMaster im = Start.Menu<ItemMaster>(login, "createItemToolStripMenuItem");
                 Fill(im, "83", "", "50");
                 Ui.Click(im, "btnSave");
-                Assert.Equal("Please Enter Description", Tip(im));
+                Assert.Equal("Please Enter Description", Ui.Tip(im));
                 Assert.Equal(0, Rows("APOS_Item_Master", "83"));
 
                 Fill(im, "102", "IM NEW", "50");
                 Ui.Click(im, "btnSave");
-                Assert.Equal("You can't enter Item Code bigger than Current Code", Tip(im));
+                Assert.Equal("You can't enter Item Code bigger than Current Code", Ui.Tip(im));
                 Assert.Equal(0, Rows("APOS_Item_Master", "102"));
 
                 Fill(im, "83", "IM TAKEN", "50");

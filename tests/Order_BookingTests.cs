@@ -188,7 +188,7 @@ namespace POS.Tests
                 Assert.DoesNotContain("OB904", Orders(ob));
 
                 Save(ob);
-                Assert.Equal("ORDER/ESTIMATE NO. SHOULDN'T EMPTY", Tip(ob));
+                Assert.Equal("ORDER/ESTIMATE NO. SHOULDN'T EMPTY", Ui.Tip(ob));
 
                 Ui.Find<ComboBox>(ob, "cmbOBooking").SelectedIndex = Orders(ob).IndexOf("OB903");
                 Application.DoEvents();
@@ -200,7 +200,7 @@ namespace POS.Tests
 
                 Ui.Set(ob, "cmbOOperation", "C-Cancel");
                 Save(ob);
-                Assert.Equal("ORDER/ESTIMAGE NO. SHOULDN'T EMPTY", Tip(ob));
+                Assert.Equal("ORDER/ESTIMAGE NO. SHOULDN'T EMPTY", Ui.Tip(ob));
                 Assert.Equal("P", Status("APOS_OrderPrint", "OB903"));
             }
             finally
@@ -210,12 +210,5 @@ namespace POS.Tests
             }
         }
 
-        /// <summary>The text of the help balloon the form last showed (Mono's ToolTip keeps it on its tip window).</summary>
-        static string Tip(Form form)
-        {
-            ToolTip tip = Ui.Field<ToolTip>(form, "tooltip");
-            Control window = (Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip);
-            return window.Text;
-        }
     }
 }

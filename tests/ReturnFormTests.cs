@@ -294,14 +294,14 @@ namespace POS.Tests
             {
                 ReturnForm rf = Start.Menu<ReturnForm>(login, "goodsReturnToolStripMenuItem1");
                 Ui.Click(rf, "btnAdd");
-                Assert.Equal("Item Code should not Empty", Tip(rf));
+                Assert.Equal("Item Code should not Empty", Ui.Tip(rf));
 
                 AddLine(rf, "RF6", "20", "18", 2);
                 Assert.Contains("Quantity Should be less than or equal to Quantity on Hand", Dialogs.Text);
                 Assert.Equal(0, Ui.Find<DataGridView>(rf, "dgvRETURN").Rows.Count);
 
                 Ui.Click(rf, "btnOk");
-                Assert.Equal("Supplier Code should not Empty", Tip(rf));
+                Assert.Equal("Supplier Code should not Empty", Ui.Tip(rf));
 
                 Ui.Set(rf, "cmbSCode", "RFS1");
                 Ui.Click(rf, "btnOk");
@@ -316,12 +316,5 @@ namespace POS.Tests
             }
         }
 
-        /// <summary>The text of the help balloon the form last showed (Mono's ToolTip keeps it on its tip window).</summary>
-        static string Tip(Form form)
-        {
-            ToolTip tip = Ui.Field<ToolTip>(form, "tooltip");
-            Control window = (Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip);
-            return window.Text;
-        }
     }
 }

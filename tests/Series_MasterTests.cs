@@ -57,13 +57,6 @@ namespace POS.Tests
             return Db.Table("select * from APOS_Series_Master where Series_No=@s and " + Scope, "@s", series);
         }
 
-        /// <summary>The text of the help balloon the form last showed (Mono's ToolTip keeps it on its tip window).</summary>
-        static string Tip(Form form)
-        {
-            ToolTip tip = Ui.Field<ToolTip>(form, "tooltip");
-            return ((Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip)).Text;
-        }
-
         /// <summary>
         /// Selects a series in the grid and clicks its row header (raised through the grid's
         /// OnRowHeaderMouseClick, as no public member clicks a row header).
@@ -114,10 +107,10 @@ namespace POS.Tests
             Run(form =>
             {
                 Ui.Click(form, "btnOk");
-                Assert.Equal("Please Select Bill Series", Tip(form));
+                Assert.Equal("Please Select Bill Series", Ui.Tip(form));
                 Fill(form, "R-Refund Bill", "", "00001");
                 Ui.Click(form, "btnOk");
-                Assert.Equal("Please Enter or select Series No", Tip(form));
+                Assert.Equal("Please Enter or select Series No", Ui.Tip(form));
 
                 Db.Exec("insert into APOS_Billing(Bill_No,POS_Code,Session,Firm) values('SQB00001','POS1','2026-2027','DEMO STORE')");
                 Fill(form, "R-Refund Bill", "SQB", "00001");

@@ -105,13 +105,6 @@ namespace POS.Tests
             return Db.Table("select * from APOS_AR_CustSettlement where AR_ReceiptNo=@e order by EntryType desc", "@e", entry);
         }
 
-        /// <summary>The text of the help balloon the form last showed (Mono's ToolTip keeps it on its tip window).</summary>
-        static string Tip(Form form)
-        {
-            ToolTip tip = Ui.Field<ToolTip>(form, "toolTipTitle");
-            return ((Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip)).Text;
-        }
-
         [Fact]
         public void ANewEntrySavesItsBillAndChequeLinesUnderTheNextNumber()
         {
@@ -161,10 +154,10 @@ namespace POS.Tests
             Run(form =>
             {
                 Ui.Click(form, "btnSave");
-                Assert.Equal("Must be One Record to Save/Update", Tip(form));
+                Assert.Equal("Must be One Record to Save/Update", Ui.Tip(form, "toolTipTitle"));
                 Ui.Find<ComboBox>(form, "cmbType").SelectedItem = "Dr";
                 Ui.Click(form, "btnAdd");
-                Assert.Equal("SUPPLIER CODE SHOULDN'T EMPTY", Tip(form));
+                Assert.Equal("SUPPLIER CODE SHOULDN'T EMPTY", Ui.Tip(form, "toolTipTitle"));
 
                 Line(form, "Dr", "SIPS1", "Bill No.", "INV5", "100", "ONE");
                 Line(form, "Dr", "SIPS1", "Bill No.", "INV5", "", "AGAIN");

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using Xunit;
@@ -46,13 +45,6 @@ namespace POS.Tests
             Assert.True(i >= 0, code + " is not in the supplier list");
             box.SelectedIndex = i;
             Application.DoEvents();
-        }
-
-        /// <summary>The text of the help balloon the form last showed (Mono's ToolTip keeps it on its tip window).</summary>
-        static string Tip(Form form)
-        {
-            ToolTip tip = Ui.Field<ToolTip>(form, "tooltip");
-            return ((Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip)).Text;
         }
 
         [Fact]
@@ -106,13 +98,13 @@ namespace POS.Tests
                 Supplier_Master form = Start.Menu<Supplier_Master>(login, "createSupplierToolStripMenuItem");
                 Dialogs.Seen.Clear();
                 Ui.Click(form, "btnOk");
-                Assert.Equal("Please Enter Supplier Code", Tip(form));
+                Assert.Equal("Please Enter Supplier Code", Ui.Tip(form));
                 Assert.True(Ui.Find<TextBox>(form, "txtSName").Focused);
 
                 Ui.Set(form, "txtSName", "SM BAD MAIL");
                 Ui.Set(form, "txtEmailId", "ab@x");
                 Ui.Click(form, "btnOk");
-                Assert.Equal("Please Enter Correct Email Id", Tip(form));
+                Assert.Equal("Please Enter Correct Email Id", Ui.Tip(form));
                 Assert.Null(Supplier("SMB1"));
                 Assert.Equal("", Dialogs.Text);
                 Assert.Equal("1", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
@@ -176,7 +168,7 @@ namespace POS.Tests
                 Ui.Set(form, "txtLSTNo", "27ABCDE1234F1Z");
                 Dialogs.Seen.Clear();
                 Ui.Click(form, "btnOk");
-                Assert.Equal("Please Enter Correct GSTIN No.", Tip(form));
+                Assert.Equal("Please Enter Correct GSTIN No.", Ui.Tip(form));
                 Assert.Equal("", Supplier("SMD1")["LST_No"].ToString());
 
                 Ui.Set(form, "txtLSTNo", "27ABCDE1234F1Z5");

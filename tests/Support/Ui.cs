@@ -55,6 +55,13 @@ namespace POS.Tests
             return Application.OpenForms.OfType<T>().LastOrDefault();
         }
 
+        /// <summary>The text of the help balloon the form's ToolTip last showed (Mono keeps it on its tip window).</summary>
+        public static string Tip(Form form, string toolTip = "tooltip")
+        {
+            ToolTip tip = Field<ToolTip>(form, toolTip);
+            return ((Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip)).Text;
+        }
+
         /// <summary>Presses a key on a control, the way the keyboard raises KeyDown on it.</summary>
         public static void Key(Control control, Keys key)
         {
