@@ -86,6 +86,9 @@ namespace POS
                     dgvSuppBillPayment.Columns[0].DataPropertyName = "EntryType";
                     dgvSuppBillPayment.Columns[1].Name = "Received_Date";
                     dgvSuppBillPayment.Columns[1].DataPropertyName = "Received_Date";
+                    // The stored date shows in the picker's format, so a line entered again on
+                    // that date matches it in GETCALCULATE instead of being added twice.
+                    dgvSuppBillPayment.Columns[1].DefaultCellStyle.Format = dateEntry.CustomFormat;
                     dgvSuppBillPayment.Columns[2].Name = "Cust_Code";
                     dgvSuppBillPayment.Columns[2].DataPropertyName = "Cust_Code";
                     dgvSuppBillPayment.Columns[3].Name = "Cust_Name";

@@ -86,18 +86,24 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// Switches to Modify and picks an entry: F1 opens the entry list FormList, which is
-        /// missing from the source, so the pick it would hand back through PassEntryNo is made here.
+        /// Switches to Modify and opens the entry list FormList with F1, as a user does.
         /// </summary>
-        static void Pick(SupplierInvoicePaymentEntry form, string entry)
+        static FormList List(SupplierInvoicePaymentEntry form)
         {
             Ui.Find<RadioButton>(form, "rbtnModify").PerformClick();
             Application.DoEvents();
             Ui.Key(form, Keys.F1);
             FormList list = Ui.Open<FormList>();
             Assert.NotNull(list);
-            list.Close();
-            form.PassEntryNo(entry);
+            return list;
+        }
+
+        /// <summary>The entry numbers FormList lists, and its row of that entry made current.</summary>
+        static string[] Listed(FormList list, string entry)
+        {
+            DataGridView grid = Ui.Find<DataGridView>(list, "dgvList");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == entry).Cells[0];
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
         }
 
         static DataTable Lines(string entry)
@@ -184,45 +190,69 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void AModifiedEntryIsSavedAgainWithoutTheLineRemovedAndWithTheLineAdded()
+        public void AnEntryPickedInTheListIsSavedAgainWithItsMiddleLineChangedALineRemovedAndALineAdded()
         {
-            Seed("SIP0650", "Dr", "SIPS1", "SIP FIRST SUPPLIER", "Bill No.", "INV1", "400");
-            Seed("SIP0650", "Cr", "SIPS2", "SIP SECOND SUPPLIER", "Cheque No.", "CHQ1", "300");
             Run(form =>
             {
-                Pick(form, "SIP0650");
+                Line(form, "Dr", "FIRST", "Bill No.", "INV1", "400", "FIRST BILL");
+                Line(form, "Cr", "SIPS2", "Cheque No.", "CHQ1", "300", "FIRST CHEQUE");
+                Line(form, "Dr", "SIPS2", "Bill No.", "INV2", "200", "SECOND BILL");
+                Ui.Click(form, "btnSave");
+                Assert.Equal(3, Lines("SIP0701").Rows.Count);
+
+                FormList list = List(form);
+                Assert.Equal(new[] { "SIP0701" }, Listed(list, "SIP0701"));
+                Ui.Click(list, "btnSelect");
+                Assert.Null(Ui.Open<FormList>());
+                Assert.Equal("SIP0701", Ui.Find<TextBox>(form, "txtEntryNo").Text);
                 DataGridView grid = Ui.Find<DataGridView>(form, "dgvSuppBillPayment");
-                Assert.Equal(2, grid.Rows.Count);
-                // The delete column's image clicked through the grid's OnCellContentClick.
-                int cheque = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[5].Value) == "CHQ1").Index;
-                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(8, cheque) });
-                Assert.Equal(1, grid.Rows.Count);
-                Line(form, "Cr", "SIPS2", "Cheque No.", "CHQ2", "350", "NEW CHEQUE");
-                Assert.Equal(new[] { "INV1", "CHQ2" }, grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[5].Value)).ToArray());
+                Func<string[]> numbers = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[5].Value)).ToArray();
+                Assert.Equal(new[] { "INV1", "CHQ1", "INV2" }, numbers());
+                // The middle line entered again (same type, date, supplier and number) takes the
+                // new amount and remark; the last is removed with the delete column's image
+                // (clicked through the grid's OnCellContentClick) and a new line added.
+                Line(form, "Cr", "SIPS2", "Cheque No.", "CHQ1", "350", "PART CHEQUE");
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(8, 2) });
+                Line(form, "Cr", "SIPS1", "Cheque No.", "CHQ2", "150", "NEW CHEQUE");
+                Assert.Equal(new[] { "INV1", "CHQ1", "CHQ2" }, numbers());
                 Dialogs.Seen.Clear();
                 Ui.Click(form, "btnSave");
+
                 Assert.Equal("SUPPLIER INVOICE/PAYMENT ENTRY UPDATED SUCCESSFULLY", Dialogs.Text);
-                DataTable t = Lines("SIP0650");
-                Assert.Equal(new[] { "CHQ2", "INV1" }, t.Rows.Cast<DataRow>().Select(r => (string)r["BCTypeNo"]).OrderBy(n => n).ToArray());
-                DataRow added = t.Select("BCTypeNo='CHQ2'").Single();
-                Assert.Equal("350", added["CR"]);
-                Assert.Equal("0.00", added["DR"]);
-                Assert.Equal("CHQ2", added["Cheque_No"]);
-                Assert.Equal("NEW CHEQUE", added["Narration"]);
-                Assert.Equal(DateTime.Today, added["Received_Date"]);
-                Assert.Equal("400", t.Select("BCTypeNo='INV1'").Single()["DR"]);
-                Assert.Equal("0701", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
+                string day = DateTime.Today.ToString() + "|";
+                Assert.Equal(new[]
+                {
+                    "SIP0701|Cr|" + day + "SIPS2|SIP SECOND SUPPLIER|Cheque No.|CHQ1||CHQ1|350|0.00|350|PART CHEQUE|ASIP|Completed|POS1|2026-2027|DEMO STORE",
+                    "SIP0701|Cr|" + day + "SIPS1|SIP FIRST SUPPLIER|Cheque No.|CHQ2||CHQ2|150|0.00|150|NEW CHEQUE|ASIP|Completed|POS1|2026-2027|DEMO STORE",
+                    "SIP0701|Dr|" + day + "SIPS1|SIP FIRST SUPPLIER|Bill No.|INV1|INV1||400|400|0.00|FIRST BILL|ASIP|Completed|POS1|2026-2027|DEMO STORE",
+                }, Db.Table("select AR_ReceiptNo,EntryType,Received_Date,Cust_Code,Cust_Name,BCType,BCTypeNo,PInvoiceNo,Cheque_No,Cust_CurrRecptAmt,DR,CR,Narration,Type,Status,POS_Code,Session,Firm from APOS_AR_CustSettlement where AR_ReceiptNo='SIP0701' order by BCTypeNo")
+                    .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(Convert.ToString))).ToArray());
+                Assert.Equal("0702", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
             });
         }
 
         [Fact]
-        public void DeleteCancelsEveryLineOfThePickedEntry()
+        public void TheListHoldsThisPOSsEntriesAndDeleteCancelsEveryLineOfThePickedEntry()
         {
             Seed("SIP0660", "Dr", "SIPS1", "SIP FIRST SUPPLIER", "Bill No.", "INV2", "250");
             Seed("SIP0660", "Cr", "SIPS1", "SIP FIRST SUPPLIER", "Cheque No.", "CHQ3", "250");
+            Seed("SIP0670", "Dr", "SIPS2", "SIP SECOND SUPPLIER", "Bill No.", "INV3", "90");
+            // An AR receipt of the same POS and another POS's entry are not listed.
+            Db.Exec("insert into APOS_AR_CustSettlement(AR_ReceiptNo,Type,Status,POS_Code,Session,Firm) values('SIP0680','AR','Completed','POS1','2026-2027','DEMO STORE')");
+            Db.Exec("insert into APOS_AR_CustSettlement(AR_ReceiptNo,Type,Status,POS_Code,Session,Firm) values('SIP0690','ASIP','Completed','POS2','2026-2027','DEMO STORE')");
             Run(form =>
             {
-                Pick(form, "SIP0660");
+                // Escape closes the list without a pick.
+                FormList list = List(form);
+                Ui.Key(list, Keys.Escape);
+                Assert.Null(Ui.Open<FormList>());
+                Assert.Equal(0, Ui.Find<DataGridView>(form, "dgvSuppBillPayment").Rows.Count);
+
+                list = List(form);
+                Assert.Equal(new[] { "SIP0660", "SIP0670" }, Listed(list, "SIP0660"));
+                Ui.Key(Ui.Find<DataGridView>(list, "dgvList"), Keys.Enter);
+                Assert.Null(Ui.Open<FormList>());
+                Assert.Equal(2, Ui.Find<DataGridView>(form, "dgvSuppBillPayment").Rows.Count);
                 Dialogs.Answer = DialogResult.Cancel;
                 Ui.Click(form, "btnDelete");
                 Assert.Equal("Completed", Lines("SIP0660").Rows[0]["Status"]);
@@ -233,6 +263,7 @@ namespace POS.Tests
                 Assert.Equal("ARE YOU SURE WANT TO DELETE?" + Environment.NewLine + "SUPPLIER INVOICE/PAYMENT ENTRY DELETED SUCCESSFULLY", Dialogs.Text);
                 Assert.All(Lines("SIP0660").Rows.Cast<DataRow>(), r => Assert.Equal("Cancelled", r["Status"]));
                 Assert.Equal(2, Lines("SIP0660").Rows.Count);
+                Assert.Equal("Completed", Lines("SIP0670").Rows[0]["Status"]);
             });
         }
     }
