@@ -382,46 +382,7 @@ namespace POS
                     cmd.ExecuteNonQuery();
                     con.Close();
 
-                    // Users at level "T" or "Admin" get every cancelled bill for the counter.
-                    // Other users only get bills dated on the session date taken from the main
-                    // window title.
-                    if (userlevel == "T" || userlevel=="Admin")
-                    {
-                        string query3 = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Cancelled' and Location=@Location and Session=@Session and Firm=@Firm";
-                        da = new SqlDataAdapter(query3, con);
-                        da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbUBPOS.Text.Trim());
-                        da.SelectCommand.Parameters.AddWithValue("@Location", defloc);
-                        da.SelectCommand.Parameters.AddWithValue("@Session", session);
-                        da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                        ds = new DataSet();
-                        con.Open();
-                        da.Fill(ds, "APOS_Billing");
-                        con.Close();
-                        cmbUBBillNo.DataSource = ds.Tables[0];
-                        cmbUBBillNo.DisplayMember = "Bill_No";
-                        cmbUBBillNo.ValueMember = "Bill_No";
-                        // SelectedIndex -1 leaves no bill selected, so the refreshed list does not
-                        // auto-pick one.
-                        cmbUBBillNo.SelectedIndex = -1;
-                    }
-                    else
-                    {
-                        string query5 = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Cancelled' and Date=Convert(DateTime,@Date,103) and Location=@Location and Session=@Session and Firm=@Firm";
-                        da = new SqlDataAdapter(query5, con);
-                        da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbUBPOS.Text.Trim());
-                        da.SelectCommand.Parameters.AddWithValue("@Date", date);
-                        da.SelectCommand.Parameters.AddWithValue("@Location", defloc);
-                        da.SelectCommand.Parameters.AddWithValue("@Session", session);
-                        da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                        ds = new DataSet();
-                        con.Open();
-                        da.Fill(ds, "APOS_Billing");
-                        con.Close();
-                        cmbUBBillNo.DataSource = ds.Tables[0];
-                        cmbUBBillNo.DisplayMember = "Bill_No";
-                        cmbUBBillNo.ValueMember = "Bill_No";
-                        cmbUBBillNo.SelectedIndex = -1;
-                    }
+                    UNDOBILLBIND();
 
                     MessageBox.Show("Bill Undo Successfully");
                     // The fields are cleared only after success. On error the entered bill stays
@@ -454,6 +415,53 @@ namespace POS
             }
 
             Cursor.Current = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Lists the cancelled bills of the undo tab's POS in cmbUBBillNo, with no bill picked.
+        /// </summary>
+        private void UNDOBILLBIND()
+        {
+            // Users at level "T" or "Admin" get every cancelled bill for the counter.
+            // Other users only get bills dated on the session date taken from the main
+            // window title.
+            if (userlevel == "T" || userlevel=="Admin")
+            {
+                string query3 = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Cancelled' and Location=@Location and Session=@Session and Firm=@Firm";
+                da = new SqlDataAdapter(query3, con);
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbUBPOS.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Location", defloc);
+                da.SelectCommand.Parameters.AddWithValue("@Session", session);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                con.Open();
+                da.Fill(ds, "APOS_Billing");
+                con.Close();
+                cmbUBBillNo.DataSource = ds.Tables[0];
+                cmbUBBillNo.DisplayMember = "Bill_No";
+                cmbUBBillNo.ValueMember = "Bill_No";
+                // SelectedIndex -1 leaves no bill selected, so the refreshed list does not
+                // auto-pick one.
+                cmbUBBillNo.SelectedIndex = -1;
+            }
+            else
+            {
+                string query5 = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Cancelled' and Date=Convert(DateTime,@Date,103) and Location=@Location and Session=@Session and Firm=@Firm";
+                da = new SqlDataAdapter(query5, con);
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbUBPOS.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Date", date);
+                da.SelectCommand.Parameters.AddWithValue("@Location", defloc);
+                da.SelectCommand.Parameters.AddWithValue("@Session", session);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                con.Open();
+                da.Fill(ds, "APOS_Billing");
+                con.Close();
+                cmbUBBillNo.DataSource = ds.Tables[0];
+                cmbUBBillNo.DisplayMember = "Bill_No";
+                cmbUBBillNo.ValueMember = "Bill_No";
+                cmbUBBillNo.SelectedIndex = -1;
+            }
         }
         /// <summary>
         /// Clears only the fields of the tab currently selected. Tab 4 has no fields reset here.

@@ -171,6 +171,11 @@ namespace POS
                         cmb.Text = assigned.Rows[0]["POS_Code"].ToString();
                     }
                 }
+                // The bill lists of the cancel, unsettle and undo tabs, as each operation reloads
+                // its own; they need the location that binding cmbPOS set.
+                CANCELBILLBIND();
+                UNSETTLEBILLBIND();
+                UNDOBILLBIND();
             }
             catch (SqlException ex)
             {
@@ -181,6 +186,64 @@ namespace POS
             {
                 ex.ToString();
                 MessageBox.Show("RunTime Error 40041", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
+
+        /// <summary>
+        /// The bill picked on the cancellation tab: its lines in dataGridView3, which the cancel
+        /// loops over.
+        /// </summary>
+        private void cmbBBillNo_TextChanged(object sender, EventArgs e)
+        {
+            BILLLINEBIND(cmbBBillNo, cmbBPOS, dataGridView3);
+        }
+
+        /// <summary>
+        /// The bill picked on the undo tab: its lines in dataGridView4, which the undo loops over.
+        /// </summary>
+        private void cmbUBBillNo_TextChanged(object sender, EventArgs e)
+        {
+            BILLLINEBIND(cmbUBBillNo, cmbUBPOS, dataGridView4);
+        }
+
+        /// <summary>
+        /// Fills a line grid with the bill's lines in the cells the operations read: 0 item code,
+        /// 2 quantity, 3 MRP and 8 the line's type ("Billed", or a free line), with description,
+        /// rate, discount, tax and net amount between. A bill number that matches no bill leaves
+        /// the grid empty.
+        /// </summary>
+        private void BILLLINEBIND(ComboBox billno, ComboBox pos, DataGridView grid)
+        {
+            try
+            {
+                grid.Rows.Clear();
+                string lines = "select Item_Code,Item_Description,Quantity,MRP,Rate,Discount,VAT,NetAmount,Type from APOS_Billing where Bill_No=@Bill_No and POS_Code=@POS_Code and Location=@Location and Session=@Session and Firm=@Firm";
+                da = new SqlDataAdapter(lines, con);
+                da.SelectCommand.Parameters.AddWithValue("@Bill_No", billno.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", pos.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                da.Fill(ds, "APOS_Billing");
+                foreach (DataRow line in ds.Tables["APOS_Billing"].Rows)
+                {
+                    grid.Rows.Add(line.ItemArray);
+                }
+            }
+            catch (SqlException ex)
+            {
+                ex.ToString();
+                MessageBox.Show("RunTime Error 40047", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                ex.ToString();
+                MessageBox.Show("RunTime Error 40047", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -675,6 +675,7 @@ namespace POS
             this.cmbUBBillNo.Size = new System.Drawing.Size(170, 23);
             this.cmbUBBillNo.TabIndex = 3;
             this.cmbUBBillNo.MouseHover += new System.EventHandler(this.cmbUBBillNo_MouseHover);
+            this.cmbUBBillNo.TextChanged += new System.EventHandler(this.cmbUBBillNo_TextChanged);
             // 
             // label19
             // 
@@ -850,6 +851,7 @@ namespace POS
             this.cmbBBillNo.Size = new System.Drawing.Size(170, 23);
             this.cmbBBillNo.TabIndex = 3;
             this.cmbBBillNo.MouseHover += new System.EventHandler(this.cmbBBillNo_MouseHover);
+            this.cmbBBillNo.TextChanged += new System.EventHandler(this.cmbBBillNo_TextChanged);
             // 
             // label25
             // 

@@ -205,10 +205,10 @@ namespace POS
                                     }
                                 }
 
-                                // When samemrp is "False", the temporary rate row is matched by
-                                // item only. Otherwise it is matched by item and the line's MRP,
-                                // so each price batch keeps its own stock.
-                                if (samemrp == "False")
+                                // When samemrp is "True", the temporary rate row is matched by
+                                // item only, as the undo does. Otherwise it is matched by item and
+                                // the line's MRP, so each price batch keeps its own stock.
+                                if (samemrp == "True")
                                 {
                                     string qohupdate1 = "Select QOH,Free_Qty,Item_Code from APOS_TempRate where Item_Code=@Item_Code and Location=@Location and Firm=@Firm";
                                     da = new SqlDataAdapter(qohupdate1, con);
@@ -427,47 +427,7 @@ namespace POS
                         con.Open();
                         cmd.ExecuteNonQuery();
                         con.Close();
-                        // T and Admin users see pending bills from every date. Other users only
-                        // see bills for the current working date.
-                        if (userlevel == "T" || userlevel == "Admin")
-                        {
-                            string strload = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Pending' and Location=@Location and Session=@Session and Firm=@Firm";
-                            da = new SqlDataAdapter(strload, con);
-                            da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbBPOS.Text.Trim());
-                            da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
-                            da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
-                            da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                            ds = new DataSet();
-                            con.Open();
-                            da.Fill(ds, "APOS_Billing");
-                            con.Close();
-                            cmbBBillNo.DataSource = ds.Tables[0];
-                            cmbBBillNo.DisplayMember = "Bill_No";
-                            cmbBBillNo.ValueMember = "Bill_No";
-                            // Setting the index to -1 clears the selection, so no bill is picked
-                            // by chance after the reload.
-                            cmbBBillNo.SelectedIndex = -1;
-                        }
-                        else
-                        {
-                            // Style 103 reads the date string as dd/mm/yyyy. For example,
-                            // 05/03/2024 is read as 5 March.
-                            string strload = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Pending' and Date=Convert(DateTime,@Date,103) and Location=@Location and Session=@Session and Firm=@Firm";
-                            da = new SqlDataAdapter(strload, con);
-                            da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbBPOS.Text.Trim());
-                            da.SelectCommand.Parameters.AddWithValue("@Date", date ?? "");
-                            da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
-                            da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
-                            da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                            ds = new DataSet();
-                            con.Open();
-                            da.Fill(ds, "APOS_Billing");
-                            con.Close();
-                            cmbBBillNo.DataSource = ds.Tables[0];
-                            cmbBBillNo.DisplayMember = "Bill_No";
-                            cmbBBillNo.ValueMember = "Bill_No";
-                            cmbBBillNo.SelectedIndex = -1;                            
-                        }
+                        CANCELBILLBIND();
                         MessageBox.Show("Bill Cancelled Successfully");
                         txtBCId.Text = "";
                         txtBCustName.Text = "";
@@ -503,6 +463,54 @@ namespace POS
             // The wait cursor set at the start is reset on every path, including validation
             // failures and early returns.
             Cursor.Current = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Lists the pending bills of the cancellation tab's POS in cmbBBillNo, with no bill picked.
+        /// </summary>
+        private void CANCELBILLBIND()
+        {
+            // T and Admin users see pending bills from every date. Other users only
+            // see bills for the current working date.
+            if (userlevel == "T" || userlevel == "Admin")
+            {
+                string strload = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Pending' and Location=@Location and Session=@Session and Firm=@Firm";
+                da = new SqlDataAdapter(strload, con);
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbBPOS.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                con.Open();
+                da.Fill(ds, "APOS_Billing");
+                con.Close();
+                cmbBBillNo.DataSource = ds.Tables[0];
+                cmbBBillNo.DisplayMember = "Bill_No";
+                cmbBBillNo.ValueMember = "Bill_No";
+                // Setting the index to -1 clears the selection, so no bill is picked
+                // by chance after the reload.
+                cmbBBillNo.SelectedIndex = -1;
+            }
+            else
+            {
+                // Style 103 reads the date string as dd/mm/yyyy. For example,
+                // 05/03/2024 is read as 5 March.
+                string strload = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Pending' and Date=Convert(DateTime,@Date,103) and Location=@Location and Session=@Session and Firm=@Firm";
+                da = new SqlDataAdapter(strload, con);
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbBPOS.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Date", date ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                con.Open();
+                da.Fill(ds, "APOS_Billing");
+                con.Close();
+                cmbBBillNo.DataSource = ds.Tables[0];
+                cmbBBillNo.DisplayMember = "Bill_No";
+                cmbBBillNo.ValueMember = "Bill_No";
+                cmbBBillNo.SelectedIndex = -1;                            
+            }
         }
 
         
@@ -741,44 +749,7 @@ namespace POS
                 cmd.ExecuteNonQuery();
                 con.Close();
                 MessageBox.Show("Bill Unsettled Successfully");
-                // Only T users get paid bills from every date here. Admin users, unlike in
-                // cancellation, see only the current date.
-                if (userlevel == "T")
-                {
-                    string strload = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Paid' and Location=@Location and Session=@Session and Firm=@Firm";
-                    da = new SqlDataAdapter(strload, con);
-                    da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbUPOS.Text.Trim());
-                    da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
-                    da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
-                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                    ds = new DataSet();
-                    con.Open();
-                    da.Fill(ds, "APOS_Billing");
-                    con.Close();
-                    cmbUBillNo.DataSource = ds.Tables[0];
-                    cmbUBillNo.DisplayMember = "Bill_No";
-                    cmbUBillNo.ValueMember = "Bill_No";
-                    cmbUBillNo.SelectedIndex = -1;
-                }
-                else
-                {
-                    //Load Bill No Combobox.
-                    string strload = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Paid' and Date=Convert(DateTime,@Date,103) and Location=@Location and Session=@Session and Firm=@Firm";
-                    da = new SqlDataAdapter(strload, con);
-                    da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbUPOS.Text.Trim());
-                    da.SelectCommand.Parameters.AddWithValue("@Date", date ?? "");
-                    da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
-                    da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
-                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                    ds = new DataSet();
-                    con.Open();
-                    da.Fill(ds, "APOS_Billing");
-                    con.Close();
-                    cmbUBillNo.DataSource = ds.Tables[0];
-                    cmbUBillNo.DisplayMember = "Bill_No";
-                    cmbUBillNo.ValueMember = "Bill_No";
-                    cmbUBillNo.SelectedIndex = -1;
-                }
+                UNSETTLEBILLBIND();
                 // The inputs and the line grid are cleared so the reopened bill is not shown as if
                 // it were still selected.
                 cmbUBillNo.Text = "";
@@ -803,6 +774,51 @@ namespace POS
             finally
             {
                 con.Close();
+            }
+        }
+
+        /// <summary>
+        /// Lists the paid bills of the unsettle tab's POS in cmbUBillNo, with no bill picked.
+        /// </summary>
+        private void UNSETTLEBILLBIND()
+        {
+            // Only T users get paid bills from every date here. Admin users, unlike in
+            // cancellation, see only the current date.
+            if (userlevel == "T")
+            {
+                string strload = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Paid' and Location=@Location and Session=@Session and Firm=@Firm";
+                da = new SqlDataAdapter(strload, con);
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbUPOS.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                con.Open();
+                da.Fill(ds, "APOS_Billing");
+                con.Close();
+                cmbUBillNo.DataSource = ds.Tables[0];
+                cmbUBillNo.DisplayMember = "Bill_No";
+                cmbUBillNo.ValueMember = "Bill_No";
+                cmbUBillNo.SelectedIndex = -1;
+            }
+            else
+            {
+                //Load Bill No Combobox.
+                string strload = "select distinct Bill_No from APOS_Billing where POS_Code=@POS_Code and Bill_Status='Paid' and Date=Convert(DateTime,@Date,103) and Location=@Location and Session=@Session and Firm=@Firm";
+                da = new SqlDataAdapter(strload, con);
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbUPOS.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Date", date ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                con.Open();
+                da.Fill(ds, "APOS_Billing");
+                con.Close();
+                cmbUBillNo.DataSource = ds.Tables[0];
+                cmbUBillNo.DisplayMember = "Bill_No";
+                cmbUBillNo.ValueMember = "Bill_No";
+                cmbUBillNo.SelectedIndex = -1;
             }
         }
     }

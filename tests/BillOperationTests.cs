@@ -12,9 +12,8 @@ namespace POS.Tests
     /// one and undoing a cancelled one. The bills are seeded as the billing screen POSBilling (not
     /// in the source) writes them, in the columns this screen reads: bill lines, the printed bill,
     /// the customer's bill, the AR receipt and the day-book line that carry the bill number, dated
-    /// 03/11/2026 with a cash-in-hand row of that day. Bills, customers and cards are numbered
-    /// BOP…. Nothing in the source fills the screen's line grids, so the per-line stock returns
-    /// do not run and the tests do not look at stock.
+    /// 03/11/2026 with a cash-in-hand row of that day. Bills, customers, cards and items are
+    /// numbered BOP….
     /// </summary>
     public class BillOperationTests
     {
@@ -78,6 +77,73 @@ namespace POS.Tests
             }
         }
 
+        /// <summary>
+        /// The bill's lines as the billing screen writes them, on the running date (the day the
+        /// bill lists show) and of type Billed: Bill's 2 × BOPI1 at MRP 100 and 1 × BOPI2 at MRP 60.
+        /// </summary>
+        static void Lines(string bill, string status)
+        {
+            Db.Exec("update APOS_Billing set Date=@Date,Type='Billed' where Bill_No=@Bill", "@Date", DateTime.Today, "@Bill", bill);
+            Db.Exec("insert into APOS_Billing(S_No,Bill_No,Item_Code,Item_Description,Quantity,Rate,MRP,NetAmount,POS_Code,Cust_Code,Date,Bill_Status,Status,Type,Location,Session,Firm) " +
+                "values('2',@Bill,'BOPI2','BOP SECOND ITEM','1','60','60','60','POS1','BOPC1',@Date,@Status,@Status,'Billed','MAIN',@Session,@Firm)",
+                "@Bill", bill, "@Date", DateTime.Today, "@Status", status, "@Session", Session, "@Firm", Firm);
+        }
+
+        /// <summary>
+        /// Runs a test on the screen with the items of Lines in stock at MAIN (master, purchase and
+        /// rate rows in the columns this screen reads): BOPI1 10 at MRP 100, BOPI2 12 in two
+        /// batches, 7 at MRP 50 and 5 at MRP 60; and removes them afterwards.
+        /// </summary>
+        static void Stocked(Action bills, Action<BillOperation> test)
+        {
+            try
+            {
+                foreach (string[] i in new[] { new[] { "BOPI1", "100", "10" }, new[] { "BOPI2", "60", "12" } })
+                {
+                    Db.Exec("insert into APOS_Item_Master(Item_Code,Description,MRP,QOH,FQOH,POS_Code,Firm) values(@c,'BOP ITEM',@m,@q,@q,'POS1',@Firm)", "@c", i[0], "@m", i[1], "@q", i[2], "@Firm", Firm);
+                    Db.Exec("insert into APOS_PurchaseMaster(Item_Code,Item_Description,QOH,Free_Qty,FQOH,MRP,Location,Firm) values(@c,'BOP ITEM',@q,'0',@q,@m,'MAIN',@Firm)", "@c", i[0], "@m", i[1], "@q", i[2], "@Firm", Firm);
+                }
+                foreach (string[] r in new[] { new[] { "BOPI1", "100", "10" }, new[] { "BOPI2", "50", "7" }, new[] { "BOPI2", "60", "5" } })
+                {
+                    Db.Exec("insert into APOS_TempRate(Item_Code,Item_Description,MRP,QOH,Free_Qty,POS_Code,Location,Firm) values(@c,'BOP ITEM',@m,@q,'0','POS1','MAIN',@Firm)", "@c", r[0], "@m", r[1], "@q", r[2], "@Firm", Firm);
+                }
+                OnScreen(bills, test);
+            }
+            finally
+            {
+                foreach (string table in new[] { "APOS_Item_Master", "APOS_PurchaseMaster", "APOS_TempRate" })
+                {
+                    Db.Exec("delete from " + table + " where Item_Code like @P", "@P", "BOP%");
+                }
+            }
+        }
+
+        /// <summary>
+        /// An item's stock at MAIN: QOH/FQOH/Free_Qty of its purchase row, then MRP/QOH/Free_Qty of
+        /// each of its rate rows.
+        /// </summary>
+        static string Stock(string item)
+        {
+            Func<string, string> rows = sql => string.Join(" ", Db.Table(sql, "@c", item).Rows.Cast<DataRow>().Select(r => string.Join("/", r.ItemArray)));
+            return rows("select QOH,FQOH,Free_Qty from APOS_PurchaseMaster where Item_Code=@c") + " " + rows("select MRP,QOH,Free_Qty from APOS_TempRate where Item_Code=@c order by MRP");
+        }
+
+        /// <summary>Picks a bill in a tab's bill list as a user opens the list and clicks it.</summary>
+        static void PickBill(BillOperation bo, string list, string bill)
+        {
+            ComboBox box = Ui.Find<ComboBox>(bo, list);
+            int i = box.FindStringExact(bill);
+            Assert.True(i >= 0, bill + " is not in " + list);
+            box.SelectedIndex = i;
+            Application.DoEvents();
+        }
+
+        /// <summary>The item code, quantity, MRP and type (cells 0, 2, 3 and 8) of each line a grid shows.</summary>
+        static string[] Shown(BillOperation bo, string grid)
+        {
+            return Ui.Find<DataGridView>(bo, grid).Rows.Cast<DataGridViewRow>().Select(r => string.Join("/", new[] { 0, 2, 3, 8 }.Select(c => r.Cells[c].Value))).ToArray();
+        }
+
         static object Value(string sql, string bill)
         {
             return Db.Scalar(sql, "@Bill", bill);
@@ -110,14 +176,15 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void PendingBillIsCancelledWithItsCustomerAndComment()
+        public void PendingBillIsCancelledWithItsCustomerAndCommentAndItsStockComesBack()
         {
-            OnScreen(() => Bill("BOPB1", "Pending", "Credit", "0.00", "0.00", ""), bo =>
+            Stocked(() => { Bill("BOPB1", "Pending", "Credit", "0.00", "0.00", ""); Lines("BOPB1", "Pending"); }, bo =>
             {
                 Ui.Key(bo, Keys.F3);
                 Assert.Equal("Bill Cancellation", Ui.Find<TabControl>(bo, "tabControl1").SelectedTab.Text);
                 Assert.Equal("POS1", Ui.Find<ComboBox>(bo, "cmbBPOS").Text);
-                Ui.Set(bo, "cmbBBillNo", "BOPB1");
+                PickBill(bo, "cmbBBillNo", "BOPB1");
+                Assert.Equal(new[] { "BOPI1/2/100/Billed", "BOPI2/1/60/Billed" }, Shown(bo, "dataGridView3"));
                 Press(Ui.Find<PictureBox>(bo, "pictureBox2"));
                 Choose("BOPC2");
                 Assert.Equal("BOP OTHER", Ui.Find<TextBox>(bo, "txtBCustName").Text);
@@ -125,6 +192,11 @@ namespace POS.Tests
                 Ui.Click(bo, "btrnBOk");
 
                 Assert.Contains("Bill Cancelled Successfully", Dialogs.Text);
+                Assert.Equal(new object[] { "Cancelled", "Cancelled" }, Db.Table("select Bill_Status from APOS_Billing where Bill_No='BOPB1'").Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
+                // Each line's quantity back on its item's purchase row and on the rate row of its
+                // MRP; BOPI2's other batch keeps its stock.
+                Assert.Equal("12.00/12.00/0 100/12.00/0.00", Stock("BOPI1"));
+                Assert.Equal("13.00/13.00/0 50/7/0 60/6.00/0.00", Stock("BOPI2"));
                 Assert.Equal("Cancelled", Value("select Bill_Status from APOS_BillPrint where Bill_No=@Bill", "BOPB1"));
                 Assert.Equal("Cancelled", Value("select Status from APOS_AR_CustSettlement where AR_ReceiptNo=@Bill", "BOPB1"));
                 Assert.Equal("Cancelled", Value("select Status from APOS_DayBook_Management where Narration=@Bill", "BOPB1"));
@@ -133,16 +205,17 @@ namespace POS.Tests
                 Assert.Equal("BOP OTHER", c["Cust_Name"]);
                 Assert.Equal("WRONG ITEM", c["Comments"]);
                 Assert.Equal("", Ui.Find<ComboBox>(bo, "cmbBBillNo").Text);
+                Assert.Empty(Shown(bo, "dataGridView3"));
             });
         }
             [Fact]
         public void PaidBillIsUnsettledBackToPendingAndItsPaymentsAreReversed()
         {
-            OnScreen(() => Bill("BOPB2", "Paid", "Cash", "180", "20", "BOPCARD1"), bo =>
+            OnScreen(() => { Bill("BOPB2", "Paid", "Cash", "180", "20", "BOPCARD1"); Lines("BOPB2", "Paid"); }, bo =>
             {
                 Ui.Key(bo, Keys.F4);
                 Assert.Equal("POS1", Ui.Find<ComboBox>(bo, "cmbUPOS").Text);
-                Ui.Set(bo, "cmbUBillNo", "BOPB2");
+                PickBill(bo, "cmbUBillNo", "BOPB2");
                 Press(Ui.Find<PictureBox>(bo, "pictureBox3"));
                 Choose("BOPC2");
                 Assert.Equal("BOP OTHER", Ui.Find<TextBox>(bo, "txtUCName").Text);
@@ -159,7 +232,7 @@ namespace POS.Tests
                 Assert.Equal("0.00", p["Loyality_Card"]);
                 Assert.Equal("", p["Card_No"]);
                 Assert.Equal("", p["Sett_Mode"]);
-                Assert.Equal("Pending", Value("select Bill_Status from APOS_Billing where Bill_No=@Bill", "BOPB2"));
+                Assert.Equal(new object[] { "Pending", "Pending" }, Db.Table("select Bill_Status from APOS_Billing where Bill_No='BOPB2'").Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
                 DataRow a = Row("select * from APOS_AR_CustSettlement where AR_ReceiptNo=@Bill", "BOPB2");
                 Assert.Equal("Pending", a["Status"]);
                 Assert.Equal("0.00", a["Cash_Amt"]);
@@ -177,20 +250,23 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void CancelledBillIsUndoneBackToPending()
+        public void CancelledBillIsUndoneBackToPendingAndItsStockTakenOffAgain()
         {
-            OnScreen(() => Bill("BOPB3", "Cancelled", "Credit", "0.00", "0.00", ""), bo =>
+            Stocked(() => { Bill("BOPB3", "Cancelled", "Credit", "0.00", "0.00", ""); Lines("BOPB3", "Cancelled"); }, bo =>
             {
                 Ui.Key(bo, Keys.F2);
                 Assert.Equal("POS1", Ui.Find<ComboBox>(bo, "cmbUBPOS").Text);
-                Ui.Set(bo, "cmbUBBillNo", "BOPB3");
+                PickBill(bo, "cmbUBBillNo", "BOPB3");
+                Assert.Equal(new[] { "BOPI1/2/100/Billed", "BOPI2/1/60/Billed" }, Shown(bo, "dataGridView4"));
                 Ui.Set(bo, "txtUBCustId", "BOPC1");
                 Ui.Set(bo, "txtUBCustName", "BOP CUSTOMER");
                 Ui.Set(bo, "cmbUBComments", "CANCELLED BY MISTAKE");
                 Ui.Click(bo, "btnUBOk");
 
                 Assert.Contains("Bill Undo Successfully", Dialogs.Text);
-                Assert.Equal("Pending", Value("select Bill_Status from APOS_Billing where Bill_No=@Bill", "BOPB3"));
+                Assert.Equal(new object[] { "Pending", "Pending" }, Db.Table("select Bill_Status from APOS_Billing where Bill_No='BOPB3'").Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
+                Assert.Equal("8.00/8.00/0 100/8.00/0.00", Stock("BOPI1"));
+                Assert.Equal("11.00/11.00/0 50/7/0 60/4.00/0.00", Stock("BOPI2"));
                 Assert.Equal("Pending", Value("select Bill_Status from APOS_BillPrint where Bill_No=@Bill", "BOPB3"));
                 Assert.Equal("Pending", Value("select Status from APOS_AR_CustSettlement where AR_ReceiptNo=@Bill", "BOPB3"));
                 Assert.Equal("Pending", Value("select Status from APOS_DayBook_Management where Narration=@Bill", "BOPB3"));
