@@ -614,7 +614,7 @@ namespace POS
 
                 try
                 {
-                    string que = "select Item_Code,Description,UOM,QOH from APOS_Item_Master where Item_Category=@Item_Category";
+                    string que = "select Item_Code,Description,UOM,MRP,QOH from APOS_Item_Master where Item_Category=@Item_Category";
                     da = new SqlDataAdapter(que, con);
                     da.SelectCommand.Parameters.AddWithValue("@Item_Category", cmbCategory.Text.Trim());
                     DataTable dt = new DataTable();
@@ -628,8 +628,10 @@ namespace POS
                     dgvPHYSTOCK.Columns[2].DataPropertyName = "Description";
                     dgvPHYSTOCK.Columns[3].Name = "UOM";
                     dgvPHYSTOCK.Columns[3].DataPropertyName = "UOM";
-                    dgvPHYSTOCK.Columns[4].Name = "QOH";
-                    dgvPHYSTOCK.Columns[4].DataPropertyName = "QOH";
+                    dgvPHYSTOCK.Columns[4].Name = "MRP";
+                    dgvPHYSTOCK.Columns[4].DataPropertyName = "MRP";
+                    dgvPHYSTOCK.Columns[5].Name = "QOH";
+                    dgvPHYSTOCK.Columns[5].DataPropertyName = "QOH";
                     dgvPHYSTOCK.DataSource = dt;
                     dgvPHYSTOCK.ClearSelection();
                     int sno = 0;
@@ -669,7 +671,7 @@ namespace POS
 
                 try
                 {
-                    string que = "select Item_Code,Description,UOM,QOH from APOS_Item_Master";
+                    string que = "select Item_Code,Description,UOM,MRP,QOH from APOS_Item_Master";
                     da = new SqlDataAdapter(que, con);
                     DataTable dt = new DataTable();
                     con.Open();
@@ -682,8 +684,10 @@ namespace POS
                     dgvPHYSTOCK.Columns[2].DataPropertyName = "Description";
                     dgvPHYSTOCK.Columns[3].Name = "UOM";
                     dgvPHYSTOCK.Columns[3].DataPropertyName = "UOM";
-                    dgvPHYSTOCK.Columns[4].Name = "QOH";
-                    dgvPHYSTOCK.Columns[4].DataPropertyName = "QOH";
+                    dgvPHYSTOCK.Columns[4].Name = "MRP";
+                    dgvPHYSTOCK.Columns[4].DataPropertyName = "MRP";
+                    dgvPHYSTOCK.Columns[5].Name = "QOH";
+                    dgvPHYSTOCK.Columns[5].DataPropertyName = "QOH";
                     dgvPHYSTOCK.DataSource = dt;
                     dgvPHYSTOCK.ClearSelection();
                     int sno = 0;
@@ -717,7 +721,7 @@ namespace POS
         {
             try
             {
-                string que = "select Item_Code,Description,UOM,QOH from APOS_Item_Master where Item_Category=@Item_Category";
+                string que = "select Item_Code,Description,UOM,MRP,QOH from APOS_Item_Master where Item_Category=@Item_Category";
                 da = new SqlDataAdapter(que, con);
                 da.SelectCommand.Parameters.AddWithValue("@Item_Category", cmbCategory.Text.Trim());
                 dt = new DataTable();

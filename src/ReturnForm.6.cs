@@ -231,7 +231,18 @@ namespace POS
                         cmd.ExecuteNonQuery();
                         con.Close();
 
-                        dgvRETURN.Rows.RemoveAt(dr.Index);
+                        // A loaded return's line is removed from its table: on a bound grid
+                        // Mono's RemoveAt only drops the grid row, so the rows below showed the
+                        // lines above them and the save wrote the removed line back.
+                        DataRowView bound = dr.DataBoundItem as DataRowView;
+                        if (bound != null)
+                        {
+                            bound.Row.Table.Rows.Remove(bound.Row);
+                        }
+                        else
+                        {
+                            dgvRETURN.Rows.RemoveAt(dr.Index);
+                        }
                         txtCode.Text = "";
                         txtIDesc.Text = "";
                         txtUnit.Text = "";
@@ -777,7 +788,18 @@ namespace POS
                         cmd.ExecuteNonQuery();
                         con.Close();
 
-                        dgvRETURN.Rows.RemoveAt(dr.Index);
+                        // A loaded return's line is removed from its table: on a bound grid
+                        // Mono's RemoveAt only drops the grid row, so the rows below showed the
+                        // lines above them and the save wrote the removed line back.
+                        DataRowView bound = dr.DataBoundItem as DataRowView;
+                        if (bound != null)
+                        {
+                            bound.Row.Table.Rows.Remove(bound.Row);
+                        }
+                        else
+                        {
+                            dgvRETURN.Rows.RemoveAt(dr.Index);
+                        }
                         txtCode.Text = "";
                         txtIDesc.Text = "";
                         txtUnit.Text = "";

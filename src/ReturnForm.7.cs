@@ -104,11 +104,20 @@ namespace POS
                                 if (samemrp == "True")
                                 {
                                     // When every rate row of an item shares one MRP, all of the
-                                    // item's rows at the location get the new QOH.
+                                    // item's rows at the location get the returned quantity back
+                                    // on the first row's stock, as the save's reversal does.
+                                    string sqlSelect2 = "select QOH from APOS_TempRate where Item_Code=@Item_Code and Location=@Location and Firm=@Firm";
+                                    cmd = new SqlCommand(sqlSelect2, con);
+                                    cmd.Parameters.AddWithValue("@Item_Code", dgvRETURN.Rows[i].Cells[1].Value.ToString());
+                                    cmd.Parameters.AddWithValue("@Location", defloc);
+                                    cmd.Parameters.AddWithValue("@Firm", firm);
+                                    con.Open();
+                                    itpqoh = Convert.ToDouble(cmd.ExecuteScalar());
+                                    con.Close();
                                     string sqlUpdate2 = "update APOS_TempRate set QOH=@QOH where Item_Code=@Item_Code and Location=@Location and Firm=@Firm";
 
                                     cmd = new SqlCommand(sqlUpdate2, con);
-                                    cmd.Parameters.AddWithValue("@QOH", qoh1);
+                                    cmd.Parameters.AddWithValue("@QOH", (itpqoh + Convert.ToDouble(dgvRETURN.Rows[i].Cells[5].Value)).ToString());
                                     cmd.Parameters.AddWithValue("@Item_Code", dgvRETURN.Rows[i].Cells[1].Value.ToString());
                                     // defloc is set from the outlet box in cmbPOS_TextChanged. It
                                     // normally matches the Location used for the purchase-master
@@ -121,10 +130,21 @@ namespace POS
                                 }
                                 else
                                 {
+                                    // The batch of the line's MRP gets the returned quantity back
+                                    // on its own stock, as the save's reversal does.
+                                    string sqlSelect3 = "select QOH from APOS_TempRate where Item_Code=@Item_Code and MRP=@MRP and Location=@Location and Firm=@Firm";
+                                    cmd = new SqlCommand(sqlSelect3, con);
+                                    cmd.Parameters.AddWithValue("@Item_Code", dgvRETURN.Rows[i].Cells[1].Value.ToString());
+                                    cmd.Parameters.AddWithValue("@MRP", dgvRETURN.Rows[i].Cells[20].Value.ToString());
+                                    cmd.Parameters.AddWithValue("@Location", defloc);
+                                    cmd.Parameters.AddWithValue("@Firm", firm);
+                                    con.Open();
+                                    itpqoh = Convert.ToDouble(cmd.ExecuteScalar());
+                                    con.Close();
                                     string sqlUpdate3 = "update APOS_TempRate set QOH=@QOH where Item_Code=@Item_Code and MRP=@MRP and Location=@Location and Firm=@Firm";
 
                                     cmd = new SqlCommand(sqlUpdate3, con);
-                                    cmd.Parameters.AddWithValue("@QOH", qoh1);
+                                    cmd.Parameters.AddWithValue("@QOH", (itpqoh + Convert.ToDouble(dgvRETURN.Rows[i].Cells[5].Value)).ToString());
                                     cmd.Parameters.AddWithValue("@Item_Code", dgvRETURN.Rows[i].Cells[1].Value.ToString());
                                     cmd.Parameters.AddWithValue("@MRP", dgvRETURN.Rows[i].Cells[20].Value.ToString());
                                     cmd.Parameters.AddWithValue("@Location", defloc);

@@ -1143,7 +1143,7 @@ namespace POS
         private System.Windows.Forms.Label label16;
         private System.Windows.Forms.TextBox txtUnit;
         private System.Windows.Forms.Label label17;
-        private System.Windows.Forms.TextBox txtMRP;
+        public System.Windows.Forms.TextBox txtMRP;
         private System.Windows.Forms.Label label18;
         private System.Windows.Forms.TextBox txtQOH;
         private System.Windows.Forms.Label label19;

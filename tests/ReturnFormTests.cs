@@ -10,7 +10,8 @@ namespace POS.Tests
     /// <summary>
     /// The purchase return (goods back to the supplier), opened from the main window's Goods
     /// Return menu: create, modify and delete a return, with the F1/F2 and reference look-ups
-    /// (ListofUser) and the rate list (RATELIST) as a user takes them. Codes start with RF.
+    /// (ListofUser), the MRP list (MRPLIST) and the rate list (RATELIST) as a user takes them.
+    /// Codes start with RF (91 where ItemMaster, which takes numbers, changes the item).
     /// </summary>
     public class ReturnFormTests
     {
@@ -46,12 +47,18 @@ namespace POS.Tests
         /// <summary>A saved return of one line, as btnOk writes it (its stock already taken out).</summary>
         static void SeedReturn(string refno, string code, string desc, string qty, string rate, string amount)
         {
-            Db.Exec("insert into APOS_Return(S_No,POS_Code,Reference_No,Date,Remark,Supplier_Code,Supplier_Name,Item_Code,Item_Description,Unit,Rate,Quantity,Amount,Tax,Cal_Vat,Cal_Amt,Pur_Cost,Tax_Amt,DiscPer,DiscAmt,NonTax_Amt,Session,Firm,VT,VT_Value,ST,ST_Value,MRP,CessPer,CessAmt,BARCODE) values('1','MAIN',@r,'2026-12-14','','RFS1','RF SUPPLIER',@c,@d,'PCS',@rate,@q,@a,'RFNT','0.00',@a,@rate,'0.00','0','0.00',@a,@s,@f,'NT','0.00','NT','0.00','50','0','0.00','')",
-                "@r", refno, "@c", code, "@d", desc, "@rate", rate, "@q", qty, "@a", amount, "@s", Session, "@f", Firm);
+            SeedLine(refno, "1", code, desc, qty, rate, amount);
             Db.Exec("insert into APOS_RTotal(Location,Reference_No,VAT,TaxableAmt,Cess,Amount,PurInvoice,PurInvDate,PurInvAmt,DNNo,Eligible,RID,Session,Firm) values('MAIN',@r,'0.00','0.00','0.00',@a,'','2026-12-14','0.00','','','',@s,@f)",
                 "@r", refno, "@a", amount, "@s", Session, "@f", Firm);
             Db.Exec("insert into APOS_AR_CustSettlement(AR_ReceiptNo,PInvoiceNo,Cust_Code,Cust_Name,Settlement_Mode,Received_Date,Credit_Amt,VAT,Round_Value,Status,Type,DR,CR,Narration,POS_Code,Location,Session,Firm) values(@r,@r,'RFS1','RF SUPPLIER','Credit','2026-12-14',@a,'0.00','0.00','Pending','AS',@a,'0.00','','POS1','MAIN',@s,@f)",
                 "@r", refno, "@a", amount, "@s", Session, "@f", Firm);
+        }
+
+        /// <summary>A further line of a saved return, as btnOk writes it.</summary>
+        static void SeedLine(string refno, string sno, string code, string desc, string qty, string rate, string amount)
+        {
+            Db.Exec("insert into APOS_Return(S_No,POS_Code,Reference_No,Date,Remark,Supplier_Code,Supplier_Name,Item_Code,Item_Description,Unit,Rate,Quantity,Amount,Tax,Cal_Vat,Cal_Amt,Pur_Cost,Tax_Amt,DiscPer,DiscAmt,NonTax_Amt,Session,Firm,VT,VT_Value,ST,ST_Value,MRP,CessPer,CessAmt,BARCODE) values(@n,'MAIN',@r,'2026-12-14','','RFS1','RF SUPPLIER',@c,@d,'PCS',@rate,@q,@a,'RFNT','0.00',@a,@rate,'0.00','0','0.00',@a,@s,@f,'NT','0.00','NT','0.00','50','0','0.00','')",
+                "@n", sno, "@r", refno, "@c", code, "@d", desc, "@rate", rate, "@q", qty, "@a", amount, "@s", Session, "@f", Firm);
         }
 
         static string Counter()
@@ -67,7 +74,7 @@ namespace POS.Tests
             Db.Exec("delete from APOS_AR_CustSettlement where Cust_Code='RFS1'");
             foreach (string table in new[] { "APOS_Item_Master", "APOS_PurchaseMaster", "APOS_TempRate" })
             {
-                Db.Exec("delete from " + table + " where Item_Code like 'RF%'");
+                Db.Exec("delete from " + table + " where Item_Code like 'RF%' or Item_Code='91'");
             }
             Db.Exec("delete from APOS_Supplier_Master where Supplier_Code='RFS1'");
             Db.Exec("delete from APOS_Tax_Structure where Tax_Structure_Code='RFNT'");
@@ -218,34 +225,60 @@ namespace POS.Tests
             }
         }
 
+        /// <summary>
+        /// ItemMaster (from the main menu) gives the item a second MRP, so Enter on the item
+        /// code opens MRPLIST; the MRP picked there is the one the line is returned at.
+        /// </summary>
         [Fact]
-        public void ModifyPutsTheEarlierStockBackAndSavesTheLinesAndTotalsAgain()
+        public void AnItemWithASecondMrpIsReturnedAtTheMrpPickedInTheMrpList()
         {
             string counter = Counter();
             CleanUp(null);
             SeedMasters();
-            SeedItem("RF3", "RF FLOUR", "50", "8");
-            SeedItem("RF4", "RF MILK", "30", "5");
-            SeedReturn("RF7", "RF3", "RF FLOUR", "2", "44", "88.00");
+            SeedItem("91", "RF TEA", "50", "10");
             Login login = Start.LogIn();
             try
             {
-                ReturnForm rf = Start.Menu<ReturnForm>(login, "goodsReturnToolStripMenuItem1");
-                OpenReferenceList(rf);
-                Pick("RF7");
-                Assert.Equal("RF7", Ui.Find<TextBox>(rf, "txtRefNo").Text);
-                Assert.Equal("RFS1", Ui.Find<ComboBox>(rf, "cmbSCode").Text);
-                Assert.Equal(1, Ui.Find<DataGridView>(rf, "dgvRETURN").Rows.Count);
+                ItemMaster im = Start.Menu<ItemMaster>(login, "createItemToolStripMenuItem");
+                Ui.Set(im, "txtICode", "91");
+                Ui.Set(im, "txtMRP", "60");
+                Ui.Click(im, "btnSave");
+                Assert.Contains("ITEM SAVED SUCCESSFULLY", Dialogs.Text);
+                im.Close();
 
-                AddLine(rf, "RF4", "30", "28", 1);
+                ReturnForm rf = Start.Menu<ReturnForm>(login, "goodsReturnToolStripMenuItem1");
+                Ui.Key(rf, Keys.F1);
+                Pick("91");
+                rf.Activate();
+                Ui.Find<TextBox>(rf, "txtCode").Focus();
+                Ui.Key(rf, Keys.Enter);
+                MRPLIST list = Ui.Open<MRPLIST>();
+                Assert.True(list != null, "no MRP list opened: " + Dialogs.Text);
+                Assert.False(rf.Enabled);
+                DataGridView grid = Ui.Find<DataGridView>(list, "dgvMRP");
+                Assert.Equal(new[] { "50:10", "60:10" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ":" + r.Cells[1].Value).OrderBy(v => v));
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => "60".Equals(r.Cells[0].Value)).Cells[0];
+                Ui.Key(grid, Keys.Enter);
+
+                Assert.Empty(Application.OpenForms.OfType<MRPLIST>());
+                Assert.True(rf.Enabled);
+                Assert.Equal("60", Ui.Find<TextBox>(rf, "txtMRP").Text);
+                Assert.True(Ui.Find<TextBox>(rf, "txtMRP").Focused);
+                ChooseRate(rf, "60", 0);
+                Ui.Find<NumericUpDown>(rf, "numericUpDown1").Value = 3;
+                Ui.Set(rf, "cmbTax", "RFNT");
+                Ui.Click(rf, "btnAdd");
+                Ui.Key(rf, Keys.F2);
+                Pick("RFS1");
                 Ui.Click(rf, "btnOk");
 
                 Assert.Contains("Record Saved Successfully", Dialogs.Text);
-                Assert.Equal(new[] { "RF3:2", "RF4:1" }, Db.Table("select Item_Code,Quantity from APOS_Return where Reference_No='RF7' order by Item_Code").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
-                Assert.Equal("8", Qoh("RF3"));
-                Assert.Equal("4", Qoh("RF4"));
-                Assert.Equal("116.00", Db.Scalar("select Amount from APOS_RTotal where Reference_No='RF7' and Location='MAIN'"));
-                Assert.Equal(new[] { "116.00" }, Db.Table("select DR from APOS_AR_CustSettlement where AR_ReceiptNo='RF7'").Rows.Cast<DataRow>().Select(r => r[0]));
+                DataRow line = Db.Table("select * from APOS_Return where Reference_No='1' and Supplier_Code='RFS1'").Rows.Cast<DataRow>().Single();
+                Assert.Equal("Amount=135.00|BARCODE=91|Cal_Amt=135.00|Cal_Vat=0.00|CessAmt=0.00|CessPer=0|DiscAmt=0.00|DiscPer=0|Firm=DEMO STORE|Item_Code=91|Item_Description=RF TEA|MRP=60|NonTax_Amt=135.00|POS_Code=MAIN|Pur_Cost=45|Quantity=3|Rate=45|Reference_No=1|Remark=|S_No=1|Session=2026-2027|ST=NT|ST_Value=0.00|Supplier_Code=RFS1|Supplier_Name=RF SUPPLIER|Tax=RFNT|Tax_Amt=0.00|Unit=PCS|VT=NT|VT_Value=0.00",
+                    string.Join("|", line.Table.Columns.Cast<DataColumn>().Where(c => c.ColumnName != "Date").Select(c => c.ColumnName + "=" + line[c])));
+                Assert.Equal(Ui.Find<DateTimePicker>(rf, "dateTimePicker1").Value.Date, (DateTime)line["Date"]);
+                Assert.Equal("7", Qoh("91"));
+                Assert.Equal(new[] { "50:10", "60:7" }, Db.Table("select MRP,QOH from APOS_TempRate where Item_Code='91' order by MRP").Rows.Cast<DataRow>().Select(r => r[0] + ":" + Convert.ToDouble(r[1])));
             }
             finally
             {
@@ -255,11 +288,73 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void DeleteGivesTheGoodsBackAndRemovesTheReturnItsTotalAndTheSupplierDebit()
+        public void ModifyWithTheMiddleLineRemovedAndOneAddedSavesTheLinesLeftTheirStockAndTotals()
+        {
+            string counter = Counter();
+            CleanUp(null);
+            SeedMasters();
+            SeedItem("RF3", "RF FLOUR", "50", "8");
+            SeedItem("RF4", "RF MILK", "30", "5");
+            SeedItem("RF5", "RF SOAP", "50", "7");
+            SeedItem("RF6", "RF SALT", "50", "6");
+            SeedReturn("RF7", "RF3", "RF FLOUR", "2", "44", "88.00");
+            SeedLine("RF7", "2", "RF5", "RF SOAP", "1", "40", "40.00");
+            SeedLine("RF7", "3", "RF6", "RF SALT", "3", "18", "54.00");
+            Login login = Start.LogIn();
+            try
+            {
+                ReturnForm rf = Start.Menu<ReturnForm>(login, "goodsReturnToolStripMenuItem1");
+                OpenReferenceList(rf);
+                Pick("RF7");
+                Assert.Equal("RF7", Ui.Find<TextBox>(rf, "txtRefNo").Text);
+                Assert.Equal("RFS1", Ui.Find<ComboBox>(rf, "cmbSCode").Text);
+                DataGridView grid = Ui.Find<DataGridView>(rf, "dgvRETURN");
+                Assert.Equal(3, grid.Rows.Count);
+
+                // The middle line removed through its row header (No in the question).
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                grid.Rows[1].Selected = true;
+                Dialogs.Answer = DialogResult.No;
+                typeof(DataGridView).GetMethod("OnRowHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(-1, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                Dialogs.Answer = DialogResult.OK;
+                Assert.Equal(new[] { "1:RF3", "2:RF6" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ":" + r.Cells[1].Value));
+
+                AddLine(rf, "RF4", "30", "28", 1);
+                Ui.Click(rf, "btnOk");
+
+                Assert.Contains("Record Saved Successfully", Dialogs.Text);
+                DataTable lines = Db.Table("select * from APOS_Return where Reference_No='RF7' order by S_No");
+                string rest = "|CessAmt=0.00|CessPer=0|DiscAmt=0.00|DiscPer=0|Firm=DEMO STORE|";
+                Assert.Equal(new[]
+                {
+                    "Amount=88.00|BARCODE=|Cal_Amt=88.00|Cal_Vat=0.00" + rest + "Item_Code=RF3|Item_Description=RF FLOUR|MRP=50|NonTax_Amt=88.00|POS_Code=MAIN|Pur_Cost=44|Quantity=2|Rate=44|Reference_No=RF7|Remark=|S_No=1|Session=2026-2027|ST=NT|ST_Value=0.00|Supplier_Code=RFS1|Supplier_Name=RF SUPPLIER|Tax=RFNT|Tax_Amt=0.00|Unit=PCS|VT=NT|VT_Value=0.00",
+                    "Amount=54.00|BARCODE=|Cal_Amt=54.00|Cal_Vat=0.00" + rest + "Item_Code=RF6|Item_Description=RF SALT|MRP=50|NonTax_Amt=54.00|POS_Code=MAIN|Pur_Cost=18|Quantity=3|Rate=18|Reference_No=RF7|Remark=|S_No=2|Session=2026-2027|ST=NT|ST_Value=0.00|Supplier_Code=RFS1|Supplier_Name=RF SUPPLIER|Tax=RFNT|Tax_Amt=0.00|Unit=PCS|VT=NT|VT_Value=0.00",
+                    "Amount=28.00|BARCODE=|Cal_Amt=28.00|Cal_Vat=0.00" + rest + "Item_Code=RF4|Item_Description=RF MILK|MRP=30|NonTax_Amt=28.00|POS_Code=MAIN|Pur_Cost=28|Quantity=1|Rate=28|Reference_No=RF7|Remark=|S_No=3|Session=2026-2027|ST=NT|ST_Value=0.00|Supplier_Code=RFS1|Supplier_Name=RF SUPPLIER|Tax=RFNT|Tax_Amt=0.00|Unit=PCS|VT=NT|VT_Value=0.00",
+                }, lines.Rows.Cast<DataRow>().Select(r => string.Join("|", lines.Columns.Cast<DataColumn>().Where(c => c.ColumnName != "Date").Select(c => c.ColumnName + "=" + r[c]))));
+                Assert.All(lines.Rows.Cast<DataRow>(), r => Assert.Equal(new DateTime(2026, 12, 14), (DateTime)r["Date"]));
+                Assert.Equal("8", Qoh("RF3"));
+                Assert.Equal("4", Qoh("RF4"));
+                Assert.Equal("6", Qoh("RF6"));
+                Assert.Equal("170.00", Db.Scalar("select Amount from APOS_RTotal where Reference_No='RF7' and Location='MAIN'"));
+                Assert.Equal(new[] { "170.00" }, Db.Table("select DR from APOS_AR_CustSettlement where AR_ReceiptNo='RF7'").Rows.Cast<DataRow>().Select(r => r[0]));
+            }
+            finally
+            {
+                Start.Stop(login);
+                CleanUp(counter);
+            }
+        }
+
+        [Fact]
+        public void DeleteGivesTheGoodsBackToTheirBatchAndRemovesTheReturnItsTotalAndTheSupplierDebit()
         {
             CleanUp(null);
             SeedMasters();
+            // Two batches: 4 at MRP 50 (the return's) and 3 at MRP 60, 7 in all.
             SeedItem("RF5", "RF SOAP", "50", "7");
+            Db.Exec("update APOS_TempRate set QOH='4' where Item_Code='RF5'");
+            SeedRate("RF5", "RF SOAP", "60", "3", "55", "54", "53");
             SeedReturn("RF8", "RF5", "RF SOAP", "3", "40", "120.00");
             Login login = Start.LogIn();
             try
@@ -272,6 +367,7 @@ namespace POS.Tests
                 Assert.Contains("Do you want to Delete?", Dialogs.Text);
                 Assert.Contains("Record Deleted Successfully", Dialogs.Text);
                 Assert.Equal("10", Qoh("RF5"));
+                Assert.Equal(new[] { "50:7", "60:3" }, Db.Table("select MRP,QOH from APOS_TempRate where Item_Code='RF5' order by MRP").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
                 Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from APOS_Return where Reference_No='RF8'")));
                 Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from APOS_RTotal where Reference_No='RF8'")));
                 Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from APOS_AR_CustSettlement where AR_ReceiptNo='RF8'")));
