@@ -459,7 +459,7 @@ namespace POS
                 // least one item is below its reorder level.
                 if (reorder == "True")
                 {
-                    string str7 = "select Item_Code,Item_Description from APOS_PurchaseMaster where ReOrder_Level>FQOH";
+                    string str7 = "select Item_Code,Item_Description from APOS_PurchaseMaster where CAST(ReOrder_Level as Float)>CAST(FQOH as Float)";
                     da = new SqlDataAdapter(str7, con);
                     dt = new DataTable();
                     da.Fill(dt);

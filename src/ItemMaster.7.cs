@@ -479,7 +479,7 @@ namespace POS
                 timer1.Stop();
                 timer2.Stop();
                 // Lists every purchase row whose reorder level is above FQOH, with no firm filter.
-                string Query = "select Item_Code,Item_Description from APOS_PurchaseMaster where ReOrder_Level>FQOH";
+                string Query = "select Item_Code,Item_Description from APOS_PurchaseMaster where CAST(ReOrder_Level as Float)>CAST(FQOH as Float)";
                 da = new SqlDataAdapter(Query, con);
                 dt = new DataTable();
                 da.Fill(dt);

@@ -247,14 +247,18 @@ namespace POS.Tests
         public void ReorderAlertListsTheItemsWhoseStockIsBelowTheirReorderLevel()
         {
             Remove("88", "89");
-            Seed("88", "IM LOW STOCK", "20", "5", "2");
-            Seed("89", "IM ENOUGH STOCK", "20", "5", "9");
+            // Stock 12 over level 5: the two are compared as numbers, not as text ('5' > '12').
+            Seed("89", "IM ENOUGH STOCK", "20", "5", "12");
             // The warning is a per-machine attribute that no screen in the source sets.
             Db.Exec("insert into APOS_Attributes(Attributes,Active,Machine_Name) values('Reorder Level Warning','True',@m)", "@m", Environment.MachineName);
             Login login = Start.LogIn();
             try
             {
                 ItemMaster im = Start.Menu<ItemMaster>(login, "createItemToolStripMenuItem");
+                // With no item below its level the toolbar does not blink.
+                Assert.False(Ui.Field<System.Windows.Forms.Timer>(im, "timer1").Enabled);
+
+                Seed("88", "IM LOW STOCK", "20", "5", "2");
                 Dialogs.Seen.Clear();
                 Ui.Field<ToolStripButton>(im, "toolStripAlert").PerformClick();
                 Application.DoEvents();
