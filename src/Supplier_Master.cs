@@ -710,7 +710,7 @@ namespace POS
                             DialogResult r = MessageBox.Show("Supplier Code Already Exist. Do you want to update ?", "Update Record", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                             if (r == DialogResult.OK)
                             {
-                                string query2 = "update APOS_Supplier_Master set Supplier_Name=@Supplier_Name,Designation=@Designation,Address=@Address,CityName=@CityName,StateName=@StateName,CountryName=@CountryName,PinCode=@PinCode,MobileNo=@MobileNo,Fax=@Fax,EmailId=@EmailId,WebSite=@WebSite,StateCode=@StateCode,StateType=@StateType,RegType=@RegType,SuppType=@SuppType where Supplier_Code=@Supplier_Code";
+                                string query2 = "update APOS_Supplier_Master set Supplier_Name=@Supplier_Name,Designation=@Designation,Address=@Address,CityName=@CityName,StateName=@StateName,CountryName=@CountryName,PinCode=@PinCode,PhoneNo=@PhoneNo,MobileNo=@MobileNo,Fax=@Fax,EmailId=@EmailId,WebSite=@WebSite,StateCode=@StateCode,StateType=@StateType,RegType=@RegType,SuppType=@SuppType where Supplier_Code=@Supplier_Code";
                                 cmd = new SqlCommand(query2, con);
                                 cmd.Parameters.AddWithValue("@Supplier_Name", txtSName.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Designation", cmbDesignation.Text.Trim());
@@ -722,6 +722,7 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@StateName", cmbStateName.Text.Trim());
                                 cmd.Parameters.AddWithValue("@CountryName", cmbCountryName.Text.Trim());
                                 cmd.Parameters.AddWithValue("@PinCode", txtPinCode.Text.Trim());
+                                cmd.Parameters.AddWithValue("@PhoneNo", txtPhoneNo.Text.Trim());
                                 cmd.Parameters.AddWithValue("@MobileNo", txtMobileNo.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Fax", txtFax.Text.Trim());
                                 cmd.Parameters.AddWithValue("@EmailId", txtEmailId.Text.Trim());

@@ -128,7 +128,22 @@ namespace POS.Tests
                 Pick(form, "SMC1");
                 Assert.Equal("SM OLD NAME", Ui.Find<TextBox>(form, "txtSName").Text);
                 Ui.Set(form, "txtSName", "SM NEW NAME");
+                Ui.Set(form, "cmbDesignation", "OWNER");
+                Ui.Set(form, "txtAddress1", "5 NEW ROAD");
+                Ui.Set(form, "txtAddress2", "CAMP");
+                Ui.Set(form, "cmbCityName", "NASIK");
+                Ui.Set(form, "cmbStateName", "MAHARASHTRA");
+                Ui.Set(form, "cmbCountryName", "INDIA");
+                Ui.Set(form, "txtPinCode", "422001");
+                Ui.Set(form, "txtPhoneNo", "2532222222");
                 Ui.Set(form, "txtMobileNo", "9111111111");
+                Ui.Set(form, "txtFax", "2533333333");
+                Ui.Set(form, "txtEmailId", "buyer@newname.com");
+                Ui.Set(form, "txtWebSite", "www.newname.com");
+                Ui.Set(form, "txtSCODE", "27");
+                Ui.Set(form, "cmbSTTYPE", "INTRA");
+                Ui.Set(form, "cmbGRT", "REGULAR");
+                Ui.Set(form, "cmbST", "TAX INVOICE");
 
                 Dialogs.Seen.Clear();
                 Dialogs.Answer = DialogResult.Cancel;
@@ -141,8 +156,8 @@ namespace POS.Tests
                 Ui.Click(form, "btnOk");
                 Assert.Equal("Supplier Code Already Exist. Do you want to update ?" + Environment.NewLine + "Supplier Record Updated Successfully", Dialogs.Text);
                 DataRow s = Supplier("SMC1");
-                Assert.Equal("SM NEW NAME", s["Supplier_Name"]);
-                Assert.Equal("9111111111", s["MobileNo"]);
+                string[] written = { "Supplier_Name", "Designation", "Address", "CityName", "StateName", "CountryName", "PinCode", "PhoneNo", "MobileNo", "Fax", "EmailId", "WebSite", "StateCode", "StateType", "RegType", "SuppType" };
+                Assert.Equal("SM NEW NAME|OWNER|5 NEW ROAD CAMP|NASIK|MAHARASHTRA|INDIA|422001|2532222222|9111111111|2533333333|buyer@newname.com|www.newname.com|27|INTRA|REGULAR|TAX INVOICE", string.Join("|", written.Select(c => s[c])));
                 Assert.Equal("SM NEW NAME", Db.Scalar("select Supp_Name from APOS_Supplier_Payment where Supp_Code='SMC1'"));
                 Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from APOS_Supplier_Master where Supplier_Code='SMC1'")));
             }
