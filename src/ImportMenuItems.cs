@@ -86,7 +86,7 @@ namespace POS
                 // The join uses item code and POS code only. An item with rate rows at several
                 // locations or firms is written once per rate row, and an item with no rate row is
                 // left out. The export is not filtered by firm.
-                string fstquery = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Short_Code,APOS_Item_Master.Alias_Name,APOS_Item_Master.Item_Category,APOS_Item_Master.Item_Group,APOS_Item_Master.Brand,APOS_Item_Master.Size,APOS_Item_Master.UOM,APOS_Item_Master.BarCode,APOS_Item_Master.MRP,APOS_Item_Master.Purchase_Cost,APOS_Item_Master.Purchase_Tax,APOS_Item_Master.Opening_Balance,APOS_TempRate.Rate_F,APOS_TempRate.Rate_S,APOS_TempRate.Rate_T,APOS_Item_Master.Tax,APOS_Item_Master.POS_Code from APOS_Item_Master INNER JOIN APOS_TempRate on APOS_Item_Master.Item_Code=APOS_TempRate.Item_Code and APOS_Item_Master.POS_Code=APOS_TempRate.POS_Code";
+                string fstquery = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Short_Code,APOS_Item_Master.Alias_Name,APOS_Item_Master.Item_Category,APOS_Item_Master.Item_Group,APOS_Item_Master.Brand,APOS_Item_Master.UOM,APOS_Item_Master.Size,APOS_Item_Master.BarCode,APOS_Item_Master.EANCode,APOS_Item_Master.MRP,APOS_Item_Master.Purchase_Cost,APOS_Item_Master.Purchase_Tax,APOS_Item_Master.Opening_Balance,APOS_Item_Master.Free_Qty,APOS_TempRate.Rate_F,APOS_TempRate.Rate_S,APOS_TempRate.Rate_T,APOS_Item_Master.Tax,APOS_Item_Master.POS_Code from APOS_Item_Master INNER JOIN APOS_TempRate on APOS_Item_Master.Item_Code=APOS_TempRate.Item_Code and APOS_Item_Master.POS_Code=APOS_TempRate.POS_Code";
                 this.da = new SqlDataAdapter(fstquery, con);
                 this.ds = new DataSet();
                 this.da.Fill(ds);
@@ -183,18 +183,19 @@ namespace POS
                     ws1.Cells[1, 8].Value = "UOM";
                     ws1.Cells[1, 9].Value = "Size";
                     ws1.Cells[1, 10].Value = "BarCode";
-                    ws1.Cells[1, 11].Value = "MRP";
-                    ws1.Cells[1, 12].Value = "Purchase Rate";
-                    ws1.Cells[1, 13].Value = "Purchase Tax";
-                    ws1.Cells[1, 14].Value = "Opening Balance";
-                    ws1.Cells[1, 15].Value = "Free Qty";
-                    ws1.Cells[1, 16].Value = "First Rate";
-                    ws1.Cells[1, 17].Value = "Second Rate";
-                    ws1.Cells[1, 18].Value = "Third Rate";
-                    ws1.Cells[1, 19].Value = "Tax";
-                    ws1.Cells[1, 20].Value = "POS Code";
-                    // Styles the header row, A1 through T1, one cell per caption above.
-                    using (ExcelRange Rng = ws1.Cells[1, 1, 1, 20])
+                    ws1.Cells[1, 11].Value = "EAN Code";
+                    ws1.Cells[1, 12].Value = "MRP";
+                    ws1.Cells[1, 13].Value = "Purchase Rate";
+                    ws1.Cells[1, 14].Value = "Purchase Tax";
+                    ws1.Cells[1, 15].Value = "Opening Balance";
+                    ws1.Cells[1, 16].Value = "Free Qty";
+                    ws1.Cells[1, 17].Value = "First Rate";
+                    ws1.Cells[1, 18].Value = "Second Rate";
+                    ws1.Cells[1, 19].Value = "Third Rate";
+                    ws1.Cells[1, 20].Value = "Tax";
+                    ws1.Cells[1, 21].Value = "POS Code";
+                    // Styles the header row, A1 through U1, one cell per caption above.
+                    using (ExcelRange Rng = ws1.Cells[1, 1, 1, 21])
                     {
                         Rng.Style.Font.Bold = true;
                         Rng.Style.Fill.PatternType = ExcelFillStyle.Solid;
