@@ -182,6 +182,9 @@ namespace POS
 
                                     stvalue = 0;
                                     vtvalue = 0;
+                                    // The non-taxable total is summed from the lines saved, as the
+                                    // two tax values are (a deleted line left it as it was).
+                                    double nontAmt = 0;
                                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                                     {
                                         //INSERTION IN ORDER BOOKING TABLE
@@ -230,8 +233,10 @@ namespace POS
 
                                         stvalue += Convert.ToDouble(dataGridView1.Rows[i].Cells[33].Value);
                                         vtvalue += Convert.ToDouble(dataGridView1.Rows[i].Cells[31].Value);
+                                        nontAmt += Convert.ToDouble(dataGridView1.Rows[i].Cells[28].Value);
 
                                     }
+                                    nonTaxAmt = nontAmt.ToString("0.00");
 
                                     //INSERTION IN ORDER PRINT
 
@@ -709,10 +714,14 @@ namespace POS
 
                                 stvalue = 0;
                                 vtvalue = 0;
+                                // The non-taxable total is summed from the lines saved, as the two
+                                // tax values are (a deleted line left it as it was).
+                                double nontAmt = 0;
                                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                                 {
                                     stvalue += Convert.ToDouble(dataGridView1.Rows[i].Cells[33].Value);
                                     vtvalue += Convert.ToDouble(dataGridView1.Rows[i].Cells[31].Value);
+                                    nontAmt += Convert.ToDouble(dataGridView1.Rows[i].Cells[28].Value);
                                     string insertorder = "insert into APOS_OrderBooking(S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt)values(@S_No,@Order_No,@Item_Code,@Item_Description,@Quantity,@SubTotal,@Discount_Percentage,@Rate,@VAT_Percentage,@Discount,@VAT,@Taxable_Amt,@NonTax_Amt,@Tax_Code,@NetAmount,@POS_Code,@Date,@Order_Status,@Type,@FreeWith,@Cust_Code,@Item_Rate,@Location,@Session,@Firm,@Order_Type,@VT,@VT_Value,@ST,@ST_Value,@MRP,@ITYPE,@Sale_Person,@SCommPer,@SCommAmt)";
                                     cmd = new SqlCommand(insertorder, con);
                                     cmd.Parameters.AddWithValue("@S_No", dataGridView1.Rows[i].Cells[0].FormattedValue.ToString());
@@ -755,6 +764,7 @@ namespace POS
                                     cmd.ExecuteNonQuery();
                                     con.Close();
                                 }
+                                nonTaxAmt = nontAmt.ToString("0.00");
 
                                 string updateorderprint = "update APOS_OrderPrint set SubTotal=@SubTotal,Amount=@Amount,Discount=@Discount,VAT=@VAT,Taxable_Amt=@Taxable_Amt,NonTax_Amt='" + nonTaxAmt + "',Date=Convert(DateTime,'" + mdate + "',103),Delivery_Message=@Delivery_Message,Billing_Instruction=@Billing_Instruction,Advance_Amt=@Advance_Amt,Cust_Code=@Cust_Code,Service_ChargeAmt=@Service_ChargeAmt, Service_ChargePer=@Service_ChargePer,VT_Value='" + vtvalue + "',ST_Value='" + stvalue + "',Round_Value='" + getroundvalue.ToString("0.00") + "' where Order_No=@Order_No and POS_Code=@POS_Code and Location='" + defloc + "' and Session='" + session + "' and Firm=@Firm";
                                 cmd = new SqlCommand(updateorderprint, con);

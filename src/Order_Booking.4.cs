@@ -188,8 +188,9 @@ namespace POS
                             }
                             // The billed row is removed after its free row. All totals below are
                             // then recomputed from the rows that remain rather than adjusted by
-                            // subtraction.
-                            dataGridView1.Rows.RemoveAt(rowindex);
+                            // subtraction. The row is deleted from the table the grid is bound
+                            // to: on a bound grid Mono's RemoveAt only drops a grid row.
+                            ((DataRowView)dataGridView1.Rows[rowindex].DataBoundItem).Delete();
 
                             double sum = 0;
                             double grand, sum1;
@@ -413,7 +414,9 @@ namespace POS
                             con.Open();
                             cmd.ExecuteNonQuery();
                             con.Close();
-                            dataGridView1.Rows.RemoveAt(rowindex);
+                            // The row is deleted from the table the grid is bound to: on a bound
+                            // grid Mono's RemoveAt only drops a grid row.
+                            ((DataRowView)dataGridView1.Rows[rowindex].DataBoundItem).Delete();
                             double sum = 0;
                             double grand, sum1;
                             string[] test;

@@ -248,7 +248,9 @@ namespace POS
                                     }
                                 }
 
-                                dataGridView1.Rows.RemoveAt(rowIndex);
+                                // The row is deleted from the table the grid is bound to: on a
+                                // bound grid Mono's RemoveAt only drops a grid row.
+                                ((DataRowView)dataGridView1.Rows[rowIndex].DataBoundItem).Delete();
                                 double sum = 0.0;
                                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                                 {
@@ -454,9 +456,11 @@ namespace POS
                                     con.Open();
                                     cmd.ExecuteNonQuery();
                                     con.Close();
-                                    // The removal uses the selected row's index, while the checks
-                                    // above use the current cell's row.
-                                    dataGridView1.Rows.RemoveAt(row.Index);
+                                    // The removal uses the selected row, while the checks above use
+                                    // the current cell's row. The row is deleted from the table the
+                                    // grid is bound to: on a bound grid Mono's RemoveAt only drops a
+                                    // grid row.
+                                    ((DataRowView)row.DataBoundItem).Delete();
                                     double sum = 0.0;
                                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                                     {

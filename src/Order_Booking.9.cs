@@ -298,5 +298,109 @@ namespace POS
             }
             this.GETRESET();
         }
+
+        /// <summary>
+        /// The form sees the keys before its controls (KeyPreview), as ReturnForm does. Enter in
+        /// the item code loads the item (get), in an empty code it goes on to Done, elsewhere it
+        /// moves to the next control. F1 lists the items and F2 the customers, F3 modifies or
+        /// deletes the selected line, F8 adds the entered item to the order (a new order starts
+        /// with its first line) and Up and Down move the line selection.
+        /// </summary>
+        private void Order_Booking_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (this.txtCode.Focused && e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                if (string.IsNullOrEmpty(this.txtCode.Text.Trim()))
+                {
+                    this.btnSave.Focus();
+                }
+                else
+                {
+                    this.get();
+                }
+            }
+            else if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                this.SelectNextControl(this.ActiveControl, true, true, true, true);
+            }
+            if (e.KeyCode == Keys.F1)
+            {
+                this.str = "Item Code";
+                ListofUser user = new ListofUser(this);
+                new delPassData(user.TXTSSNData)(this.str, this.cmbPOS, this.firm, this.session);
+                user.Owner = this;
+                user.Show();
+            }
+            if (e.KeyCode == Keys.F2)
+            {
+                this.pictureBox1_Click(sender, e);
+            }
+            if (e.KeyCode == Keys.F3)
+            {
+                this.ROWSELECTION();
+            }
+            if (e.KeyCode == Keys.F8)
+            {
+                if (this.type == "N" && this.dataGridView1.DataSource == null)
+                {
+                    this.NEWORDER();
+                }
+                this.addModifyItemGrid();
+            }
+            if (e.KeyCode == Keys.Up)
+            {
+                this.moveUp();
+            }
+            if (e.KeyCode == Keys.Down)
+            {
+                this.moveDown();
+            }
+        }
+
+        /// <summary>
+        /// Starts a new order (N-New, the reset after a save and toolStripNew leave the grid
+        /// unbound): its number is the current number of the chosen order type's series, which the
+        /// save moves on past it, and the grid is bound to an empty table of the columns the lines
+        /// are added to (addModifyItemGrid adds them through the grid's DataSource).
+        /// </summary>
+        private void NEWORDER()
+        {
+            try
+            {
+                this.oetype = this.cmbOType.Text.Trim();
+                string s = "select MAX(Current_No) from APOS_Series_Master where POS_Code=@POS_Code and OrderBill=@OrderBill and Session=@Session and Firm=@Firm";
+                this.cmd = new SqlCommand(s, this.con);
+                this.cmd.Parameters.AddWithValue("@POS_Code", this.cmbPOS.Text.Trim());
+                this.cmd.Parameters.AddWithValue("@OrderBill", this.oetype);
+                this.cmd.Parameters.AddWithValue("@Session", this.session ?? "");
+                this.cmd.Parameters.AddWithValue("@Firm", this.firm);
+                this.con.Open();
+                // With no series for the type, MAX gives NULL: the number stays empty and the save
+                // refuses the order.
+                this.orderNo = this.cmd.ExecuteScalar().ToString();
+                this.con.Close();
+                this.txtOrderNo.Text = this.orderNo;
+                DataTable lines = new DataTable();
+                foreach (DataGridViewColumn column in this.dataGridView1.Columns)
+                {
+                    if (column.DataPropertyName != "")
+                    {
+                        lines.Columns.Add(column.DataPropertyName);
+                    }
+                }
+                this.dataGridView1.AutoGenerateColumns = false;
+                this.dataGridView1.DataSource = lines;
+            }
+            catch (SqlException ex)
+            {
+                ex.ToString();
+            }
+            finally
+            {
+                this.con.Close();
+            }
+        }
     }
 }

@@ -1573,9 +1573,11 @@ namespace POS
             this.Controls.Add(this.cmbOOperation);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.toolStrip1);
+            this.KeyPreview = true;
             this.Name = "Order_Booking";
             this.Text = "Order Booking";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Order_Booking_FormClosed);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Order_Booking_KeyDown);
             this.Load += new System.EventHandler(this.Order_Booking_Load);
             this.groupBox5.ResumeLayout(false);
             this.groupBox5.PerformLayout();

@@ -74,7 +74,6 @@ namespace POS
                 this.txtDisc.Text = "0";
                 this.cmbOBooking.Enabled = false;
                 this.type = "N";
-                this.oetype = "E-Estimate";
                 string text = this.MdiParent.Text;
                 // If "--" is absent, IndexOf returns -1 and the +1 makes the search start at 0, so
                 // the whole caption is scanned for the session pattern.

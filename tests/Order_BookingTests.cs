@@ -10,11 +10,10 @@ using Xunit;
 namespace POS.Tests
 {
     /// <summary>
-    /// Customer orders and estimates, opened from the main window's Goods Order menu. Booking a
-    /// new order can't be done through the form: nothing in the source puts an item line into its
-    /// grid (get() and addModifyItemGrid() have no caller that a user reaches, the key handler is
-    /// missing) or gives a new order its number, so no test books one. Modify and cancel work on
-    /// orders seeded here as the new-order save writes them. Codes start with OB.
+    /// Customer orders and estimates, opened from the main window's Goods Order menu: a new order
+    /// or estimate is booked with its lines entered by the keys (Enter in the item code loads the
+    /// item, F8 adds it); modify and cancel work on orders seeded here as the new-order save
+    /// writes them. Codes start with OB.
     /// </summary>
     public class Order_BookingTests
     {
@@ -31,7 +30,7 @@ namespace POS.Tests
             {
                 string amount = (Convert.ToDouble(line[2]) * Convert.ToDouble(line[3])).ToString("0.00");
                 total += Convert.ToDouble(amount);
-                Db.Exec("insert into APOS_OrderBooking(S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt) values(@s,@o,@c,@d,@q,@a,'0',@r,'0','0.00','0.00','0.00',@a,'NT',@a,'POS1',@day,'P','Billed','','OBC1',@r,'MAIN',@ssn,@f,@t,'NT','0.00','NT','0.00',@r,'I','','0','0.00')",
+                Db.Exec("insert into APOS_OrderBooking(S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt) values(@s,@o,@c,@d,@q,@a,'0',@r,'0','0.00','0.00','0.00',@a,'NT',@a,'POS1',@day,'P','Billed','','OBC1',@r,'MAIN',@ssn,@f,@t,'NT','0.00','NT','0.00',@r,'','','0','0.00')",
                     "@day", booked, "@s", (sno++).ToString(), "@o", orderNo, "@c", line[0], "@d", line[1], "@q", line[2], "@r", line[3], "@a", amount, "@ssn", Session, "@f", Firm, "@t", type);
                 // The slip's query joins the lines to the item master of the POS.
                 Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Active,POS_Code,Firm) values(@c,@d,'PCS','Y','POS1',@f)", "@c", line[0], "@d", line[1], "@f", Firm);
@@ -41,6 +40,116 @@ namespace POS.Tests
                 "@day", booked, "@a", sum, "@o", orderNo, "@ssn", Session, "@f", Firm, "@t", type);
             Db.Exec("insert into APOS_CustOrder(POS_Code,Order_No,Cust_Code,Cust_Name,Address,EmailId,Mobile_No,OB_Date,OB_Time,OD_Date,OD_Time,Location,Session,Firm) values('POS1',@o,'OBC1',' OB GUEST','TOWN','','9000000001',@day,'10:00',@next,'11:00','MAIN',@ssn,@f)",
                 "@day", booked, "@next", booked.AddDays(1), "@o", orderNo, "@ssn", Session, "@f", Firm);
+        }
+
+        /// <summary>
+        /// An item as ItemMaster's save writes it: master row for POS1 and stock row at MAIN, under
+        /// a non-taxable structure added on top of the price (Extra), as the tax structure screen
+        /// (not in the source) would enter it.
+        /// </summary>
+        static void SeedItem(string code, string desc, string rate, string mrp)
+        {
+            if (Db.Table("select * from APOS_Tax_Structure where Tax_Structure_Code='OBNT'").Rows.Count == 0)
+            {
+                Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('OBNT','OB1','NT','0','0','On Discounted Value','Extra','Percentage','N-NonTaxable','N','A-Active')");
+            }
+            Db.Exec("insert into APOS_Item_Master(Item_Code,Description,Item_Group,Item_Category,UOM,MRP,Purchase_Cost,Rate,Tax,Tax_Type,Open_Rate,Qty_SubItem,Active,QOH,FQOH,POS_Code,Firm) values(@c,@d,'GENERAL','GENERAL','PCS',@m,'30',@r,'OBNT','N-NonTaxable','N','N','Y','9','9','POS1',@f)",
+                "@c", code, "@d", desc, "@m", mrp, "@r", rate, "@f", Firm);
+            Db.Exec("insert into APOS_PurchaseMaster(Item_Code,Item_Description,Category,Item_Group,UOM,BarCode,Tax,Purchase_Cost,Opening_Balance,QOH,Free_Qty,FQOH,MRP,IType,Location,Firm) values(@c,@d,'GENERAL','GENERAL','PCS',@c,'OBNT','30','9','9','0','9',@m,'I','MAIN',@f)",
+                "@c", code, "@d", desc, "@m", mrp, "@f", Firm);
+        }
+
+        /// <summary>
+        /// Puts back what booking a new order moves on: the order and estimate series, the
+        /// customer code counter and the walk-in customer codes that opening the screen reserves.
+        /// </summary>
+        static Action KeepNumbering()
+        {
+            object order = Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='O-Order'");
+            object estimate = Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='E-Estimate'");
+            object counter = Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description='Customer Code'");
+            DataTable reserved = Db.Table("select Customer_Code,Machine_Name,POS_Code from APOS_TempCustomer");
+            return () =>
+            {
+                Db.Exec("update APOS_Series_Master set Current_No=@n where OrderBill='O-Order'", "@n", order);
+                Db.Exec("update APOS_Series_Master set Current_No=@n where OrderBill='E-Estimate'", "@n", estimate);
+                Db.Exec("update APOS_Transaction_Type set Reference_No=@n where Transaction_Description='Customer Code'", "@n", counter);
+                Db.Exec("delete from APOS_TempCustomer");
+                foreach (DataRow r in reserved.Rows)
+                {
+                    Db.Exec("insert into APOS_TempCustomer(Customer_Code,Machine_Name,POS_Code) values(@c,@m,@p)", "@c", r[0], "@m", r[1], "@p", r[2]);
+                }
+            };
+        }
+
+        /// <summary>
+        /// Presses a key in a control as the keyboard does: the control's key message goes first
+        /// to its form, which sees it before the control (KeyPreview).
+        /// </summary>
+        static void Press(Control control, Keys key)
+        {
+            Message down = Message.Create(control.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
+            typeof(Control).GetMethod("ProcessKeyMessage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { down });
+            Application.DoEvents();
+        }
+
+        /// <summary>Enters a line as a user does: the code and Enter (which loads the item), the quantity, then F8.</summary>
+        static void Line(Order_Booking ob, string code, int quantity)
+        {
+            TextBox box = Ui.Find<TextBox>(ob, "txtCode");
+            box.Focus();
+            box.Text = code;
+            Assert.True(box.Focused, "the item code has no focus");
+            Press(box, Keys.Enter);
+            NumericUpDown qty = Ui.Find<NumericUpDown>(ob, "numericUpDown3");
+            qty.Value = quantity;
+            Press(qty, Keys.F8);
+        }
+
+        /// <summary>
+        /// Deletes a line as a user does: Delete, then a click on the line's row header answered
+        /// No (delete). A headless run has no mouse, so the grid's own OnRowHeaderMouseClick raises
+        /// the event that the designer wires.
+        /// </summary>
+        static void RemoveByHeader(Order_Booking ob, int row)
+        {
+            DataGridView grid = Ui.Find<DataGridView>(ob, "dataGridView1");
+            Ui.Click(ob, "btnDelete");
+            Dialogs.Answer = DialogResult.No;
+            grid.CurrentCell = grid.Rows[row].Cells[0];
+            typeof(DataGridView).GetMethod("OnRowHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(-1, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+            Dialogs.Answer = DialogResult.OK;
+        }
+
+        /// <summary>Deletes the selected line with F3 in the item code, answered No (delete).</summary>
+        static void RemoveByF3(Order_Booking ob)
+        {
+            Dialogs.Answer = DialogResult.No;
+            Press(Ui.Find<TextBox>(ob, "txtCode"), Keys.F3);
+            Dialogs.Answer = DialogResult.OK;
+        }
+
+        /// <summary>The grid's lines as serial:code.</summary>
+        static List<string> Lines(Order_Booking ob)
+        {
+            return Ui.Find<DataGridView>(ob, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue + ":" + r.Cells[1].FormattedValue).ToList();
+        }
+
+        /// <summary>Each row of the query, its values joined by |, dates as dd/MM/yyyy.</summary>
+        static List<string> Rows(string sql, params object[] args)
+        {
+            return Db.Table(sql, args).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is DateTime ? ((DateTime)v).ToString("dd/MM/yyyy") : v.ToString()))).ToList();
+        }
+
+        /// <summary>The slip printed since the given time, taken out of the printer folder.</summary>
+        static string Slip(DateTime since)
+        {
+            string slip = Directory.GetFiles(Outside.Printer.Folder, "*-ReprintOrderReport.rpt.txt").Where(f => File.GetLastWriteTime(f) >= since.AddSeconds(-1)).OrderBy(f => f).LastOrDefault();
+            Assert.True(slip != null, "no order slip was printed");
+            string text = File.ReadAllText(slip);
+            File.Delete(slip);
+            return text;
         }
 
         /// <summary>The customer as the new-order save inserts it.</summary>
@@ -56,7 +165,9 @@ namespace POS.Tests
                 Db.Exec("delete from " + table + " where Order_No like 'OB%'");
             }
             Db.Exec("delete from APOS_Item_Master where Item_Code like 'OB%'");
-            Db.Exec("delete from APOS_Customer where Cust_Code='OBC1'");
+            Db.Exec("delete from APOS_PurchaseMaster where Item_Code like 'OB%'");
+            Db.Exec("delete from APOS_Tax_Structure where Tax_Structure_Code='OBNT'");
+            Db.Exec("delete from APOS_Customer where Cust_Code='OBC1' or Cust_Name like 'OB%'");
         }
 
         /// <summary>Chooses the order type and operation and then the order, as a user picks them from the lists.</summary>
@@ -93,50 +204,159 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void ModifyDropsTheRemovedLineSavesTheNewTotalsAndPrintsTheSlipOfTheBookingDay()
+        public void AnOrderAndAnEstimateAreBookedUnderTheNextNumbersOfTheirOwnSeriesWithTheLinesOnTheScreenAndTheirSlipsPrinted()
+        {
+            CleanUp();
+            SeedItem("OB11", "OB CAKE", "50", "55");
+            SeedItem("OB12", "OB CANDLE", "20", "25");
+            SeedItem("OB14", "OB CARD", "10", "12");
+            Action restore = KeepNumbering();
+            Db.Exec("update APOS_SaleInfo set Order_Printing='Y' where POS_Code='POS1'");
+            string day = Today.ToString("dd/MM/yyyy");
+            Login login = Start.LogIn();
+            try
+            {
+                Order_Booking ob = Open(login, "O-Order", "N-New", null);
+                Ui.Set(ob, "txtCustPhoneNo", "9000000002");
+                Ui.Set(ob, "txtCustName", "OB BUYER");
+                string customer = Ui.Find<TextBox>(ob, "txtCustCode").Text;
+                Line(ob, "OB11", 2);
+                Line(ob, "OB14", 1);
+                Line(ob, "OB12", 1);
+                Assert.Equal("O00001", Ui.Find<TextBox>(ob, "txtOrderNo").Text);
+                Assert.Equal("130.00", Ui.Find<TextBox>(ob, "txtNAmount").Text);
+                RemoveByHeader(ob, 1);
+                Assert.Equal(new[] { "1:OB11", "2:OB12" }, Lines(ob));
+                Assert.Equal("120.00", Ui.Find<TextBox>(ob, "txtNAmount").Text);
+                Ui.Set(ob, "dateTimePicker3", Today.AddDays(2).ToString("dd/MM/yyyy"));
+                Ui.Set(ob, "dateTimePicker4", "18:30");
+                Ui.Set(ob, "txtDMsg", "BIRTHDAY");
+                Ui.Set(ob, "txtBInst", "NO NUTS");
+                Ui.Click(ob, "btnSave");
+                Ui.Set(ob, "txtAdvanceAmt", "50");
+                Ui.Set(ob, "cmbSettMode", "Cash");
+                DateTime since = DateTime.Now;
+                Ui.Click(ob, "btnSaveOrder");
+
+                Assert.Equal(new[] { "Please Select Row which you want to Delete", "What you want to do ?" }, Dialogs.Seen);
+                Assert.Equal(new[]
+                {
+                    "1|O00001|OB11|OB CAKE|2|100|0|50|0.00|0.00|0|0|100.00|OBNT|100.00|POS1|" + day + "|P|Billed||" + customer + "||MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|55|||0|0.00",
+                    "2|O00001|OB12|OB CANDLE|1|20|0|20|0.00|0.00|0|0|20.00|OBNT|20.00|POS1|" + day + "|P|Billed||" + customer + "||MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|25|||0|0.00",
+                }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='O00001' order by S_No"));
+                Assert.Equal(new[] { "POS1|120.00|120.00|-0.00|0.00|O00001|" + day + "|0.00|120.00|P|Cash|N|||||N|||BIRTHDAY|NO NUTS|50|" + customer + "|MAIN|2026-2027|DEMO STORE|O-Order|0|0|0|0|0.00" },
+                    Rows("select POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value from APOS_OrderPrint where Order_No='O00001'"));
+                Assert.Contains(Db.Scalar("select Order_Time from APOS_OrderPrint where Order_No='O00001'"), new[] { since.ToString("HH:mm"), DateTime.Now.ToString("HH:mm") });
+                Assert.Equal(new[] { "POS1|O00001|" + customer + "| OB BUYER|||9000000002|" + day + "|00:00|" + Today.AddDays(2).ToString("dd/MM/yyyy") + "|18:30|MAIN|2026-2027|DEMO STORE" },
+                    Rows("select POS_Code,Order_No,Cust_Code,Cust_Name,Address,EmailId,Mobile_No,OB_Date,OB_Time,OD_Date,OD_Time,Location,Session,Firm from APOS_CustOrder where Order_No='O00001'"));
+                Assert.Equal(new[] { customer + "||OB BUYER|||9000000002||default.png|MAIN|POS1" },
+                    Rows("select Cust_Code,Title,Cust_Name,Cust_EmailId,Cust_City,Cust_MobileNo,Cust_Identifier,Cust_Image,Location,POS_Code from APOS_Customer where Cust_Name='OB BUYER'"));
+                Assert.Equal("O00002", Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='O-Order'"));
+                Assert.Equal("E00001", Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='E-Estimate'"));
+                string slip = Slip(since);
+                string delivery = Today.AddDays(2).ToString("dd/MM/yyyy");
+                Assert.Contains("O00001,OB11,OB CAKE,2,50,100.00," + day + ",100,-0.00,0.00,50,,9000000002,POS1,PCS,DEMO STORE,001,BIRTHDAY,NO NUTS, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
+                Assert.Contains("O00001,OB12,OB CANDLE,1,20,20.00," + day + ",20,-0.00,0.00,50,,9000000002,POS1,PCS,DEMO STORE,001,BIRTHDAY,NO NUTS, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
+                Assert.Equal("", Ui.Find<TextBox>(ob, "txtOrderNo").Text);
+
+                // The next one in the same window, an estimate for the customer now on file.
+                Ui.Set(ob, "cmbOType", "E-Estimate");
+                Ui.Set(ob, "txtCustPhoneNo", "9000000002");
+                Line(ob, "OB12", 3);
+                Line(ob, "OB14", 2);
+                Line(ob, "OB11", 1);
+                Assert.Equal("E00001", Ui.Find<TextBox>(ob, "txtOrderNo").Text);
+                // The arrow keys move to the middle line, F3 deletes it.
+                TextBox code = Ui.Find<TextBox>(ob, "txtCode");
+                Press(code, Keys.Up);
+                Press(code, Keys.Up);
+                Press(code, Keys.Down);
+                RemoveByF3(ob);
+                Assert.Equal(new[] { "1:OB12", "2:OB11" }, Lines(ob));
+                Ui.Set(ob, "dateTimePicker3", Today.AddDays(1).ToString("dd/MM/yyyy"));
+                Ui.Click(ob, "btnSave");
+                Dialogs.Seen.Clear();
+                since = DateTime.Now;
+                Ui.Click(ob, "btnSaveOrder");
+
+                Assert.Equal("", Dialogs.Text);
+                Assert.Equal(new[]
+                {
+                    "1|E00001|OB12|OB CANDLE|3|60|0|20|0.00|0.00|0|0|60.00|OBNT|60.00|POS1|" + day + "|P|Billed||" + customer + "||MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|25|||0|0.00",
+                    "2|E00001|OB11|OB CAKE|1|50|0|50|0.00|0.00|0|0|50.00|OBNT|50.00|POS1|" + day + "|P|Billed||" + customer + "||MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|55|||0|0.00",
+                }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='E00001' order by S_No"));
+                Assert.Equal(new[] { "POS1|110.00|110.00|-0.00|0.00|E00001|" + day + "|0.00|110.00|P||N|||||N||||||" + customer + "|MAIN|2026-2027|DEMO STORE|E-Estimate|0|0|0|0|0.00" },
+                    Rows("select POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value from APOS_OrderPrint where Order_No='E00001'"));
+                Assert.Equal(new[] { "POS1|E00001|" + customer + "| OB BUYER|||9000000002|" + day + "|00:00|" + Today.AddDays(1).ToString("dd/MM/yyyy") + "|18:30|MAIN|2026-2027|DEMO STORE" },
+                    Rows("select POS_Code,Order_No,Cust_Code,Cust_Name,Address,EmailId,Mobile_No,OB_Date,OB_Time,OD_Date,OD_Time,Location,Session,Firm from APOS_CustOrder where Order_No='E00001'"));
+                Assert.Equal("E00002", Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='E-Estimate'"));
+                Assert.Equal("O00002", Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='O-Order'"));
+                slip = Slip(since);
+                delivery = Today.AddDays(1).ToString("dd/MM/yyyy");
+                Assert.Contains("E00001,OB12,OB CANDLE,3,20,60.00," + day + ",60,-0.00,0.00,,,9000000002,POS1,PCS,DEMO STORE,001,,, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
+                Assert.Contains("E00001,OB11,OB CAKE,1,50,50.00," + day + ",50,-0.00,0.00,,,9000000002,POS1,PCS,DEMO STORE,001,,, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
+            }
+            finally
+            {
+                Start.Stop(login);
+                Db.Exec("update APOS_SaleInfo set Order_Printing='N' where POS_Code='POS1'");
+                foreach (string table in new[] { "APOS_OrderBooking", "APOS_OrderPrint", "APOS_CustOrder" })
+                {
+                    Db.Exec("delete from " + table + " where Order_No in ('O00001','E00001')");
+                }
+                restore();
+                CleanUp();
+            }
+        }
+
+        [Fact]
+        public void ModifyDropsMiddleLinesAddsOneAndSavesExactlyTheLinesOnTheScreenAndTheSlipOfTheBookingDay()
         {
             CleanUp();
             SeedCustomer();
-            SeedOrder("OB901", "O-Order", Today.AddDays(-1), new[] { "OB1", "OB CAKE", "2", "50" }, new[] { "OB2", "OB CANDLE", "1", "20" });
+            SeedItem("OB13", "OB BALLOON", "5", "6");
+            SeedOrder("OB901", "O-Order", Today.AddDays(-1), new[] { "OB1", "OB CAKE", "2", "50" }, new[] { "OB2", "OB CANDLE", "1", "20" }, new[] { "OB7", "OB CARD", "3", "10" }, new[] { "OB8", "OB RIBBON", "2", "5" });
             Db.Exec("update APOS_SaleInfo set Order_Printing='Y' where POS_Code='POS1'");
-            string printed = Outside.Printer.Folder;
-            DateTime since = DateTime.Now;
+            string booked = Today.AddDays(-1).ToString("dd/MM/yyyy");
             Login login = Start.LogIn();
             try
             {
                 Order_Booking ob = Open(login, "O-Order", "M-Modify", "OB901");
                 Assert.Equal("OB901", Ui.Find<TextBox>(ob, "txtOrderNo").Text);
-                Assert.Equal("120.00", Ui.Find<TextBox>(ob, "txtSTotal").Text);
+                Assert.Equal("160.00", Ui.Find<TextBox>(ob, "txtSTotal").Text);
                 Assert.Equal("OB GUEST", Ui.Find<Control>(ob, "txtCustName").Text);
-                DataGridView grid = Ui.Find<DataGridView>(ob, "dataGridView1");
-                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal(4, Lines(ob).Count);
 
-                Ui.Click(ob, "btnDelete");
-                Dialogs.Answer = DialogResult.No;
-                grid.CurrentCell = grid.Rows[1].Cells[0];
-                // A click on the candle's row header: a headless run has no mouse, so the grid's
-                // own OnRowHeaderMouseClick raises the event that the designer wires.
-                typeof(DataGridView).GetMethod("OnRowHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(-1, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
-                Dialogs.Answer = DialogResult.OK;
-                Assert.Equal(1, grid.Rows.Count);
-                Assert.Equal("100.00", Ui.Find<TextBox>(ob, "txtSTotal").Text);
+                // The candle, selected with the arrow keys, goes with F3; a line is added; the card
+                // goes with its row header.
+                Press(Ui.Find<TextBox>(ob, "txtCode"), Keys.Up);
+                Press(Ui.Find<TextBox>(ob, "txtCode"), Keys.Up);
+                RemoveByF3(ob);
+                Assert.Equal(new[] { "1:OB1", "2:OB7", "3:OB8" }, Lines(ob));
+                Line(ob, "OB13", 4);
+                Assert.Equal(new[] { "1:OB1", "2:OB7", "3:OB8", "4:OB13" }, Lines(ob));
+                RemoveByHeader(ob, 1);
+                Assert.Equal(new[] { "1:OB1", "2:OB8", "3:OB13" }, Lines(ob));
+                Assert.Equal("130.00", Ui.Find<TextBox>(ob, "txtSTotal").Text);
                 Ui.Set(ob, "txtDMsg", "ANNIVERSARY");
+                DateTime since = DateTime.Now;
                 Save(ob);
 
-                Assert.DoesNotContain("RunTime Error", Dialogs.Text);
-                Assert.Equal(new[] { "1:OB1:2" }, Db.Table("select S_No,Item_Code,Quantity from APOS_OrderBooking where Order_No='OB901'").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1] + ":" + r[2]));
-                DataRow total = Db.Table("select * from APOS_OrderPrint where Order_No='OB901'").Rows.Cast<DataRow>().Single();
-                Assert.Equal("100.00", total["SubTotal"]);
-                Assert.Equal("100.00", total["Amount"]);
-                Assert.Equal("ANNIVERSARY", total["Delivery_Message"]);
-                Assert.Equal("P", total["Order_Status"]);
-                string slip = Directory.GetFiles(printed, "*-ReprintOrderReport.rpt.txt").Where(f => File.GetLastWriteTime(f) >= since.AddSeconds(-1)).OrderBy(f => f).LastOrDefault();
-                Assert.True(slip != null, "no order slip was printed");
-                string text = File.ReadAllText(slip);
-                Assert.Contains("OB CAKE", text);
-                Assert.DoesNotContain("OB CANDLE", text);
-                File.Delete(slip);
+                Assert.Equal(new[] { "What you want to do ?", "Please Select Row which you want to Delete", "What you want to do ?" }, Dialogs.Seen);
+                Assert.Equal(new[]
+                {
+                    "1|OB901|OB1|OB CAKE|2|100.00|0|50|0|0.00|0.00|0.00|100.00|NT|100.00|POS1|" + booked + "|P|Billed||OBC1|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|50|||0|0.00",
+                    "2|OB901|OB8|OB RIBBON|2|10.00|0|5|0|0.00|0.00|0.00|10.00|NT|10.00|POS1|" + booked + "|P|Billed||OBC1|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|5|||0|0.00",
+                    "3|OB901|OB13|OB BALLOON|4|20|0|5|0.00|0.00|0|0|20.00|OBNT|20.00|POS1|" + booked + "|P|Billed||OBC1||MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|6|||0|0.00",
+                }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='OB901' order by S_No"));
+                Assert.Equal(new[] { "POS1|130.00|130.00|-0.00|0.00|OB901|" + booked + "|0.00|130.00|P|Cash|N|||||N|||ANNIVERSARY||20|OBC1|MAIN|2026-2027|DEMO STORE|O-Order|0|0|0|0|0.00" },
+                    Rows("select POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value from APOS_OrderPrint where Order_No='OB901'"));
+                string slip = Slip(since);
+                string tail = ",-0.00,0.00,20,TOWN,9000000001,POS1,PCS,DEMO STORE,001,ANNIVERSARY,, OB GUEST," + booked + ",10:00," + Today.ToString("dd/MM/yyyy") + ",11:00";
+                Assert.Contains("OB901,OB1,OB CAKE,2,50,100.00," + booked + ",100.00" + tail, slip);
+                Assert.Contains("OB901,OB8,OB RIBBON,2,5,10.00," + booked + ",10.00" + tail, slip);
+                Assert.Contains("OB901,OB13,OB BALLOON,4,5,20.00," + booked + ",20" + tail, slip);
+                Assert.Equal(3, slip.Split('\n').Count(l => l.StartsWith("OB901,")));
             }
             finally
             {
