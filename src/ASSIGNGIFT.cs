@@ -477,7 +477,7 @@ namespace POS
             this.txtCARD = new TextBox();
             this.txtCUSTNAME = new TextBox();
             this.txtTPOINT = new TextBox();
-            this.cmbGIFTNAME = new ComboBox();
+            this.cmbGIFTNAME = new POS.Class.ComboList();
             this.label6 = new Label();
             this.txtPRICE = new TextBox();
             this.btnSAVE = new Button();

@@ -30,7 +30,7 @@ namespace POS
             this.label2 = new System.Windows.Forms.Label();
             this.dateTimePicker1 = new POS.Class.DatePicker();
             this.label3 = new System.Windows.Forms.Label();
-            this.cmbBillNo = new System.Windows.Forms.ComboBox();
+            this.cmbBillNo = new POS.Class.ComboList();
             this.label4 = new System.Windows.Forms.Label();
             this.cmbCCode = new System.Windows.Forms.ComboBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -73,7 +73,7 @@ namespace POS
             this.label17 = new System.Windows.Forms.Label();
             this.cmbUBPOS = new System.Windows.Forms.ComboBox();
             this.label18 = new System.Windows.Forms.Label();
-            this.cmbUBBillNo = new System.Windows.Forms.ComboBox();
+            this.cmbUBBillNo = new POS.Class.ComboList();
             this.label19 = new System.Windows.Forms.Label();
             this.txtUBCustId = new System.Windows.Forms.TextBox();
             this.label20 = new System.Windows.Forms.Label();
@@ -97,7 +97,7 @@ namespace POS
             this.label23 = new System.Windows.Forms.Label();
             this.cmbBPOS = new System.Windows.Forms.ComboBox();
             this.label24 = new System.Windows.Forms.Label();
-            this.cmbBBillNo = new System.Windows.Forms.ComboBox();
+            this.cmbBBillNo = new POS.Class.ComboList();
             this.label25 = new System.Windows.Forms.Label();
             this.txtBCId = new System.Windows.Forms.TextBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
@@ -122,7 +122,7 @@ namespace POS
             this.label29 = new System.Windows.Forms.Label();
             this.cmbUPOS = new System.Windows.Forms.ComboBox();
             this.label30 = new System.Windows.Forms.Label();
-            this.cmbUBillNo = new System.Windows.Forms.ComboBox();
+            this.cmbUBillNo = new POS.Class.ComboList();
             this.label31 = new System.Windows.Forms.Label();
             this.txtCCode = new System.Windows.Forms.TextBox();
             this.pictureBox3 = new System.Windows.Forms.PictureBox();

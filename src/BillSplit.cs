@@ -2349,7 +2349,7 @@ namespace POS
             this.label13 = new Label();
             this.label12 = new Label();
             this.panel2 = new Panel();
-            this.cmbBillNo = new ComboBox();
+            this.cmbBillNo = new POS.Class.ComboList();
             this.cmbPOS = new ComboBox();
             this.dateTimePicker1 = new POS.Class.DatePicker();
             this.label3 = new Label();

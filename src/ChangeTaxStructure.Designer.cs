@@ -18,12 +18,12 @@ namespace POS
             this.btnSave = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.gbCTStruct = new System.Windows.Forms.GroupBox();
-            this.cmbGroup = new System.Windows.Forms.ComboBox();
+            this.cmbGroup = new POS.Class.ComboList();
             this.label5 = new System.Windows.Forms.Label();
             this.rbtnMasterData = new System.Windows.Forms.RadioButton();
             this.dateTimePicker1 = new POS.Class.DatePicker();
-            this.cmbNTStruct = new System.Windows.Forms.ComboBox();
-            this.cmbOTStruct = new System.Windows.Forms.ComboBox();
+            this.cmbNTStruct = new POS.Class.ComboList();
+            this.cmbOTStruct = new POS.Class.ComboList();
             this.cmbPOS = new System.Windows.Forms.ComboBox();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();

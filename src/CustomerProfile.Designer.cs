@@ -39,15 +39,15 @@ namespace POS
             this.label9 = new System.Windows.Forms.Label();
             this.txtAddress = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
-            this.cmbLocality = new System.Windows.Forms.ComboBox();
+            this.cmbLocality = new POS.Class.ComboList();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
             this.label10 = new System.Windows.Forms.Label();
-            this.cmbCity = new System.Windows.Forms.ComboBox();
+            this.cmbCity = new POS.Class.ComboList();
             this.label11 = new System.Windows.Forms.Label();
-            this.cmbState = new System.Windows.Forms.ComboBox();
+            this.cmbState = new POS.Class.ComboList();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.label13 = new System.Windows.Forms.Label();
-            this.cmbCountry = new System.Windows.Forms.ComboBox();
+            this.cmbCountry = new POS.Class.ComboList();
             this.label14 = new System.Windows.Forms.Label();
             this.txtPhoneNo = new System.Windows.Forms.TextBox();
             this.label15 = new System.Windows.Forms.Label();
@@ -71,7 +71,7 @@ namespace POS
             this.label19 = new System.Windows.Forms.Label();
             this.dateTimePicker2 = new POS.Class.DatePicker();
             this.label51 = new System.Windows.Forms.Label();
-            this.cmbMemType = new System.Windows.Forms.ComboBox();
+            this.cmbMemType = new POS.Class.ComboList();
             this.label53 = new System.Windows.Forms.Label();
             this.txtPoint = new System.Windows.Forms.TextBox();
             this.label52 = new System.Windows.Forms.Label();
@@ -91,7 +91,7 @@ namespace POS
             this.txtCCredit = new System.Windows.Forms.TextBox();
             this.pictureBox3 = new System.Windows.Forms.PictureBox();
             this.label24 = new System.Windows.Forms.Label();
-            this.cmbCategory = new System.Windows.Forms.ComboBox();
+            this.cmbCategory = new POS.Class.ComboList();
             this.pictureBox4 = new System.Windows.Forms.PictureBox();
             this.label25 = new System.Windows.Forms.Label();
             this.dateTimePicker4 = new POS.Class.DatePicker();

@@ -27,7 +27,7 @@ namespace POS
             this.label3 = new System.Windows.Forms.Label();
             this.txtOrderNo = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
-            this.cmbOBooking = new System.Windows.Forms.ComboBox();
+            this.cmbOBooking = new POS.Class.ComboList();
             this.label6 = new System.Windows.Forms.Label();
             this.cmbPOS = new System.Windows.Forms.ComboBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -37,7 +37,7 @@ namespace POS
             this.label4 = new System.Windows.Forms.Label();
             this.txtCustPhoneNo = new System.Windows.Forms.TextBox();
             this.label7 = new System.Windows.Forms.Label();
-            this.cmbTitle = new System.Windows.Forms.ComboBox();
+            this.cmbTitle = new POS.Class.ComboList();
             this.label8 = new System.Windows.Forms.Label();
             this.txtCustName = new System.Windows.Forms.TextBox();
             this.label9 = new System.Windows.Forms.Label();
@@ -47,7 +47,7 @@ namespace POS
             this.label11 = new System.Windows.Forms.Label();
             this.txtAddress = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
-            this.cmbCity = new System.Windows.Forms.ComboBox();
+            this.cmbCity = new POS.Class.ComboList();
             this.label13 = new System.Windows.Forms.Label();
             this.txtCrLimit = new System.Windows.Forms.TextBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
@@ -153,7 +153,7 @@ namespace POS
             this.label47 = new System.Windows.Forms.Label();
             this.txtTotalAmount = new System.Windows.Forms.TextBox();
             this.label48 = new System.Windows.Forms.Label();
-            this.cmbSettMode = new System.Windows.Forms.ComboBox();
+            this.cmbSettMode = new POS.Class.ComboList();
             this.chkMSMode = new System.Windows.Forms.CheckBox();
             this.label32 = new System.Windows.Forms.Label();
             this.txtCash = new System.Windows.Forms.TextBox();
@@ -167,7 +167,7 @@ namespace POS
             this.label23 = new System.Windows.Forms.Label();
             this.txtTAmount = new System.Windows.Forms.TextBox();
             this.label37 = new System.Windows.Forms.Label();
-            this.cmbBankName = new System.Windows.Forms.ComboBox();
+            this.cmbBankName = new POS.Class.ComboList();
             this.btnSaveOrder = new System.Windows.Forms.Button();
             this.tooltip = new System.Windows.Forms.ToolTip(this.components);
             this.toolStrip1.SuspendLayout();

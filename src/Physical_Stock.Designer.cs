@@ -61,14 +61,14 @@ namespace POS
             this.btnDelete = new System.Windows.Forms.Button();
             this.txtCode = new System.Windows.Forms.TextBox();
             this.label11 = new System.Windows.Forms.Label();
-            this.cmbSCode = new System.Windows.Forms.ComboBox();
+            this.cmbSCode = new POS.Class.ComboList();
             this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
             this.cmbPOS = new System.Windows.Forms.ComboBox();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.cmbCategory = new System.Windows.Forms.ComboBox();
+            this.cmbCategory = new POS.Class.ComboList();
             this.btnPPQoh = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.btnReset = new System.Windows.Forms.Button();

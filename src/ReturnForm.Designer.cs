@@ -75,7 +75,7 @@ namespace POS
             this.label22 = new System.Windows.Forms.Label();
             this.txtAmt = new System.Windows.Forms.TextBox();
             this.label23 = new System.Windows.Forms.Label();
-            this.cmbTax = new System.Windows.Forms.ComboBox();
+            this.cmbTax = new POS.Class.ComboList();
             this.label24 = new System.Windows.Forms.Label();
             this.cmbExtra = new System.Windows.Forms.ComboBox();
             this.btnAdd = new System.Windows.Forms.Button();

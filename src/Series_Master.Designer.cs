@@ -64,8 +64,8 @@ namespace POS
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.cmbOBill = new System.Windows.Forms.ComboBox();
-            this.cmbSeriesNo = new System.Windows.Forms.ComboBox();
+            this.cmbOBill = new POS.Class.ComboList();
+            this.cmbSeriesNo = new POS.Class.ComboList();
             this.cmbPOS = new System.Windows.Forms.ComboBox();
             this.chkRDaily = new System.Windows.Forms.CheckBox();
             this.btnCancel = new System.Windows.Forms.Button();

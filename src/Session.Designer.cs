@@ -307,7 +307,7 @@ namespace POS
             this.toolStripAlert = new ToolStripButton();
             this.toolStripPrint = new ToolStripButton();
             this.label1 = new Label();
-            this.cmbSession = new ComboBox();
+            this.cmbSession = new POS.Class.ComboList();
             this.btnSave = new Button();
             this.btnReset = new Button();
             this.btnClose = new Button();

@@ -1652,7 +1652,7 @@ namespace POS
             this.label5 = new Label();
             this.cmbGRT = new ComboBox();
             this.label6 = new Label();
-            this.cmbDesignation = new ComboBox();
+            this.cmbDesignation = new POS.Class.ComboList();
             this.label13 = new Label();
             this.txtWebSite = new TextBox();
             this.txtEmailId = new TextBox();
@@ -1665,9 +1665,9 @@ namespace POS
             this.label67 = new Label();
             this.label12 = new Label();
             this.txtPinCode = new TextBox();
-            this.cmbCountryName = new ComboBox();
-            this.cmbStateName = new ComboBox();
-            this.cmbCityName = new ComboBox();
+            this.cmbCountryName = new POS.Class.ComboList();
+            this.cmbStateName = new POS.Class.ComboList();
+            this.cmbCityName = new POS.Class.ComboList();
             this.txtAddress2 = new TextBox();
             this.txtAddress1 = new TextBox();
             this.label11 = new Label();
@@ -1677,7 +1677,7 @@ namespace POS
             this.label4 = new Label();
             this.label3 = new Label();
             this.panel3 = new Panel();
-            this.cmbSCode = new ComboBox();
+            this.cmbSCode = new POS.Class.ComboList();
             this.pictureBox1 = new PictureBox();
             this.label2 = new Label();
             this.label1 = new Label();
@@ -1736,11 +1736,11 @@ namespace POS
             this.tabPage6 = new TabPage();
             this.panel11 = new Panel();
             this.txtTCollaboration = new TextBox();
-            this.cmbSGroup = new ComboBox();
+            this.cmbSGroup = new POS.Class.ComboList();
             this.pbSCategory = new PictureBox();
             this.pictureBox2 = new PictureBox();
             this.dateTimePicker1 = new POS.Class.DatePicker();
-            this.cmbSCategory = new ComboBox();
+            this.cmbSCategory = new POS.Class.ComboList();
             this.txtItemCategory = new TextBox();
             this.txtCreditLimit = new TextBox();
             this.txtQCertification = new TextBox();

@@ -66,7 +66,7 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void ANewReceiptIsSavedAsPaidUnderTheNextVoucherNumber()
+        public void TwoNewReceiptsInOneOpeningAreSavedAsPaidUnderTheNextVoucherNumbers()
         {
             Run(form =>
             {
@@ -95,6 +95,38 @@ namespace POS.Tests
                 Assert.Equal("2026-2027", r["Session"]);
                 Assert.Equal("0802", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
                 Assert.Equal("", Ui.Find<TextBox>(form, "txtAMOUNT").Text);
+
+                // A second entry in the same opening: the cleared bank, type and mode are picked
+                // again as they were.
+                Pick(form, "cmbBANKNAME", "BE BANK TWO");
+                Pick(form, "cmbTYPE", "Receipt");
+                Pick(form, "cmbSETTMODE", "Cash");
+                Ui.Set(form, "txtAMOUNT", "300");
+                Ui.Set(form, "txtPNAME", "BE PARTY");
+                Ui.Set(form, "txtNARRATION", "SECOND");
+                Dialogs.Seen.Clear();
+                Ui.Click(form, "btnSAVE");
+                Assert.Equal("BANK ENTRY SAVED SUCCESSFULLY", Dialogs.Text);
+                r = Entry("BEV0802");
+                Assert.Equal(DateTime.Today, r["Date"]);
+                Assert.Equal("BE BANK TWO", r["Bank_Name"]);
+                Assert.Equal("Receipt", r["ATYPE"]);
+                Assert.Equal("300", r["Receipt"]);
+                Assert.Equal("0", r["Payment"]);
+                Assert.Equal("Cash", r["SETTMODE"]);
+                Assert.Equal("", r["ChequeNo"]);
+                Assert.Equal("", r["ChequeBank"]);
+                Assert.Equal("", r["TransferBank"]);
+                Assert.Equal("BE PARTY", r["PartyName"]);
+                Assert.Equal("SECOND", r["Narration"]);
+                Assert.Equal("Paid", r["Status"]);
+                Assert.Equal("DEMO STORE", r["Firm"]);
+                Assert.Equal("2026-2027", r["Session"]);
+                Assert.Equal(DBNull.Value, r["PartyCode"]);
+                Assert.Equal(DBNull.Value, r["POS_Code"]);
+                Assert.Equal(DBNull.Value, r["Location"]);
+                Assert.Equal(DBNull.Value, r["Type"]);
+                Assert.Equal("0803", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
             });
         }
 
