@@ -629,7 +629,7 @@ namespace POS
                     // The WHERE uses Reference_No, Session and Firm, and POS_Code is overwritten
                     // from the form. Status is not among the columns set, so a voucher cancelled
                     // earlier keeps 'Cancelled' after an edit.
-                    string sql = "update APOS_DayBook_Management set Date=Convert(DateTime,@DateText,103),POS_Code=@POS_Code,DayBook_Type=@DayBook_Type,Settlement_Mode=@Settlement_Mode,DayBook_Head=@DayBook_Head,Cash=@Cash,CBCard=@CBCard,Cheque=@Cheque,Transfer_Amt=@Transfer_Amt,Credit=@Credit,ChequeNo=@ChequeNo,ChequeBank=@ChequeBank,TransferBank=@TransferBank,CSBANK=@CSBANK,Amount=@Amount,Narration=@Narration where Reference_No=@Reference_No and Session=@Session and Firm=@Firm";
+                    string sql = "update APOS_DayBook_Management set Date=Convert(DateTime,@DateText,103),POS_Code=@POS_Code,DayBook_Type=@DayBook_Type,Settlement_Mode=@Settlement_Mode,DayBook_Head=@DayBook_Head,Cash=@Cash,CBCard=@CBCard,Cheque=@Cheque,Transfer_Amt=@Transfer_Amt,Credit=@Credit,ChequeNo=@ChequeNo,ChequeBank=@ChequeBank,TransferBank=@TransferBank,CSBANK=@CSBANK,Amount=@Amount,Pay_Amount=@Pay_Amount,Narration=@Narration where Reference_No=@Reference_No and Session=@Session and Firm=@Firm";
                     cmd = new SqlCommand(sql, con);
                     cmd.Parameters.AddWithValue("@DateText", dateTimePicker1.Text);
                     cmd.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
@@ -645,7 +645,8 @@ namespace POS
                     cmd.Parameters.AddWithValue("@ChequeBank", cmbCBANKNAME.Text.Trim());
                     cmd.Parameters.AddWithValue("@TransferBank", cmbTBANKNAME.Text.Trim());
                     cmd.Parameters.AddWithValue("@CSBANK", cmbBANKNAME.Text.Trim());
-                    cmd.Parameters.AddWithValue("@Amount", dataGridView1[2, 0].Value.ToString());
+                    cmd.Parameters.AddWithValue("@Amount", ramt.ToString("0.00"));
+                    cmd.Parameters.AddWithValue("@Pay_Amount", pamt.ToString("0.00"));
                     cmd.Parameters.AddWithValue("@Narration", dataGridView1[3, 0].Value.ToString());
                     cmd.Parameters.AddWithValue("@Reference_No", txtRefNo.Text.Trim());
                     cmd.Parameters.AddWithValue("@Session", session);
@@ -829,7 +830,7 @@ namespace POS
                     else
                     {
                         famt = Convert.ToDouble(dataGridView1[2, 0].Value.ToString());
-                        famt1 = famt.ToString("0.00");
+                        famt1 = (-famt).ToString("0.00");
                         string str2 = "insert into APOS_DayBook_CashHand(Date,POS_Code,CashIn_Hand,Location,Session,Firm) values(@Date,@POS_Code,@CashIn_Hand,@Location,@Session,@Firm)";
                         cmd = new SqlCommand(str2, con);
                         cmd.Parameters.AddWithValue("@Date", Convert.ToDateTime(dateTimePicker1.Text));

@@ -129,7 +129,7 @@ namespace POS.Tests
                 Assert.Equal(Firm, s["Firm"]);
                 DataRow d = DayBook("ARSR1");
                 Assert.Equal("Receipt", d["DayBook_Type"]);
-                Assert.Equal("1", d["Reference_No"]);
+                Assert.Equal("DR1", d["Reference_No"]);
                 Assert.Equal("ARS CUSTOMER", d["DayBook_Head"]);
                 Assert.Equal("500", d["Amount"]);
                 Assert.Equal("0.00", d["Pay_Amount"]);
@@ -196,7 +196,7 @@ namespace POS.Tests
                 Assert.Equal("0.00", s["CR"]);
                 DataRow d = DayBook("ARSP1");
                 Assert.Equal("Payment", d["DayBook_Type"]);
-                Assert.Equal("1", d["Reference_No"]);
+                Assert.Equal("DP1", d["Reference_No"]);
                 Assert.Equal("0.00", d["Amount"]);
                 Assert.Equal("300", d["Pay_Amount"]);
                 Assert.Equal("Admin", d["Cashier"]);

@@ -10,27 +10,34 @@ namespace POS.Tests
     /// <summary>
     /// The day book (Day Book Management): receipt and payment vouchers of POS1, saved with their
     /// AUTO_BANKBALANCE rows and the day's cash in hand; a voucher found through the reference
-    /// lookup is modified or cancelled.
+    /// lookup is modified or cancelled; on the delivered counters, beside a bank entry.
     /// </summary>
     public class DayBookMngtTests
     {
         const string Head = "DBK HEAD";
+        const string BankName = "DBK BANK";
         const string Scope = "POS_Code='POS1' and Location='MAIN' and Session='2026-2027' and Firm='DEMO STORE'";
         static readonly DateTime Day = DateTime.Today;
 
         /// <summary>
         /// Runs a test with a head in the day book master (entered by a screen missing from the
-        /// source), the Receipt and Payment counters numbering DBK0501 on, and the day's cash in
-        /// hand of POS1 taken away; all put back afterwards (with no opening balance of the day
-        /// left behind by the form's roll-forward).
+        /// source), a bank (BankMaster, missing too), the Receipt and Payment counters numbering
+        /// DBK0501 on unless the test takes the delivered counters, and the day's cash in hand of
+        /// POS1 taken away; all put back afterwards (with the Bank counter and no opening balance of
+        /// the day left behind by the form's roll-forward). Every voucher and entry of the tests
+        /// carries the head.
         /// </summary>
-        static void Run(Action<Login> test)
+        static void Run(Action<Login> test, bool delivered = false)
         {
-            DataTable counters = Db.Table("select Transaction_Description,Prefix,Reference_No from APOS_Transaction_Type where Transaction_Description in ('Receipt','Payment') and Transaction_Location='POS1'");
+            DataTable counters = Db.Table("select Transaction_Description,Prefix,Reference_No from APOS_Transaction_Type where Transaction_Description in ('Receipt','Payment','Bank') and Transaction_Location='POS1'");
             DataTable hand = Db.Table("select * from APOS_DayBook_CashHand where Date=@d and " + Scope, "@d", Day);
             bool opened = Convert.ToInt32(Db.Scalar("select count(*) from APOS_DayBook_OpenBal where Date=@d and " + Scope, "@d", Day)) > 0;
             Db.Exec("insert into APOS_DayBook_Master(DBHead,DBType) values(@h,'Receipt')", "@h", Head);
-            Db.Exec("update APOS_Transaction_Type set Prefix='DBK',Reference_No='0501' where Transaction_Description in ('Receipt','Payment') and Transaction_Location='POS1'");
+            Db.Exec("insert into AUTO_Bank(Bank_Name) values(@b)", "@b", BankName);
+            if (!delivered)
+            {
+                Db.Exec("update APOS_Transaction_Type set Prefix='DBK',Reference_No='0501' where Transaction_Description in ('Receipt','Payment') and Transaction_Location='POS1'");
+            }
             Db.Exec("delete from APOS_DayBook_CashHand where Date=@d and " + Scope, "@d", Day);
             Login login = Start.LogIn();
             try
@@ -40,9 +47,10 @@ namespace POS.Tests
             finally
             {
                 Start.Stop(login);
-                Db.Exec("delete from APOS_DayBook_Management where Reference_No like 'DBK%'");
-                Db.Exec("delete from AUTO_BANKBALANCE where RPNO like 'DBK%'");
+                Db.Exec("delete from APOS_DayBook_Management where DayBook_Head=@h", "@h", Head);
+                Db.Exec("delete from AUTO_BANKBALANCE where PartyName=@h", "@h", Head);
                 Db.Exec("delete from APOS_DayBook_Master where DBHead=@h", "@h", Head);
+                Db.Exec("delete from AUTO_Bank where Bank_Name=@b", "@b", BankName);
                 Db.Exec("delete from APOS_DayBook_CashHand where Date=@d and " + Scope, "@d", Day);
                 if (!opened)
                 {
@@ -129,51 +137,123 @@ namespace POS.Tests
             return Convert.ToString(Db.Scalar("select CashIn_Hand from APOS_DayBook_CashHand where Date=@d and " + Scope, "@d", Day));
         }
 
+        /// <summary>
+        /// Checks every column of a row: the pairs name the columns written with their values, and
+        /// every other column must be unwritten (NULL).
+        /// </summary>
+        static void Written(DataRow row, params object[] pairs)
+        {
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                string column = (string)pairs[i];
+                Assert.Equal(column + "=" + Convert.ToString(pairs[i + 1]), column + "=" + Convert.ToString(row[column]));
+            }
+            foreach (DataColumn c in row.Table.Columns)
+            {
+                Assert.True(Array.IndexOf(pairs, c.ColumnName) >= 0 || row.IsNull(c), c.ColumnName + " written: " + row[c]);
+            }
+        }
+
+        /// <summary>
+        /// Checks every column of a voucher of POS1 under the head and of its bank row, as the save
+        /// writes them: the amount under the mode's column (Cash, or Cheque with cheque CH1) and
+        /// under Amount for a receipt or Pay_Amount for a payment.
+        /// </summary>
+        static void IsVoucher(string refno, string type, string mode, string amount, string narration, string status = "Paid")
+        {
+            bool receipt = type == "Receipt";
+            bool cash = mode == "Cash";
+            Written(Voucher(refno), "Date", Day, "POS_Code", "POS1", "DayBook_Type", type, "Reference_No", refno, "Settlement_Mode", mode,
+                "DayBook_Head", Head, "Cash", cash ? amount : "0.00", "CBCard", "0.00", "Cheque", cash ? "0.00" : amount, "Transfer_Amt", "0.00",
+                "Credit", "0.00", "Amount", receipt ? amount : "0.00", "Pay_Amount", receipt ? "0.00" : amount, "ChequeNo", cash ? "" : "CH1",
+                "ChequeBank", "", "TransferBank", "", "CSBANK", "", "Narration", narration, "Status", status, "Location", "MAIN",
+                "Session", "2026-2027", "Firm", "DEMO STORE");
+            Written(Bank(refno), "RPNO", refno, "Date", Day, "Bank_Name", "", "PartyName", Head, "SETTMODE", mode,
+                "Receipt", receipt ? amount : "0.00", "Payment", receipt ? "0.00" : amount, "ChequeNo", cash ? "" : "CH1", "ChequeBank", "",
+                "TransferBank", "", "Type", "DB", "Status", status, "Narration", "", "ATYPE", type, "POS_Code", "POS1", "Location", "MAIN",
+                "Firm", "DEMO STORE", "Session", "2026-2027");
+        }
+
+        /// <summary>
+        /// Picks the type (0 Receipt, 1 Payment) and Cash, adds one line and saves it as a new
+        /// voucher; returns its number and the cash in hand that the form showed.
+        /// </summary>
+        static string Save(DayBookMngt form, int type, string amount, string narration, out double shown)
+        {
+            Ui.Find<ComboBox>(form, "cmbDBType").SelectedIndex = type;
+            Application.DoEvents();
+            string refno = Ui.Find<TextBox>(form, "txtRefNo").Text;
+            Pick(form, "cmbSMode", "Cash");
+            Assert.Equal("Cash", Ui.Find<ComboBox>(form, "cmbSMode").Text);
+            shown = Convert.ToDouble(Ui.Find<TextBox>(form, "txtCashInHand").Text);
+            Line(form, amount, narration);
+            Dialogs.Seen.Clear();
+            Ui.Click(form, "btnOk");
+            Assert.Equal("Record Saved Successfully", Dialogs.Text);
+            Assert.Equal(0, Ui.Find<DataGridView>(form, "dataGridView1").Rows.Count);
+            return refno;
+        }
+
+        /// <summary>Finds a voucher of that type through the lookup and saves it with one new line.</summary>
+        static void Edit(DayBookMngt form, int type, string refno, string amount, string narration)
+        {
+            Ui.Find<ComboBox>(form, "cmbDBType").SelectedIndex = type;
+            Application.DoEvents();
+            Lookup(form, refno);
+            Line(form, amount, narration);
+            Dialogs.Seen.Clear();
+            Ui.Click(form, "btnOk");
+            Assert.Equal("Record Saved Successfully", Dialogs.Text);
+        }
+
+        /// <summary>Finds a voucher of that type through the lookup and cancels it.</summary>
+        static void Cancel(DayBookMngt form, int type, string refno)
+        {
+            Ui.Find<ComboBox>(form, "cmbDBType").SelectedIndex = type;
+            Application.DoEvents();
+            Lookup(form, refno);
+            Dialogs.Seen.Clear();
+            Ui.Click(form, "btnDelete");
+            Assert.Equal("OPERATION PERFORM SUCCESSFULLY", Dialogs.Text);
+        }
+
+        static string Counter(string type)
+        {
+            return Convert.ToString(Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description=@t and Transaction_Location='POS1'", "@t", type));
+        }
+
+        /// <summary>
+        /// Two cash receipts of the same head in one opening of the screen: after the first is
+        /// saved the form clears its lists, and the same type, mode and head are picked again.
+        /// </summary>
         [Fact]
-        public void ACashReceiptIsSavedWithItsBankRowStartsTheDaysCashInHandAndAdvancesTheNumber()
+        public void TwoCashReceiptsInOneOpeningAreSavedUnderTheirNumbersWithTheirBankRowsAndTheDaysCashInHand()
         {
             Run(login =>
             {
                 DayBookMngt form = Open(login);
-                Ui.Find<ComboBox>(form, "cmbDBType").SelectedIndex = 0;
-                Application.DoEvents();
-                Assert.Equal("DBK0501", Ui.Find<TextBox>(form, "txtRefNo").Text);
-                Pick(form, "cmbSMode", "Cash");
-                Assert.True(Ui.Find<TextBox>(form, "txtCashInHand").Visible);
-                Line(form, "250", "TEA");
-                Dialogs.Seen.Clear();
-                Ui.Click(form, "btnOk");
-
-                Assert.Equal("Record Saved Successfully", Dialogs.Text);
-                DataRow v = Voucher("DBK0501");
-                Assert.Equal(Day, v["Date"]);
-                Assert.Equal("Receipt", v["DayBook_Type"]);
-                Assert.Equal("Cash", v["Settlement_Mode"]);
-                Assert.Equal(Head, v["DayBook_Head"]);
-                Assert.Equal("250.00", v["Cash"]);
-                Assert.Equal("0.00", v["Cheque"]);
-                Assert.Equal("250.00", v["Amount"]);
-                Assert.Equal("0.00", v["Pay_Amount"]);
-                Assert.Equal("TEA", v["Narration"]);
-                Assert.Equal("Paid", v["Status"]);
-                Assert.Equal("MAIN", v["Location"]);
-                Assert.Equal("2026-2027", v["Session"]);
-                Assert.Equal("DEMO STORE", v["Firm"]);
-                DataRow b = Bank("DBK0501");
-                Assert.Equal("250.00", b["Receipt"]);
-                Assert.Equal("0.00", b["Payment"]);
-                Assert.Equal("DB", b["Type"]);
-                Assert.Equal("Receipt", b["ATYPE"]);
-                Assert.Equal(Head, b["PartyName"]);
+                double shown;
+                Assert.Equal("DBK0501", Save(form, 0, "250", "TEA", out shown));
+                IsVoucher("DBK0501", "Receipt", "Cash", "250.00", "TEA");
                 Assert.Equal("250.00", CashInHand());
-                Assert.Equal("0502", Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description='Receipt' and Transaction_Location='POS1'"));
-                Assert.Equal("0501", Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description='Payment' and Transaction_Location='POS1'"));
-                Assert.Equal(0, Ui.Find<DataGridView>(form, "dataGridView1").Rows.Count);
+                Assert.Equal("0502", Counter("Receipt"));
+                Assert.Equal("0501", Counter("Payment"));
+
+                Assert.Equal("DBK0502", Save(form, 0, "120", "MILK", out shown));
+                IsVoucher("DBK0502", "Receipt", "Cash", "120.00", "MILK");
+                IsVoucher("DBK0501", "Receipt", "Cash", "250.00", "TEA");
+                Assert.Equal((shown + 120).ToString("0.00"), CashInHand());
+                Assert.Equal("0503", Counter("Receipt"));
             });
         }
 
+        /// <summary>
+        /// The refusals of a payment without a line or an amount; then the day's first cash payment
+        /// starts the cash in hand at minus its amount, and a second one in the same opening takes
+        /// its amount from the cash in hand shown.
+        /// </summary>
         [Fact]
-        public void AVoucherNeedsAGridLineAndACashPaymentTakesItsAmountFromTheCashInHandShown()
+        public void AVoucherNeedsAGridLineAndCashPaymentsTakeTheirAmountsFromTheCashInHand()
         {
             Run(login =>
             {
@@ -192,31 +272,27 @@ namespace POS.Tests
                 Assert.Equal("Please Enter Amount", Ui.Tip(form));
                 Assert.Equal(0, Ui.Find<DataGridView>(form, "dataGridView1").Rows.Count);
 
-                Db.Exec("insert into APOS_DayBook_CashHand(Date,POS_Code,CashIn_Hand,Location,Session,Firm) values(@d,'POS1','999.00','MAIN','2026-2027','DEMO STORE')", "@d", Day);
-                double shown = Convert.ToDouble(Ui.Find<TextBox>(form, "txtCashInHand").Text);
-                Line(form, "100", "FUEL");
-                Dialogs.Seen.Clear();
-                Ui.Click(form, "btnOk");
-                Assert.Equal("Record Saved Successfully", Dialogs.Text);
-                DataRow v = Voucher("DBK0501");
-                Assert.Equal("Payment", v["DayBook_Type"]);
-                Assert.Equal("100.00", v["Cash"]);
-                Assert.Equal("0.00", v["Amount"]);
-                Assert.Equal("100.00", v["Pay_Amount"]);
-                Assert.Equal("100.00", Bank("DBK0501")["Payment"]);
-                Assert.Equal((shown - 100).ToString("0.00"), CashInHand());
-                Assert.Equal("0502", Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description='Payment' and Transaction_Location='POS1'"));
+                double shown;
+                Assert.Equal("DBK0501", Save(form, 1, "100", "FUEL", out shown));
+                IsVoucher("DBK0501", "Payment", "Cash", "100.00", "FUEL");
+                Assert.Equal("-100.00", CashInHand());
+
+                Assert.Equal("DBK0502", Save(form, 1, "40", "OIL", out shown));
+                IsVoucher("DBK0502", "Payment", "Cash", "40.00", "OIL");
+                Assert.Equal((shown - 40).ToString("0.00"), CashInHand());
+                Assert.Equal("0503", Counter("Payment"));
+                Assert.Equal("0501", Counter("Receipt"));
             });
         }
 
         [Fact]
-        public void AVoucherFoundThroughTheLookupIsUpdatedInPlace()
+        public void APaymentFoundThroughTheLookupIsUpdatedInPlace()
         {
             Run(login =>
             {
-                Seed("DBK0400", "Receipt", "Cheque", "500.00");
+                Seed("DBK0400", "Payment", "Cheque", "500.00");
                 DayBookMngt form = Open(login);
-                Ui.Find<ComboBox>(form, "cmbDBType").SelectedIndex = 0;
+                Ui.Find<ComboBox>(form, "cmbDBType").SelectedIndex = 1;
                 Application.DoEvents();
                 Lookup(form, "DBK0400");
                 Assert.Equal("Cheque", Ui.Find<ComboBox>(form, "cmbSMode").Text);
@@ -228,17 +304,73 @@ namespace POS.Tests
                 Dialogs.Seen.Clear();
                 Ui.Click(form, "btnOk");
                 Assert.Equal("Record Saved Successfully", Dialogs.Text);
-                DataRow v = Voucher("DBK0400");
-                Assert.Equal("650", v["Amount"]);
-                Assert.Equal("650.00", v["Cheque"]);
-                Assert.Equal("0.00", v["Cash"]);
-                Assert.Equal("NEW NOTE", v["Narration"]);
-                Assert.Equal("Paid", v["Status"]);
-                Assert.Equal("650.00", Bank("DBK0400")["Receipt"]);
+                IsVoucher("DBK0400", "Payment", "Cheque", "650.00", "NEW NOTE");
                 // An update neither numbers a new voucher nor touches the cash in hand.
-                Assert.Equal("0501", Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description='Receipt' and Transaction_Location='POS1'"));
+                Assert.Equal("0501", Counter("Payment"));
                 Assert.Equal("", CashInHand());
             });
+        }
+
+        /// <summary>
+        /// On the counters as db/data.sql delivers them, a receipt and a payment of the day book
+        /// and a bank entry get numbers of their own, and each is edited and cancelled without
+        /// touching the others.
+        /// </summary>
+        [Fact]
+        public void AReceiptAPaymentAndABankEntryOnTheDeliveredCountersAreNumberedEditedAndCancelledApart()
+        {
+            Run(login =>
+            {
+                DayBookMngt form = Open(login);
+                double shown;
+                string receipt = Save(form, 0, "300", "IN", out shown);
+                string payment = Save(form, 1, "80", "OUT", out shown);
+                Assert.NotEqual(receipt, payment);
+                IsVoucher(receipt, "Receipt", "Cash", "300.00", "IN");
+                IsVoucher(payment, "Payment", "Cash", "80.00", "OUT");
+
+                Edit(form, 0, receipt, "320", "IN2");
+                IsVoucher(receipt, "Receipt", "Cash", "320.00", "IN2");
+                IsVoucher(payment, "Payment", "Cash", "80.00", "OUT");
+                Edit(form, 1, payment, "90", "OUT2");
+                IsVoucher(payment, "Payment", "Cash", "90.00", "OUT2");
+                IsVoucher(receipt, "Receipt", "Cash", "320.00", "IN2");
+                Cancel(form, 0, receipt);
+                IsVoucher(receipt, "Receipt", "Cash", "320.00", "IN2", "Cancelled");
+                IsVoucher(payment, "Payment", "Cash", "90.00", "OUT2");
+
+                BANKENTRY bank = Start.Menu<BANKENTRY>(login, "bANKENTRYToolStripMenuItem");
+                Pick(bank, "cmbBANKNAME", BankName);
+                Pick(bank, "cmbTYPE", "Receipt");
+                Ui.Set(bank, "txtAMOUNT", "700");
+                Ui.Set(bank, "txtPNAME", Head);
+                Dialogs.Seen.Clear();
+                Ui.Click(bank, "btnSAVE");
+                Assert.Equal("BANK ENTRY SAVED SUCCESSFULLY", Dialogs.Text);
+                string entry = Convert.ToString(Db.Scalar("select RPNO from AUTO_BANKBALANCE where Bank_Name=@b", "@b", BankName));
+                Assert.Equal(3, new[] { receipt, payment, entry }.Distinct().Count());
+
+                Ui.Key(bank, Keys.F2);
+                Ui.Set(bank, "txtVoucherNo", entry);
+                Assert.Equal("700", Ui.Find<TextBox>(bank, "txtAMOUNT").Text);
+                Ui.Set(bank, "txtAMOUNT", "750");
+                Dialogs.Seen.Clear();
+                Ui.Click(bank, "btnSAVE");
+                Assert.Equal("BANK ENTRY UPDATED SUCCESSFULLY", Dialogs.Text);
+                Ui.Set(bank, "txtVoucherNo", entry);
+                Dialogs.Seen.Clear();
+                Ui.Click(bank, "btnDELETE");
+                Assert.Equal("OPERATION PERFORMED SUCCESSFULLY", Dialogs.Text);
+                Assert.Equal("Cancelled", Bank(entry)["Status"]);
+                IsVoucher(receipt, "Receipt", "Cash", "320.00", "IN2", "Cancelled");
+                IsVoucher(payment, "Payment", "Cash", "90.00", "OUT2");
+
+                Cancel(form, 1, payment);
+                IsVoucher(payment, "Payment", "Cash", "90.00", "OUT2", "Cancelled");
+                Written(Bank(entry), "RPNO", entry, "Date", Day, "Bank_Name", BankName, "Receipt", "750", "Payment", "0", "SETTMODE", "Cash",
+                    "ChequeNo", "", "ChequeBank", "", "TransferBank", "", "PartyName", Head, "Narration", "", "Status", "Cancelled", "ATYPE", "Receipt",
+                    "Firm", "DEMO STORE", "Session", "2026-2027");
+            }, true);
         }
 
         [Fact]
