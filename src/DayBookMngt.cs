@@ -629,7 +629,7 @@ namespace POS
                     // The WHERE uses Reference_No, Session and Firm, and POS_Code is overwritten
                     // from the form. Status is not among the columns set, so a voucher cancelled
                     // earlier keeps 'Cancelled' after an edit.
-                    string sql = "update APOS_DayBook_Management set Date=Convert(DateTime,@DateText,103),POS_Code=@POS_Code,DayBook_Type=@DayBook_Type,Settlement_Mode=@Settlement_Mode,DayBook_Head=@DayBook_Head,Cash=@Cash,CBCard=@CBCard,Cheque=@Cheque,Transfer_Amt=@Transfer_Amt,Credit=@Credit,ChequeNo=@ChequeNo,ChequeBank=@ChequeBank,TransferBank=@TransferBank,CSBANK=@CSBANK,Amount=@Amount,Narration=@Narration where Reference_No=@Reference_No and Session=@Session and Firm=@Firm";
+                    string sql = "update APOS_DayBook_Management set Date=Convert(DateTime,@DateText,103),POS_Code=@POS_Code,DayBook_Type=@DayBook_Type,Settlement_Mode=@Settlement_Mode,DayBook_Head=@DayBook_Head,Cash=@Cash,CBCard=@CBCard,Cheque=@Cheque,Transfer_Amt=@Transfer_Amt,Credit=@Credit,ChequeNo=@ChequeNo,ChequeBank=@ChequeBank,TransferBank=@TransferBank,CSBANK=@CSBANK,Amount=@Amount,Pay_Amount=@Pay_Amount,Narration=@Narration where Reference_No=@Reference_No and Session=@Session and Firm=@Firm";
                     cmd = new SqlCommand(sql, con);
                     cmd.Parameters.AddWithValue("@DateText", dateTimePicker1.Text);
                     cmd.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
@@ -645,7 +645,8 @@ namespace POS
                     cmd.Parameters.AddWithValue("@ChequeBank", cmbCBANKNAME.Text.Trim());
                     cmd.Parameters.AddWithValue("@TransferBank", cmbTBANKNAME.Text.Trim());
                     cmd.Parameters.AddWithValue("@CSBANK", cmbBANKNAME.Text.Trim());
-                    cmd.Parameters.AddWithValue("@Amount", dataGridView1[2, 0].Value.ToString());
+                    cmd.Parameters.AddWithValue("@Amount", ramt.ToString("0.00"));
+                    cmd.Parameters.AddWithValue("@Pay_Amount", pamt.ToString("0.00"));
                     cmd.Parameters.AddWithValue("@Narration", dataGridView1[3, 0].Value.ToString());
                     cmd.Parameters.AddWithValue("@Reference_No", txtRefNo.Text.Trim());
                     cmd.Parameters.AddWithValue("@Session", session);
@@ -829,7 +830,7 @@ namespace POS
                     else
                     {
                         famt = Convert.ToDouble(dataGridView1[2, 0].Value.ToString());
-                        famt1 = famt.ToString("0.00");
+                        famt1 = (-famt).ToString("0.00");
                         string str2 = "insert into APOS_DayBook_CashHand(Date,POS_Code,CashIn_Hand,Location,Session,Firm) values(@Date,@POS_Code,@CashIn_Hand,@Location,@Session,@Firm)";
                         cmd = new SqlCommand(str2, con);
                         cmd.Parameters.AddWithValue("@Date", Convert.ToDateTime(dateTimePicker1.Text));
@@ -1834,19 +1835,19 @@ namespace POS
             DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
             this.panel1 = new Panel();
             this.label17 = new Label();
-            this.cmbTBANKNAME = new ComboBox();
+            this.cmbTBANKNAME = new POS.Class.ComboList();
             this.txtCCCheque = new TextBox();
             this.label19 = new Label();
             this.label20 = new Label();
-            this.cmbCBANKNAME = new ComboBox();
+            this.cmbCBANKNAME = new POS.Class.ComboList();
             this.label61 = new Label();
-            this.cmbBANKNAME = new ComboBox();
+            this.cmbBANKNAME = new POS.Class.ComboList();
             this.btnDelete = new Button();
             this.txtCashInHand = new TextBox();
             this.txtOpening = new TextBox();
             this.label11 = new Label();
             this.label10 = new Label();
-            this.cmbDBType = new ComboBox();
+            this.cmbDBType = new POS.Class.ComboList();
             this.label5 = new Label();
             this.label1 = new Label();
             this.btnAdd = new Button();
@@ -1855,8 +1856,8 @@ namespace POS
             this.txtAmount = new TextBox();
             this.txtNarration = new TextBox();
             this.txtRefNo = new TextBox();
-            this.cmbDBHead = new ComboBox();
-            this.cmbSMode = new ComboBox();
+            this.cmbDBHead = new POS.Class.ComboList();
+            this.cmbSMode = new POS.Class.ComboList();
             this.cmbPOS = new ComboBox();
             this.dateTimePicker1 = new POS.Class.DatePicker();
             this.btnClose = new Button();
