@@ -57,6 +57,10 @@ insert into APOS_Attributes(Attributes,Active) values('Item Code as BarCode','Fa
 insert into APOS_Attributes(Attributes,Active) values('Search Cust. Identifier Wise','False')
 GO
 
+-- The state whose layouts the tax collection reports take; the screen that sets it is not in this source
+insert into APOS_ChooseState(State) values('UP-UTTAR PRADESH')
+GO
+
 -- Masters the screens pick from and that no screen in the program creates: a settlement mode, a unit,
 -- a non-taxable tax structure, an item group and an item category
 insert into APOS_Settlement_Master(Settlement_Code,Description,Settlement_Mode) values('C','Cash','C - CASH')

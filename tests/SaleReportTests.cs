@@ -794,14 +794,13 @@ namespace POS.Tests
             }
         }
 
-        /// <summary>Runs body with APOS_ChooseState and AUTO_Tax holding only state and tax, then restores them.</summary>
-        static void WithState(string state, string tax, Action body)
+        /// <summary>Runs body, which may change APOS_ChooseState and AUTO_Tax, then restores them.</summary>
+        static void WithState(Action body)
         {
             DataTable states = Db.Table("select State from APOS_ChooseState");
             DataTable taxes = Db.Table("select Tax from AUTO_Tax");
             try
             {
-                SetState(state, tax);
                 body();
             }
             finally
@@ -819,6 +818,14 @@ namespace POS.Tests
             }
         }
 
+        /// <summary>A bill of another POS, which a report of POS1 leaves out.</summary>
+        static void OtherPos(string bill, DateTime day)
+        {
+            Sales.Bill(bill, day, "SLRC31", "Paid", "admin", "SLRI30", "1", "60");
+            Db.Exec("update APOS_BillPrint set POS_Code='SLRP2' where Bill_No=@Bill", "@Bill", bill);
+            Db.Exec("update APOS_Billing set POS_Code='SLRP2' where Bill_No=@Bill", "@Bill", bill);
+        }
+
         static void SetState(string state, string tax)
         {
             Db.Exec("delete from APOS_ChooseState");
@@ -833,22 +840,24 @@ namespace POS.Tests
             DateTime day = Jul01.AddDays(12);
             TwoBills("SLR2501", "SLR2502", day, day);
             Sales.Bill("SLR2503", day, "SLRC31", "Cancelled", "admin", "SLRI30", "1", "60");
+            OtherPos("SLR2504", day);
             Login login = null;
-            WithState("UP-UTTAR PRADESH", "VS SUMMARY", () =>
+            WithState(() =>
             {
                 try
                 {
+                    // The delivered state and tax kind.
                     DailyTaxCollection screen = Open<DailyTaxCollection>(out login, "taxCollectionReportToolStripMenuItem1");
                     Sales.Date(screen, "dtpFrom", day);
                     Sales.Date(screen, "dtpTo", day);
                     ReportDocument report = Sales.Show<TaxCollectionDailyForm>(screen);
-                    Assert.Equal(@"C:\GMTSREPORTS\APTAXSINGLER.rpt", report.FileName);
+                    Assert.Equal(@"C:\GMTSREPORTS\CrystalReport2R.rpt", report.FileName);
                     Assert.Equal(new[] { "SLR2501", "SLR2502" }, Sales.Column(report, "Bill_No"));
                     Assert.Equal(new[] { "120", "60" }, Sales.Column(report, "NetAmount"));
                     Assert.Equal("FROM DATE : 13/07/2026 TO DATE : 13/07/2026", Sales.Parameter(report, "Date"));
 
                     // The other state and tax kinds take reports (and queries) of their own.
-                    foreach (string[] c in new[] { new[] { "UP-UTTAR PRADESH", "NVS SUMMARY", "CrystalReport2R.rpt" },
+                    foreach (string[] c in new[] { new[] { "UP-UTTAR PRADESH", "VS SUMMARY", "APTAXSINGLER.rpt" },
                         new[] { "UK-UTTARAKHAND", "VS SUMMARY", "APTAXSINGLE.rpt" }, new[] { "UK-UTTARAKHAND", "NVS SUMMARY", "CrystalReport2.rpt" } })
                     {
                         SetState(c[0], c[1]);
@@ -870,11 +879,13 @@ namespace POS.Tests
         {
             DateTime day1 = Jul01.AddDays(14), day2 = Jul01.AddDays(15);
             TwoBills("SLR2601", "SLR2602", day1, day2);
+            OtherPos("SLR2604", day2);
             Login login = null;
-            WithState("UP-UTTAR PRADESH", "VS SUMMARY", () =>
+            WithState(() =>
             {
                 try
                 {
+                    SetState("UP-UTTAR PRADESH", "VS SUMMARY");
                     DailyTaxCollection screen = Open<DailyTaxCollection>(out login, "taxCollectionReportToolStripMenuItem1");
                     Sales.Date(screen, "dtpFrom", day1);
                     Sales.Date(screen, "dtpTo", day2);
@@ -891,6 +902,11 @@ namespace POS.Tests
                         Assert.Equal(@"C:\GMTSREPORTS\" + c[2], report.FileName);
                         Assert.Equal(new[] { "SLR2601", "SLR2602" }, Sales.Column(report, "Bill_No"));
                     }
+
+                    // A blank POS takes every POS.
+                    Ui.Set(screen, "cmbPOS", "");
+                    report = Sales.Show<TaxCollectionPDForm>(screen);
+                    Assert.Equal(new[] { "SLR2601", "SLR2602", "SLR2604" }, Sales.Column(report, "Bill_No"));
                 }
                 finally
                 {
