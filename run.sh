@@ -3,7 +3,8 @@
 # the data folder is new, serves it on 127.0.0.1 unless a server already listens there, and runs
 # the program under Mono from the working folder run/, where the paths C:\GMTSREPORTS\... that the
 # program reads and writes resolve (Mono takes them as file names in the working folder). Without a
-# display it runs under Xvfb.
+# display it runs under Xvfb. The server takes a relative backup path (the program's backups under
+# D:\) from run/ as well.
 # Settings: POS_DB (database name, POS), POS_DATA (the data folder, data/).
 set -eu
 cd "$(dirname "$0")"
@@ -18,7 +19,7 @@ if [ ! -e "$POS_DATA/$POS_DB.db" ]; then
   $sqlserver --database "$POS_DB" --script db/data.sql
 fi
 if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
-  $sqlserver --port 1433 > "$POS_DATA/server.log" 2>&1 &
+  $sqlserver --port 1433 --backup "$PWD/run" > "$POS_DATA/server.log" 2>&1 &
   trap "kill $! 2>/dev/null" EXIT
   for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
 fi

@@ -14,7 +14,7 @@ namespace POS
 {
     /// <summary>
     /// Maintenance form that truncates chosen master tables, or deletes transactions for a date
-    /// range, till and location. It can then back up the database through SMO. Each grid row's
+    /// range, till and location. It can first back up the database through SMO. Each grid row's
     /// display text decides which SQL runs, so that text must match the literals in btnOk_Click.
     /// </summary>
     public class DataInitialization : Form
@@ -257,6 +257,43 @@ namespace POS
                 // The radio buttons are exclusive, so only one of the two branches runs per click.
                 if (rbtnMI.Checked == true)
                 {
+                    // The backup runs before any checked row is processed, so it holds what is
+                    // wiped, and only when the stored flag text is exactly "True". If Load failed
+                    // before setting bkactive, it is null and no backup is taken.
+                    if (bkactive == "True")
+                    {
+                        // The drive is joined with no separator, so it must end in a backslash.
+                        // "D:\" gives "D:\TELRONO_BackUp", while "D:" would give the
+                        // drive-relative "D:TELRONO_BackUp".
+                        directory = drive + @"TELRONO_BackUp";
+                        Directory.CreateDirectory(directory);
+                        SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
+                        builder.ConnectionString = connectionString;
+                        // The server is built from the data source name alone, so SMO connects
+                        // with its own default login rather than with the user and password in the
+                        // connection string.
+                        srv = new Server(builder.DataSource);
+                        DirectoryInfo destinationDirectory = new DirectoryInfo(directory);
+                        if (destinationDirectory.Exists == false)
+                        {
+                            MessageBox.Show("Output Directory doesn't Exist.Please Create Directory on this location");
+                        }
+                        else
+                        {
+                            Backup bkp = new Backup();
+                            Cursor = Cursors.WaitCursor;
+                            string destinationPath = drive + @"TELRONO_BackUp\POS.bak";
+                            string sqlDBName = builder.InitialCatalog;
+                            bkp.Action = BackupActionType.Database;
+                            bkp.Database = sqlDBName;
+                            // The backup is written by the SQL Server service, so this path is
+                            // resolved on the server's machine. It is not the client's. Initialize
+                            // is left at its default, so each run adds a backup set to the same
+                            // POS.bak rather than replacing it.
+                            bkp.Devices.AddDevice(destinationPath, DeviceType.File);
+                            bkp.SqlBackup(srv);
+                        }
+                    }
                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                     {
                         // Unchecked cells hold null, and Convert.ToBoolean(null) returns false, so
@@ -533,21 +570,21 @@ namespace POS
                             con.Close();
                         }
                     }
-                    // The backup runs only after every checked row has been processed, and only
-                    // when the stored flag text is exactly "True". If Load failed before setting
-                    // bkactive, it is null and no backup is taken.
+
+                    MessageBox.Show("Data Initialize Successfully");
+                    // Hide then Show does not raise Load again. The grids keep their check marks
+                    // and the combos keep their selection for the next run.
+                    Hide();
+                    Show();
+                }
+                if (rbtnTI.Checked == true)
+                {
                     if (bkactive == "True")
                     {
-                        // The drive is joined with no separator, so it must end in a backslash.
-                        // "D:\" gives "D:\TELRONO_BackUp", while "D:" would give the
-                        // drive-relative "D:TELRONO_BackUp".
                         directory = drive + @"TELRONO_BackUp";
                         Directory.CreateDirectory(directory);
                         SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
                         builder.ConnectionString = connectionString;
-                        // The server is built from the data source name alone, so SMO connects
-                        // with its own default login rather than with the user and password in the
-                        // connection string.
                         srv = new Server(builder.DataSource);
                         DirectoryInfo destinationDirectory = new DirectoryInfo(directory);
                         if (destinationDirectory.Exists == false)
@@ -562,23 +599,10 @@ namespace POS
                             string sqlDBName = builder.InitialCatalog;
                             bkp.Action = BackupActionType.Database;
                             bkp.Database = sqlDBName;
-                            // The backup is written by the SQL Server service, so this path is
-                            // resolved on the server's machine. It is not the client's. Initialize
-                            // is left at its default, so each run adds a backup set to the same
-                            // POS.bak rather than replacing it.
                             bkp.Devices.AddDevice(destinationPath, DeviceType.File);
                             bkp.SqlBackup(srv);
                         }
                     }
-
-                    MessageBox.Show("Data Initialize Successfully");
-                    // Hide then Show does not raise Load again. The grids keep their check marks
-                    // and the combos keep their selection for the next run.
-                    Hide();
-                    Show();
-                }
-                if (rbtnTI.Checked == true)
-                {
                     for (int i = 0; i < dataGridView2.Rows.Count; i++)
                     {
                         if (Convert.ToBoolean(dataGridView2.Rows[i].Cells[0].Value) == true)
@@ -818,31 +842,6 @@ namespace POS
                             con.Open();
                             cmd.ExecuteNonQuery();
                             con.Close();
-                        }
-                    }
-
-                    if (bkactive == "True")
-                    {
-                        directory = drive + @"TELRONO_BackUp";
-                        Directory.CreateDirectory(directory);
-                        SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
-                        builder.ConnectionString = connectionString;
-                        srv = new Server(builder.DataSource);
-                        DirectoryInfo destinationDirectory = new DirectoryInfo(directory);
-                        if (destinationDirectory.Exists == false)
-                        {
-                            MessageBox.Show("Output Directory doesn't Exist.Please Create Directory on this location");
-                        }
-                        else
-                        {
-                            Backup bkp = new Backup();
-                            Cursor = Cursors.WaitCursor;
-                            string destinationPath = drive + @"TELRONO_BackUp\POS.bak";
-                            string sqlDBName = builder.InitialCatalog;
-                            bkp.Action = BackupActionType.Database;
-                            bkp.Database = sqlDBName;
-                            bkp.Devices.AddDevice(destinationPath, DeviceType.File);
-                            bkp.SqlBackup(srv);
                         }
                     }
                     MessageBox.Show("Data Initialize Successfully");

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -10,17 +9,19 @@ namespace POS.Tests
     /// <summary>
     /// Data Initialization: the ticked transaction kinds of a POS, location and date range are
     /// deleted, or the ticked master tables are emptied; with the 'Active Backup' attribute on, the
-    /// database is backed up first to POS.bak in the drive's backup folder. The transactions are the
-    /// test's own, in January 2019, which no other test uses; an emptied master table is put back.
+    /// database is backed up first to POS.bak in the backup folder of the drive (D:\ as delivered).
+    /// The transactions are the test's own, in January 2019, which no other test uses; an emptied
+    /// master table is put back.
     /// </summary>
     public class DataInitializationTests
     {
+        /// <summary>A bill (numbered DI-pos-date), a physical stock row and a wastage row of the POS and day.</summary>
         static void Seed(string pos, string date)
         {
-            object[] args = { "@p", pos, "@d", date };
-            Db.Exec("insert into APOS_Billing(Bill_No,Item_Code,POS_Code,Location,Session,Firm,Date) values('DI1','DII',@p,'MAIN','2026-2027','DEMO STORE',Convert(DateTime,@d,103))", args);
-            Db.Exec("insert into APOS_BillPrint(Bill_No,POS_Code,Location,Session,Firm,Date) values('DI1',@p,'MAIN','2026-2027','DEMO STORE',Convert(DateTime,@d,103))", args);
-            Db.Exec("insert into APOS_CustBill(Bill_No,POS_Code,Location,Session,Firm,LO_Date) values('DI1',@p,'MAIN','2026-2027','DEMO STORE',Convert(DateTime,@d,103))", args);
+            object[] args = { "@p", pos, "@d", date, "@b", "DI-" + pos + "-" + date };
+            Db.Exec("insert into APOS_Billing(Bill_No,Item_Code,POS_Code,Location,Session,Firm,Date) values(@b,'DII',@p,'MAIN','2026-2027','DEMO STORE',Convert(DateTime,@d,103))", args);
+            Db.Exec("insert into APOS_BillPrint(Bill_No,POS_Code,Location,Session,Firm,Date) values(@b,@p,'MAIN','2026-2027','DEMO STORE',Convert(DateTime,@d,103))", args);
+            Db.Exec("insert into APOS_CustBill(Bill_No,POS_Code,Location,Session,Firm,LO_Date) values(@b,@p,'MAIN','2026-2027','DEMO STORE',Convert(DateTime,@d,103))", args);
             Db.Exec("insert into APOS_Physical_Stock(Item_Code,POS_Code,Location,Session,Firm,Date) values('DII','MAIN','MAIN','2026-2027','DEMO STORE',Convert(DateTime,@d,103))", args);
             Db.Exec("insert into APOS_Wastage(Item_Code,POS_Code,Session,Firm,Date) values('DII','MAIN','2026-2027','DEMO STORE',Convert(DateTime,@d,103))", args);
         }
@@ -48,13 +49,15 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void TransactionInitializationDeletesTheTickedKindsOfThePosAndRangeOnly()
+        public void TransactionInitializationBacksUpFirstAndDeletesTheTickedKindsOfThePosAndRangeOnly()
         {
             Clean();
             Seed("POS1", "10/01/2019");
             Seed("POS1", "11/01/2019");
             Seed("POS9", "10/01/2019");
             Seed("POS1", "12/01/2019");
+            Db.RemoveBackup();
+            Db.Exec("update APOS_Attributes set Active='True' where Attributes='Active Backup'");
             Login login = Start.LogIn();
             try
             {
@@ -75,11 +78,15 @@ namespace POS.Tests
                 Assert.Equal("2,2,2,1,4", Left());
                 Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from APOS_Billing where POS_Code='POS1' and Date between Convert(DateTime,'10/01/2019',103) and Convert(DateTime,'11/01/2019',103)")));
                 Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from APOS_Physical_Stock where Date=Convert(DateTime,'12/01/2019',103)")));
+                // The backup was taken before the delete: it holds the deleted bills.
+                Assert.Contains("DI-POS1-10/01/2019", Db.Backup());
             }
             finally
             {
                 Start.Stop(login);
                 Clean();
+                Db.Exec("update APOS_Attributes set Active='False' where Attributes='Active Backup'");
+                Db.RemoveBackup();
             }
         }
 
@@ -87,10 +94,9 @@ namespace POS.Tests
         public void MasterInitializationEmptiesTheTickedTableAfterABackupToTheDrive()
         {
             DataTable credit = Db.Table("select * from APOS_Customer_Credit");
-            string drive = Path.Combine(Path.GetTempPath(), "tE_drive_" + Guid.NewGuid().ToString("N")) + "/";
+            Db.RemoveBackup();
             Db.Exec("insert into APOS_Customer_Credit(Customer_Code,Credit_Limit,POS_Code) values('DIC1','500','POS1')");
             Db.Exec("update APOS_Attributes set Active='True' where Attributes='Active Backup'");
-            Db.Exec("insert into AUTO_Drive(Drive) values(@d)", "@d", drive);
             Login login = Start.LogIn();
             try
             {
@@ -102,14 +108,12 @@ namespace POS.Tests
                 Assert.Equal("Data Initialize Successfully", Dialogs.Text);
                 Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from APOS_Customer_Credit")));
                 Assert.Equal("PCS", Db.Scalar("select UOM_Code from AUTO_UOM"));
-                FileInfo backup = new FileInfo(Directory.GetFiles(drive, "POS.bak", SearchOption.AllDirectories).Single());
-                Assert.True(backup.Exists, "no backup at " + backup.FullName);
-                Assert.True(backup.Length > 0);
+                // The backup was taken before the table was emptied: it holds the row.
+                Assert.Contains("DIC1", Db.Backup());
             }
             finally
             {
                 Start.Stop(login);
-                Db.Exec("delete from AUTO_Drive where Drive=@d", "@d", drive);
                 Db.Exec("update APOS_Attributes set Active='False' where Attributes='Active Backup'");
                 Db.Exec("delete from APOS_Customer_Credit");
                 foreach (DataRow row in credit.Rows)
@@ -118,10 +122,7 @@ namespace POS.Tests
                         + string.Join(",", credit.Columns.Cast<DataColumn>().Select(c => "@" + c.ColumnName)) + ")",
                         credit.Columns.Cast<DataColumn>().SelectMany(c => new[] { "@" + c.ColumnName, row[c] }).ToArray());
                 }
-                if (Directory.Exists(drive))
-                {
-                    Directory.Delete(drive, true);
-                }
+                Db.RemoveBackup();
             }
         }
     }

@@ -6,7 +6,8 @@ namespace POS.Tests
 {
     /// <summary>
     /// Day end / change of the running date from the dateChange menu: Previous and Next step the
-    /// running date of the caption, SAVE stores it in AUTO_RunningDate and the caption.
+    /// running date of the caption, SAVE stores it in AUTO_RunningDate and the caption, and with
+    /// auto backup ticked backs the database up to the drive (D:\ as delivered).
     /// </summary>
     public class DateChangeTests
     {
@@ -26,10 +27,12 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void DayEndMovesTheRunningDateToTheNextDay()
+        public void DayEndMovesTheRunningDateToTheNextDayAndBacksUp()
         {
             string before = RunningDate();
             SetRunningDate(Day(-1));
+            Db.RemoveBackup();
+            Db.Exec("update APOS_Attributes set Active='True' where Attributes='Auto Backup'");
             Login login = Start.LogIn();
             try
             {
@@ -42,6 +45,7 @@ namespace POS.Tests
                 Assert.Contains("Are you sure want to Day End", Dialogs.Text);
                 Assert.Contains("Date Change Successfully", Dialogs.Text);
                 Assert.DoesNotContain("backup", Dialogs.Text);
+                Assert.NotNull(Db.Backup());
                 Assert.Equal(Day(0), RunningDate());
                 Assert.Contains("Running Date ->" + Day(0), login.Text);
                 Assert.EndsWith("--2026-2027", login.Text);
@@ -54,6 +58,8 @@ namespace POS.Tests
             {
                 Start.Stop(login);
                 SetRunningDate(before);
+                Db.Exec("update APOS_Attributes set Active='False' where Attributes='Auto Backup'");
+                Db.RemoveBackup();
             }
         }
 

@@ -12,8 +12,10 @@ namespace SqlServerStandIn;
 class Server
 {
     public readonly string DataDir;
+    /// <summary>The folder a relative backup path is taken from (the data folder unless given).</summary>
+    public readonly string BackupDir;
     readonly ConcurrentDictionary<string, Database> dbs = new(StringComparer.OrdinalIgnoreCase);
-    public Server(string dataDir) { DataDir = Path.GetFullPath(dataDir); Directory.CreateDirectory(DataDir); }
+    public Server(string dataDir, string backupDir = null) { DataDir = Path.GetFullPath(dataDir); Directory.CreateDirectory(DataDir); BackupDir = Path.GetFullPath(backupDir ?? DataDir); }
 
     /// <summary>The database of that name: its file must exist in the data folder, except master,
     /// which is made on first use (and any database when create is set).</summary>
@@ -814,9 +816,11 @@ class Session : ICatalog
         foreach (var dev in s.Devices)
         {
             string path = Convert.ToString(Eval(dev.PhysicalDevice ?? throw new SqlError(40000, "The SQL Server stand-in backs up to DISK only."), SType.NVarChar));
-            // a Windows-style path: its backslashes are separators here; a relative path is taken from the data folder
-            string local = path.Replace('\\', '/');
-            string full = Path.IsPathRooted(local) ? local : Path.Combine(server.DataDir, local);
+            // a Windows-style path names its folder as the program under Mono names it: the last backslash
+            // separates the file from the folder, whose name keeps any other backslash; a relative path is
+            // taken from the backup folder
+            int cut = path.LastIndexOf('\\');
+            string full = Path.Combine(server.BackupDir, cut < 0 ? path : path.Substring(0, cut) + "/" + path.Substring(cut + 1));
             string dir = Path.GetDirectoryName(full);
             if (string.IsNullOrEmpty(dir) || !Directory.Exists(dir))
             {

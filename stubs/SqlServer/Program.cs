@@ -2,9 +2,10 @@
 // the T-SQL on SQLite, one database file per database name. It also runs a .sql script into a
 // database, GO-separated batches, in place of sqlcmd.
 //
-//   serve:          SqlServer [--port 1433] [--data DIR]
+//   serve:          SqlServer [--port 1433] [--data DIR] [--backup DIR]
 //   run a script:   SqlServer --database POS --script file.sql [--data DIR]
-// Settings: --port or SQLSERVER_PORT (1433), --data or SQLSERVER_DATA (./sqlserver-data).
+// Settings: --port or SQLSERVER_PORT (1433), --data or SQLSERVER_DATA (./sqlserver-data), --backup or
+// SQLSERVER_BACKUP (the folder a relative BACKUP path is taken from; the data folder).
 // SQLSERVER_TRACE=1 logs every request on stderr.
 using System.Text;
 using System.Text.RegularExpressions;
@@ -19,12 +20,12 @@ string Arg(string name, string env = null, string dflt = null)
 
 if (args.Contains("--help") || args.Contains("-h"))
 {
-    Console.WriteLine("SqlServer [--port 1433] [--data DIR]                    serve TDS on 127.0.0.1");
+    Console.WriteLine("SqlServer [--port 1433] [--data DIR] [--backup DIR]     serve TDS on 127.0.0.1");
     Console.WriteLine("SqlServer --database NAME --script FILE.sql [--data DIR] run a script into a database");
     return 0;
 }
 
-var server = new Server(Arg("--data", "SQLSERVER_DATA", "sqlserver-data"));
+var server = new Server(Arg("--data", "SQLSERVER_DATA", "sqlserver-data"), Arg("--backup", "SQLSERVER_BACKUP"));
 string script = Arg("--script");
 if (script != null)
 {

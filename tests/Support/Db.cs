@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
+using System.Text;
 
 namespace POS.Tests
 {
@@ -62,6 +64,26 @@ namespace POS.Tests
                 DataTable dt = new DataTable();
                 new SqlDataAdapter(Command(con, sql, args)).Fill(dt);
                 return dt;
+            }
+        }
+
+        /// <summary>
+        /// The text of the POS.bak that a backup to the program's default drive left: the program
+        /// names its folder D:\..._BackUp, which Mono takes as one name in the working folder, where
+        /// tests/run.sh has the server take the backup path from too; null when there is none.
+        /// </summary>
+        public static string Backup()
+        {
+            string file = Directory.GetDirectories(Environment.CurrentDirectory, @"D:\*_BackUp").Select(d => Path.Combine(d, "POS.bak")).SingleOrDefault(File.Exists);
+            return file == null ? null : Encoding.UTF8.GetString(File.ReadAllBytes(file));
+        }
+
+        /// <summary>Removes the default drive's backup folder that Backup reads.</summary>
+        public static void RemoveBackup()
+        {
+            foreach (string folder in Directory.GetDirectories(Environment.CurrentDirectory, @"D:\*_BackUp"))
+            {
+                Directory.Delete(folder, true);
             }
         }
     }
