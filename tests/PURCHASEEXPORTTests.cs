@@ -8,15 +8,16 @@ namespace POS.Tests
 {
     /// <summary>
     /// Import Purchase (PURCHASEEXPORT): the GST purchase register of a location and a date range
-    /// goes to PURCHASEEXPORT.csv through the report's CSV export, under the firm's heading rows and
-    /// over a row of GST and IGST totals.
+    /// goes to PURCHASEEXPORT.csv through the CSV export of the report PURCHASEEXPORTCSV.rpt (its
+    /// fields under the program's titles), under the firm's heading rows and over a row of GST and
+    /// IGST totals.
     /// </summary>
     public class PURCHASEEXPORTTests
     {
-        static void Line(string reference, string date, string item, string tax, string calVat, string vtValue, string taxAmt)
+        static void Line(string reference, string date, string item, string tax, string calVat, string vtValue, string taxAmt, string amount)
         {
-            Db.Exec("insert into APOS_PurchaseEntry(Reference_No,Pur_EntryNo,Location,Date,Session,Firm,Supplier_Code,Supplier_Name,Item_Code,Tax,Cal_Vat,VT_Value,Tax_Amt) values(@r,@r,'MAIN',Convert(DateTime,@d,103),'2026-2027','DEMO STORE','PES1','PE SUPPLIER',@i,@t,@c,@vt,@ta)",
-                "@r", reference, "@d", date, "@i", item, "@t", tax, "@c", calVat, "@vt", vtValue, "@ta", taxAmt);
+            Db.Exec("insert into APOS_PurchaseEntry(Reference_No,Pur_EntryNo,Location,Date,Session,Firm,Supplier_Code,Supplier_Name,Item_Code,Tax,Cal_Vat,VT_Value,ST_Value,Tax_Amt,Amount) values(@r,@r,'MAIN',Convert(DateTime,@d,103),'2026-2027','DEMO STORE','PES1','PE SUPPLIER',@i,@t,@c,@vt,@vt,@ta,@a)",
+                "@r", reference, "@d", date, "@i", item, "@t", tax, "@c", calVat, "@vt", vtValue, "@ta", taxAmt, "@a", amount);
         }
 
         static void Total(string reference, string amount, string round)
@@ -37,12 +38,12 @@ namespace POS.Tests
             Clean();
             Db.Exec("insert into APOS_Supplier_Master(Supplier_Code,Supplier_Name,LST_No) values('PES1','PE SUPPLIER','PESUPPGSTIN')");
             // PE1 has two lines (its total counts once); PE2 is an IGST purchase; PE3 is after the range.
-            Line("PE1", "01/04/2026", "PEI1", "GST5", "5", "2.5", "5");
-            Line("PE1", "01/04/2026", "PEI2", "GST18", "18", "9", "18");
+            Line("PE1", "01/04/2026", "PEI1", "GST5", "5", "2.5", "5", "105");
+            Line("PE1", "01/04/2026", "PEI2", "GST18", "18", "9", "18", "118");
             Total("PE1", "223", "0.20");
-            Line("PE2", "02/04/2026", "PEI1", "IGST12", "12", "0", "12");
+            Line("PE2", "02/04/2026", "PEI1", "IGST12", "12", "0", "12", "112");
             Total("PE2", "112", "-0.05");
-            Line("PE3", "03/04/2026", "PEI1", "GST5", "5", "2.5", "5");
+            Line("PE3", "03/04/2026", "PEI1", "GST5", "5", "2.5", "5", "105");
             Total("PE3", "105", "0");
             string folder = Path.Combine(Path.GetTempPath(), "tE_purchase_" + Guid.NewGuid().ToString("N")) + "/";
             Login login = Start.LogIn();
@@ -62,10 +63,14 @@ namespace POS.Tests
                 Assert.Equal("GST PURCHASE REGISTER", lines[4]);
                 Assert.Equal("01 April 2026 TO 02 April 2026", lines[5]);
                 Assert.StartsWith("Date,Particulars,Voucher Type,Voucher No.,GSTIN/UIN of Recipient,Value,Gross Total", lines[6]);
+                // One line per entry line, a value under each of the 24 titles: the line's tax under
+                // its own rate only, the entry's round off.
                 string[] data = lines.Skip(7).Take(lines.Length - 8).ToArray();
-                Assert.Equal(3, data.Length);
-                Assert.Equal(new[] { "PE1", "PE1", "PE2" }, data.Select(l => l.Split(',')[2]).OrderBy(r => r));
-                Assert.All(data, l => Assert.Contains(",PESUPPGSTIN,", l));
+                Assert.Equal(new[] {
+                    "01/04/2026,PE SUPPLIER,Purchase,PE1,PESUPPGSTIN,18,118,,,,,,,18,9,9,,,,,,,,0.20",
+                    "01/04/2026,PE SUPPLIER,Purchase,PE1,PESUPPGSTIN,5,105,5,2.5,2.5,,,,,,,,,,,,,,0.20",
+                    "02/04/2026,PE SUPPLIER,Purchase,PE2,PESUPPGSTIN,12,112,,,,,,,,,,,,,,12,,,-0.05" }, data.OrderBy(l => l, StringComparer.Ordinal));
+                Assert.All(lines.Skip(6), l => Assert.Equal(24, l.Split(',').Length));
                 Assert.Equal(" , , , ,Total,35.00 Cr,335.00 Cr,5.00 Dr,2.50 Dr,2.50 Dr,0.00 Dr,0.00 Dr,0.00 Dr,18.00 Dr,9.00 Dr,9.00 Dr,0.00 Dr,0.00 Dr,0.00 Dr,0.00 Dr,12.00 Dr,0.00 Dr,0.00 Dr,0.15 Cr", lines.Last());
             }
             finally

@@ -8,8 +8,8 @@ namespace POS.Tests
 {
     /// <summary>
     /// Import Sale (SALEEXPORT): the GST sale register of a POS and a date range goes to
-    /// SALEEXPORT.csv through the report's CSV export, under the firm's heading rows and over a row
-    /// of GST totals.
+    /// SALEEXPORT.csv through the CSV export of the report SALEEXPORTCSV.rpt (its fields under the
+    /// program's titles), under the firm's heading rows and over a row of GST totals.
     /// </summary>
     public class SALEEXPORTTests
     {
@@ -21,7 +21,7 @@ namespace POS.Tests
 
         static void Line(string no, string date, string status, string item, string tax, string vat, string vtValue)
         {
-            Db.Exec("insert into APOS_Billing(Bill_No,POS_Code,Date,Session,Firm,Location,Bill_Status,Item_Code,Tax_Code,VAT,VT_Value,Taxable_Amt,NetAmount) values(@b,'POS1',Convert(DateTime,@d,103),'2026-2027','DEMO STORE','MAIN',@s,@i,@t,@v,@vt,'100','105')",
+            Db.Exec("insert into APOS_Billing(Bill_No,POS_Code,Date,Session,Firm,Location,Bill_Status,Item_Code,Tax_Code,VAT,VT_Value,ST_Value,Taxable_Amt,NetAmount) values(@b,'POS1',Convert(DateTime,@d,103),'2026-2027','DEMO STORE','MAIN',@s,@i,@t,@v,@vt,@vt,'100','105')",
                 "@b", no, "@d", date, "@s", status, "@i", item, "@t", tax, "@v", vat, "@vt", vtValue);
         }
 
@@ -66,10 +66,15 @@ namespace POS.Tests
                 string[] lines = File.ReadAllLines(folder + "SALEEXPORT.csv");
                 Assert.Equal(new[] { "DEMO STORE(2026-2027)", "1 SE ROAD", "", "SE CITY", "GST SALE REGISTER", "01 March 2026 TO 02 March 2026" }, lines.Take(6));
                 Assert.StartsWith("Date,Particulars,Voucher Type,Voucher No.,GSTIN/UIN of Recipient,Gross Total,GST SALE @ 5%", lines[6]);
-                // One line per bill line, bill numbers in number order, the customer on each.
+                // One line per bill line, bill numbers in number order, a value under each of the 19
+                // titles: the line's tax under its own rate only, the bill's round off.
                 string[] data = lines.Skip(7).Take(lines.Length - 8).ToArray();
-                Assert.Equal(new[] { "SE9", "SE10", "SE10" }, data.Select(l => l.Split(',')[0]));
-                Assert.All(data, l => Assert.EndsWith(",SE CUSTOMER,SECUSTGSTIN", l));
+                Assert.Equal(new[] { "SE9", "SE10", "SE10" }, data.Select(l => l.Split(',')[3]));
+                Assert.Equal(new[] {
+                    "01/03/2026,SE CUSTOMER,Sales,SE9,SECUSTGSTIN,105,5,2.5,2.5,,,,,,,,,,-0.10",
+                    "02/03/2026,SE CUSTOMER,Sales,SE10,SECUSTGSTIN,105,,,,12,6,6,,,,,,,0.40",
+                    "02/03/2026,SE CUSTOMER,Sales,SE10,SECUSTGSTIN,105,5,2.5,2.5,,,,,,,,,,0.40" }, data.OrderBy(l => l, StringComparer.Ordinal));
+                Assert.All(lines.Skip(6), l => Assert.Equal(19, l.Split(',').Length));
                 Assert.Equal(" , , , ,Total,315.00 Dr,10.00 Cr,5.00 Cr,5.00 Cr,12.00 Cr,6.00 Cr,6.00 Cr,0.00 Cr,0.00 Cr,0.00 Cr,0.00 Cr,0.00 Cr,0.00 Cr,0.30 Dr", lines.Last());
             }
             finally

@@ -3,7 +3,8 @@
 // It draws no report layout: a ReportDocument keeps the file name, the data table and the
 // parameter values it is handed (subreports too), the viewer shows those rows and values, Export
 // writes the rows as CSV to a disk file and PrintToPrinter hands the report to Outside.Printer.
-// Only the members the program calls are here.
+// A report file that is on the disk is read as the stand-in's own plain layout: the fields that
+// Export writes, one a line (see Field). Only the members the program calls are here.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -23,6 +24,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         private Subreports subreports;
         private ReportDefinition reportDefinition;
         private DataDefinition dataDefinition;
+        private string[] fields;
 
         public ReportDocument()
         {
@@ -68,11 +70,13 @@ namespace CrystalDecisions.CrystalReports.Engine
             get { return dataDefinition ?? (dataDefinition = new DataDefinition(this)); }
         }
 
-        // The layout file is not read: the stand-in draws nothing, and the program's report
-        // paths are Windows paths.
+        // A report file is read only where it is on the disk (under Mono the program's Windows
+        // paths are file names in the working folder); its lines are the fields Export writes.
+        // Without the file every column of the rows is written.
         public void Load(string filename)
         {
             FileName = filename;
+            fields = File.Exists(filename) ? File.ReadAllLines(filename).Where(l => l.Trim().Length > 0).ToArray() : null;
         }
 
         // The rows are copied, as the report takes its data when it is handed over.
@@ -118,7 +122,8 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         /// <summary>
         /// Writes the data source's rows, one CSV line each with no heading line, to the disk file
-        /// named in the options. Other formats and destinations are not supported.
+        /// named in the options: the report file's fields in its order, or every column without
+        /// one. Other formats and destinations are not supported.
         /// </summary>
         public void Export(ExportOptions options)
         {
@@ -128,7 +133,32 @@ namespace CrystalDecisions.CrystalReports.Engine
             {
                 throw new NotSupportedException("Only a CSV export to a disk file is supported.");
             }
-            File.WriteAllLines(disk.DiskFileName, DataSource == null ? new string[0] : CsvRows(DataSource));
+            File.WriteAllLines(disk.DiskFileName, DataSource == null ? new string[0]
+                : fields == null ? CsvRows(DataSource) : DataSource.Rows.Cast<DataRow>().Select(r => CsvLine(fields.Select(f => Field(r, f)))));
+        }
+
+        /// <summary>
+        /// A field of the report file on a row: a column's value; followed by " if COLUMN=TEXT",
+        /// blank on the rows where that column holds another text; a text in double quotes as it
+        /// stands.
+        /// </summary>
+        private static object Field(DataRow row, string field)
+        {
+            if (field.StartsWith("\""))
+            {
+                return field.Trim('"');
+            }
+            int at = field.IndexOf(" if ", StringComparison.Ordinal);
+            if (at >= 0)
+            {
+                string[] test = field.Substring(at + 4).Split('=');
+                if (Format(row[test[0].Trim()]) != test[1].Trim())
+                {
+                    return "";
+                }
+                field = field.Substring(0, at);
+            }
+            return row[field.Trim()];
         }
 
         // Nothing is held open.
