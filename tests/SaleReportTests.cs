@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -570,6 +571,15 @@ namespace POS.Tests
                 Assert.Equal(new[] { "REPRINT BUYER" }, Sales.Column(report, "Cust_Name"));
                 Assert.Equal(new[] { "150" }, Sales.Column(report, "Amount"));
                 Assert.Equal("DEMO STORE", Sales.Parameter(report, "CMPNAME"));
+
+                // The viewer's Print button prints the reprinted bill.
+                string[] before = Directory.CreateDirectory(Outside.Printer.Folder).GetFiles("*-BillReprint.rpt.txt").Select(f => f.FullName).ToArray();
+                Ui.Click(Ui.Open<ReprintBillReport>(), "btnPrint");
+                string bill = Directory.GetFiles(Outside.Printer.Folder, "*-BillReprint.rpt.txt").Except(before).Single();
+                string text = File.ReadAllText(bill);
+                File.Delete(bill);
+                Assert.Contains("SLR1501", text);
+                Assert.Contains("REPRINT BUYER", text);
 
                 // GA1 reads the item's stock details too; GA2 also hands the lines to its subreport
                 // and takes the firm's name as its header.

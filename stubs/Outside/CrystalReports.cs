@@ -431,16 +431,30 @@ namespace CrystalDecisions.Windows.Forms
 
     /// <summary>
     /// Shows the data source's rows of the ReportDocument it is given in a grid, and under it the
-    /// report file, its parameters and its subreports' in a list.
+    /// report file, its parameters and its subreports' in a list; its Print button prints the
+    /// report.
     /// </summary>
     public class CrystalReportViewer : UserControl
     {
+        private readonly Button print = new Button();
         private readonly DataGridView grid = new DataGridView();
         private readonly ListBox list = new ListBox();
         private object reportSource;
 
         public CrystalReportViewer()
         {
+            // As the toolbar's Print button: one copy of every page, to the printer stand-in.
+            print.Name = "btnPrint";
+            print.Text = "Print";
+            print.Dock = DockStyle.Top;
+            print.Click += (sender, e) =>
+            {
+                ReportDocument report = reportSource as ReportDocument;
+                if (report != null)
+                {
+                    report.PrintToPrinter(1, false, 0, 0);
+                }
+            };
             grid.Dock = DockStyle.Fill;
             grid.ReadOnly = true;
             grid.AllowUserToAddRows = false;
@@ -450,6 +464,7 @@ namespace CrystalDecisions.Windows.Forms
             list.Dock = DockStyle.Bottom;
             list.IntegralHeight = false;
             list.Height = 90;
+            Controls.Add(print);
             Controls.Add(list);
             Controls.Add(grid);
             grid.BringToFront();
