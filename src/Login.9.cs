@@ -21,7 +21,7 @@ namespace POS
                 BillModifiedReport hostContainer = new BillModifiedReport();
                 // IsFormAlreadyOpen is passed a Type, so at most one form of each report type is
                 // shown through this branch.
-                if (IsFormAlreadyOpen(typeof(BillModifiedReport)) == null)
+                if (this.IsFormAlreadyOpen(typeof(BillModifiedReport)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -65,7 +65,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         BillModifiedReport report3 = new BillModifiedReport();
-                        if (IsFormAlreadyOpen(typeof(BillModifiedReport)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(BillModifiedReport)) == null)
                         {
                             report3.Owner = this;
                             report3.Show();
@@ -88,7 +88,7 @@ namespace POS
                         this.closeAllActiveForm();
                         // KEYNONE runs after the forms are closed and before the prompt is shown.
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -112,7 +112,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 GroupSale hostContainer = new GroupSale();
-                if (IsFormAlreadyOpen(typeof(GroupSale)) == null)
+                if (this.IsFormAlreadyOpen(typeof(GroupSale)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -145,7 +145,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         GroupSale sale2 = new GroupSale();
-                        if (IsFormAlreadyOpen(typeof(GroupSale)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(GroupSale)) == null)
                         {
                             sale2.Owner = this;
                             sale2.Show();
@@ -164,7 +164,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -187,7 +187,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 CategorySale hostContainer = new CategorySale();
-                if (IsFormAlreadyOpen(typeof(CategorySale)) == null)
+                if (this.IsFormAlreadyOpen(typeof(CategorySale)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -218,7 +218,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         CategorySale sale2 = new CategorySale();
-                        if (IsFormAlreadyOpen(typeof(CategorySale)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(CategorySale)) == null)
                         {
                             sale2.Owner = this;
                             sale2.Show();
@@ -236,7 +236,7 @@ namespace POS
                         // Other open forms are closed before the prompt appears.
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -259,7 +259,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 BrandGroup hostContainer = new BrandGroup();
-                if (IsFormAlreadyOpen(typeof(BrandGroup)) == null)
+                if (this.IsFormAlreadyOpen(typeof(BrandGroup)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -289,7 +289,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         BrandGroup group2 = new BrandGroup();
-                        if (IsFormAlreadyOpen(typeof(BrandGroup)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(BrandGroup)) == null)
                         {
                             group2.Owner = this;
                             group2.Show();
@@ -306,7 +306,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -329,7 +329,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 BrandSale hostContainer = new BrandSale();
-                if (IsFormAlreadyOpen(typeof(BrandSale)) == null)
+                if (this.IsFormAlreadyOpen(typeof(BrandSale)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -359,7 +359,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         BrandSale sale2 = new BrandSale();
-                        if (IsFormAlreadyOpen(typeof(BrandSale)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(BrandSale)) == null)
                         {
                             sale2.Owner = this;
                             sale2.Show();
@@ -376,7 +376,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -400,7 +400,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 ItemUtilization hostContainer = new ItemUtilization();
-                if (IsFormAlreadyOpen(typeof(ItemUtilization)) == null)
+                if (this.IsFormAlreadyOpen(typeof(ItemUtilization)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -430,7 +430,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         ItemUtilization utilization2 = new ItemUtilization();
-                        if (IsFormAlreadyOpen(typeof(ItemUtilization)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ItemUtilization)) == null)
                         {
                             utilization2.Owner = this;
                             utilization2.Show();
@@ -447,7 +447,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -474,7 +474,7 @@ namespace POS
                 // UCode is called only in this branch. A reprint form opened through the
                 // permission branch below never receives text this way.
                 new delPassData6(hostContainer.UCode).Invoke(this.text);
-                if (IsFormAlreadyOpen(typeof(RePrintBill)) == null)
+                if (this.IsFormAlreadyOpen(typeof(RePrintBill)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -506,7 +506,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         RePrintBill bill3 = new RePrintBill();
-                        if (IsFormAlreadyOpen(typeof(RePrintBill)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(RePrintBill)) == null)
                         {
                             bill3.Owner = this;
                             bill3.Show();
@@ -523,7 +523,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -544,7 +544,7 @@ namespace POS
         private void reprintOrderEstimateToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OrderBookingReprint hostContainer = new OrderBookingReprint();
-            if (IsFormAlreadyOpen(typeof(OrderBookingReprint)) == null)
+            if (this.IsFormAlreadyOpen(typeof(OrderBookingReprint)) == null)
             {
                 hostContainer.Owner = this;
                 hostContainer.Show();
@@ -562,7 +562,7 @@ namespace POS
         private void printBarCodeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             BarCodePrinting printing = new BarCodePrinting();
-            if (IsFormAlreadyOpen(typeof(BarCodePrinting)) == null)
+            if (this.IsFormAlreadyOpen(typeof(BarCodePrinting)) == null)
             {
                 printing.Owner = this;
                 printing.Show();
@@ -580,7 +580,7 @@ namespace POS
         private void pendingOrderToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PENDINGORDER porder = new PENDINGORDER();
-            if (IsFormAlreadyOpen(typeof(PENDINGORDER)) == null)
+            if (this.IsFormAlreadyOpen(typeof(PENDINGORDER)) == null)
             {
                 porder.Owner = this;
                 porder.Show();
@@ -609,7 +609,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 StockLedger hostContainer = new StockLedger();
-                if (IsFormAlreadyOpen(typeof(StockLedger)) == null)
+                if (this.IsFormAlreadyOpen(typeof(StockLedger)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -639,7 +639,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         StockLedger ledger2 = new StockLedger();
-                        if (IsFormAlreadyOpen(typeof(StockLedger)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(StockLedger)) == null)
                         {
                             ledger2.Owner = this;
                             ledger2.Show();
@@ -656,7 +656,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -680,7 +680,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 QuantityonHand hostContainer = new QuantityonHand();
-                if (IsFormAlreadyOpen(typeof(QuantityonHand)) == null)
+                if (this.IsFormAlreadyOpen(typeof(QuantityonHand)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -710,7 +710,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         QuantityonHand hand2 = new QuantityonHand();
-                        if (IsFormAlreadyOpen(typeof(QuantityonHand)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(QuantityonHand)) == null)
                         {
                             hand2.Owner = this;
                             hand2.Show();
@@ -727,7 +727,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -748,7 +748,7 @@ namespace POS
         private void purchaseReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PurchaseReport report = new PurchaseReport();
-            if (IsFormAlreadyOpen(typeof(PurchaseReport)) == null)
+            if (this.IsFormAlreadyOpen(typeof(PurchaseReport)) == null)
             {
                 report.Owner = this;
                 report.Show();
@@ -768,7 +768,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 ItemQuantity hostContainer = new ItemQuantity();
-                if (IsFormAlreadyOpen(typeof(ItemQuantity)) == null)
+                if (this.IsFormAlreadyOpen(typeof(ItemQuantity)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -798,7 +798,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         ItemQuantity quantity2 = new ItemQuantity();
-                        if (IsFormAlreadyOpen(typeof(ItemQuantity)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ItemQuantity)) == null)
                         {
                             quantity2.Owner = this;
                             quantity2.Show();
@@ -815,7 +815,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -839,7 +839,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 StockItemCheckList hostContainer = new StockItemCheckList();
-                if (IsFormAlreadyOpen(typeof(StockItemCheckList)) == null)
+                if (this.IsFormAlreadyOpen(typeof(StockItemCheckList)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -869,7 +869,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         StockItemCheckList check2 = new StockItemCheckList();
-                        if (IsFormAlreadyOpen(typeof(StockItemCheckList)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(StockItemCheckList)) == null)
                         {
                             check2.Owner = this;
                             check2.Show();
@@ -886,7 +886,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -910,7 +910,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 StockStatus hostContainer = new StockStatus();
-                if (IsFormAlreadyOpen(typeof(StockStatus)) == null)
+                if (this.IsFormAlreadyOpen(typeof(StockStatus)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -940,7 +940,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         StockStatus status2 = new StockStatus();
-                        if (IsFormAlreadyOpen(typeof(StockStatus)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(StockStatus)) == null)
                         {
                             status2.Owner = this;
                             status2.Show();
@@ -957,7 +957,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -981,7 +981,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 PhysicalStock hostContainer = new PhysicalStock();
-                if (IsFormAlreadyOpen(typeof(PhysicalStock)) == null)
+                if (this.IsFormAlreadyOpen(typeof(PhysicalStock)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -1011,7 +1011,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         PhysicalStock stock2 = new PhysicalStock();
-                        if (IsFormAlreadyOpen(typeof(PhysicalStock)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(PhysicalStock)) == null)
                         {
                             stock2.Owner = this;
                             stock2.Show();
@@ -1028,7 +1028,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -1052,7 +1052,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 StockRegister hostContainer = new StockRegister();
-                if (IsFormAlreadyOpen(typeof(StockRegister)) == null)
+                if (this.IsFormAlreadyOpen(typeof(StockRegister)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -1082,7 +1082,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         StockRegister register2 = new StockRegister();
-                        if (IsFormAlreadyOpen(typeof(StockRegister)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(StockRegister)) == null)
                         {
                             register2.Owner = this;
                             register2.Show();
@@ -1099,7 +1099,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -1123,7 +1123,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 DaysStock hostContainer = new DaysStock();
-                if (IsFormAlreadyOpen(typeof(DaysStock)) == null)
+                if (this.IsFormAlreadyOpen(typeof(DaysStock)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -1153,7 +1153,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         DaysStock stock2 = new DaysStock();
-                        if (IsFormAlreadyOpen(typeof(DaysStock)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(DaysStock)) == null)
                         {
                             stock2.Owner = this;
                             stock2.Show();
@@ -1170,7 +1170,7 @@ namespace POS
                         new delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.text, this.mname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();
@@ -1194,7 +1194,7 @@ namespace POS
             if ((this.userlevel == "T") || (this.userlevel == "Admin"))
             {
                 ReceiptIssueSummary hostContainer = new ReceiptIssueSummary();
-                if (IsFormAlreadyOpen(typeof(ReceiptIssueSummary)) == null)
+                if (this.IsFormAlreadyOpen(typeof(ReceiptIssueSummary)) == null)
                 {
                     hostContainer.Owner = this;
                     hostContainer.Show();
@@ -1224,7 +1224,7 @@ namespace POS
                     if (str2 == "Y")
                     {
                         ReceiptIssueSummary summary2 = new ReceiptIssueSummary();
-                        if (IsFormAlreadyOpen(typeof(ReceiptIssueSummary)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ReceiptIssueSummary)) == null)
                         {
                             summary2.Owner = this;
                             summary2.Show();
@@ -1243,7 +1243,7 @@ namespace POS
                         // denied branch here.
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
                             adminsuperlogin.Owner = this;
                             adminsuperlogin.Show();

@@ -95,7 +95,7 @@ namespace POS
             }
             throw new InvalidOperationException("No MDIClient !!!");
         }
-        public static Form IsFormAlreadyOpen(Type FormType)
+        public Form IsFormAlreadyOpen(Type FormType)
         {
             foreach (Form OpenForm in Application.OpenForms)
             {
@@ -237,7 +237,7 @@ namespace POS
                     if (EDIActive.Decrypt(ds.Tables["AUTOENROLL"].Rows[0]["Status"].ToString()).Equals("False") || EDLicense.Decrypt(ds.Tables["AUTOENROLL"].Rows[0]["Enroll_No"].ToString()) != enroll)
                     {
                         Registration help = new Registration();
-                        if (Login.IsFormAlreadyOpen(typeof(Registration)) == null)
+                        if (this.IsFormAlreadyOpen(typeof(Registration)) == null)
                         {
                             help.Owner = this;
                             help.Show();
@@ -288,7 +288,7 @@ namespace POS
                 else
                 {
                     ConnectionString frm3 = new ConnectionString();
-                    if (Login.IsFormAlreadyOpen(typeof(ConnectionString)) == null)
+                    if (this.IsFormAlreadyOpen(typeof(ConnectionString)) == null)
                     {
                         frm3.Owner = this;
                         frm3.Show();
@@ -304,7 +304,7 @@ namespace POS
             {
                 se.ToString();
                 ConnectionString frm3 = new ConnectionString();
-                if (Login.IsFormAlreadyOpen(typeof(ConnectionString)) == null)
+                if (this.IsFormAlreadyOpen(typeof(ConnectionString)) == null)
                 {
                     frm3.Owner = this;
                     frm3.Show();
@@ -493,7 +493,7 @@ namespace POS
         private void taxTemplateToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TaxTemplate txntax = new TaxTemplate();
-            if (Login.IsFormAlreadyOpen(typeof(TaxTemplate)) == null)
+            if (this.IsFormAlreadyOpen(typeof(TaxTemplate)) == null)
             {
                 txntax.MdiParent = this;
                 txntax.Show();
@@ -510,7 +510,7 @@ namespace POS
             try
             {
                 CreateCompany help = new CreateCompany();
-                if (Login.IsFormAlreadyOpen(typeof(CreateCompany)) == null)
+                if (this.IsFormAlreadyOpen(typeof(CreateCompany)) == null)
                 {
                     help.Owner = this;
                     help.Show();
