@@ -66,10 +66,11 @@ namespace POS
 
         /// <summary>
         /// Closing the owning Login form also closes this form, because owned forms close with
-        /// their owner.
+        /// their owner. Login is enabled first: Mono ignores a close on a disabled form.
         /// </summary>
         private void btnClose_Click(object sender, EventArgs e)
         {
+            ((Login)base.Owner).Enabled = true;
             ((Login)base.Owner).Close();
         }
 
@@ -187,6 +188,7 @@ namespace POS
                                     this.con.Close();
                                 }
                                 MessageBox.Show("Registered Successfully");
+                                ((Login)base.Owner).Enabled = true;
                                 ((Login)base.Owner).Close();
                             }
                             else
@@ -313,8 +315,8 @@ namespace POS
         }
 
         /// <summary>
-        /// Login stays disabled while this form is up. Both exit paths close Login instead of
-        /// enabling it again.
+        /// Login stays disabled while this form is up. Both exit paths enable Login only to close
+        /// it.
         /// </summary>
         private void Registration_Load(object sender, EventArgs e)
         {

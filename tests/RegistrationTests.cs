@@ -12,7 +12,7 @@ namespace POS.Tests
     public class RegistrationTests
     {
         [Fact]
-        public void RegistrationIsRefusedWithoutTheLicenceServerAndNothingIsEnrolled()
+        public void RegistrationIsRefusedWithoutTheLicenceServerNothingIsEnrolledAndCloseLeavesTheProgram()
         {
             // An enrolment as ConnectionString writes it: not yet active.
             string inactive = EDIActive.Encrypt("False");
@@ -42,6 +42,11 @@ namespace POS.Tests
                 Assert.Equal(inactive, Db.Scalar("select Status from AUTOENROLL where Machine_Name=@Machine", "@Machine", Environment.MachineName));
                 Assert.Equal(DBNull.Value, Db.Scalar("select Expiry_Date from IXRORIO_INFO where User_Level='T'"));
                 Assert.Equal("Active", Db.Scalar("select Status from AUTO_LOGIN where User_Id='admin'"));
+
+                // Close leaves the program: the main window it disabled closes, and this form with it.
+                Ui.Click(screen, "btnClose");
+                Assert.True(login.IsDisposed, "the main window is still open");
+                Assert.Empty(Application.OpenForms);
             }
             finally
             {
