@@ -1614,10 +1614,7 @@ namespace POS
                         {
                             int num = Convert.ToInt32(str) - Convert.ToInt32(this.txtNQty.Text.Trim());
                             int num4 = Convert.ToInt32(this.dataGridView4[2, this.rowIndex].Value.ToString());
-                            // Rate goes through Convert.ToInt32, so the rate text must be a whole
-                            // number. "12.50" throws, and the catch reports it as "Please Select
-                            // Row".
-                            this.rate = Convert.ToInt32(this.dataGridView1.Rows[this.index].Cells[3].Value.ToString());
+                            this.rate = Convert.ToDouble(this.dataGridView1.Rows[this.index].Cells[3].Value.ToString());
                             int num3 = num4 + Convert.ToInt32(this.txtNQty.Text.Trim());
                             // Worked example: rate 40, the new line already holds 2 and 3 are
                             // moved, so num3 = 5 and amount = 200. A 10 % discount gives 20 and
@@ -1727,7 +1724,7 @@ namespace POS
                             int num6 = Convert.ToInt32(str) - Convert.ToInt32(this.txtNQty.Text.Trim());
                             this.dataGridView4.Rows.Add();
                             this.row = this.dataGridView4.Rows.Count - 1;
-                            this.rate = Convert.ToInt32(this.dataGridView1.Rows[this.index].Cells[3].Value.ToString());
+                            this.rate = Convert.ToDouble(this.dataGridView1.Rows[this.index].Cells[3].Value.ToString());
                             // amount parses txtNQty as double while the checks parse it as Int32;
                             // both read the same digit text.
                             this.amount = this.rate * Convert.ToDouble(this.txtNQty.Text.Trim());
@@ -1817,8 +1814,7 @@ namespace POS
             {
                 exception.ToString();
                 // Every failure in this handler shows this message. That includes a missing row
-                // selection, a non-integer rate, a quantity beyond Int32 and a missing item master
-                // row.
+                // selection, a quantity beyond Int32 and a missing item master row.
                 MessageBox.Show("Please Select Row");
             }
         }
@@ -1902,8 +1898,7 @@ namespace POS
                             int num = Convert.ToInt32(str) - Convert.ToInt32(this.txtNQty.Text.Trim());
                             this.row = this.dataGridView1.Rows.Count - 1;
                             int num4 = Convert.ToInt32(this.dataGridView1[2, this.rowIndex].Value.ToString());
-                            // Same whole-number rule for the rate as in the forward move.
-                            this.rate = Convert.ToInt32(this.dataGridView4.Rows[this.index1].Cells[3].Value.ToString());
+                            this.rate = Convert.ToDouble(this.dataGridView4.Rows[this.index1].Cells[3].Value.ToString());
                             int num3 = num4 + Convert.ToInt32(this.txtNQty.Text.Trim());
                             this.amount = this.rate * Convert.ToDouble(num3);
                             this.discount = Convert.ToDouble(this.dataGridView4.Rows[this.index1].Cells[6].Value.ToString());
@@ -1994,7 +1989,7 @@ namespace POS
                             DataTable dataSource = this.dataGridView1.DataSource as DataTable;
                             DataRow row4 = dataSource.NewRow();
                             int num6 = Convert.ToInt32(str) - Convert.ToInt32(this.txtNQty.Text.Trim());
-                            this.rate = Convert.ToInt32(this.dataGridView4.Rows[this.index1].Cells[3].Value.ToString());
+                            this.rate = Convert.ToDouble(this.dataGridView4.Rows[this.index1].Cells[3].Value.ToString());
                             this.amount = this.rate * Convert.ToDouble(this.txtNQty.Text.Trim());
                             this.discount = Convert.ToDouble(this.dataGridView4.Rows[this.index1].Cells[6].Value.ToString());
                             this.calDiscount = (this.amount * this.discount) / 100.0;

@@ -180,6 +180,45 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void AMiddleLineWithPaiseMovesForwardAndBackAtItsRate()
+        {
+            Clean();
+            Seed();
+            // The middle line at a rate with paise: 5 × 12.40, taxed 5 % on value.
+            Db.Exec("update APOS_Billing set Quantity='5',Rate='12.40',SubTotal='62.00',VAT='3.10',Taxable_Amt='62.00',NetAmount='65.10' where Bill_No='BS1001' and Item_Code='BS2'");
+            Line("BS3", "1", "50", "50", "0", "0", "2.50", "50", "52.50");
+            Login login = Start.LogIn();
+            try
+            {
+                BillSplit form = Open(login);
+                ChooseBill(form);
+                Move(form, "btnForward", "dataGridView1", "BS2", "2");
+                Move(form, "btnForward", "dataGridView1", "BS2", "2");
+                Move(form, "btnBackword", "dataGridView4", "BS2", "1");
+                Assert.Equal("", Dialogs.Text);
+                Ui.Click(form, "btnBillSplit");
+                Ui.Click(form, "btnSaveBill");
+
+                Assert.Equal("", Dialogs.Text);
+                string columns = "Quantity,SubTotal,Discount,VAT,Taxable_Amt,NonTax_Amt,NetAmount,Date";
+                Assert.Equal("10|400|40|20|360|0.00|380|" + Today, Row("select " + columns + " from APOS_Billing where Bill_No='BS1001' and Item_Code='BS1' and " + Keys));
+                Assert.Equal("2|24.80|0.00|1.24|24.80|0.00|26.04|" + Today, Row("select " + columns + " from APOS_Billing where Bill_No='BS1001' and Item_Code='BS2' and " + Keys));
+                Assert.Equal("1|50|0|2.50|50|0.00|52.50|" + Today, Row("select " + columns + " from APOS_Billing where Bill_No='BS1001' and Item_Code='BS3' and " + Keys));
+                Assert.Equal("1|BS2|BS2 ITEM|3|12.40|37.20|0|5|0.00|1.86|37.20|0.00|39.06|BSGST5|" + Today + "|Pending|Billed",
+                    Row("select S_No,Item_Code,Item_Description,Quantity,Rate,SubTotal,Discount_Percentage,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,NetAmount,Tax_Code,Date,Bill_Status,Type from APOS_Billing where Bill_No='BSP001' and " + Keys));
+                Assert.Equal("474.80|-40.00|434.80|0|23.74|458.54|" + Today, Row("select SubTotal,Discount,Taxable_Amt,NonTax_Amt,VAT,Amount,Date from APOS_BillPrint where Bill_No='BS1001' and " + Keys));
+                Assert.Equal("37.20|-0.00|37.20|0|1.86|39.06|" + Today + "|Pending", Row("select SubTotal,Discount,Taxable_Amt,NonTax_Amt,VAT,Amount,Date,Bill_Status from APOS_BillPrint where Bill_No='BSP001' and " + Keys));
+                Assert.Equal("BSP001", Row("select Bill_No from APOS_CustBill where Bill_No='BSP001' and " + Keys));
+                Assert.Equal("BSP002", Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='B-Bill' and POS_Code='POS1'"));
+            }
+            finally
+            {
+                Start.Stop(login);
+                Clean();
+            }
+        }
+
+        [Fact]
         public void WithoutABillSeriesTheSplitCannotBeSaved()
         {
             Clean();
