@@ -77,8 +77,8 @@ namespace POS
         /// Reads firm, session and running date from the MDI parent's caption, the machine's
         /// 'Same MRP' setting, and fills the POS lists of the four tabs the way the sibling forms
         /// do. cmbPOS is bound last: that raises cmbPOS_SelectedIndexChanged, which needs firm and
-        /// session and sets the location. Login hands this form no user level (its own is
-        /// private), so userlevel stays unset and the bill lists keep to the running date.
+        /// session and sets the location. Login hands this form the level of T and Admin users
+        /// (userlevel), whose bill lists are not held to the running date.
         /// </summary>
         private void Bill_Operation_Load(object sender, EventArgs e)
         {

@@ -733,8 +733,8 @@ namespace POS
             }
         }
         /// <summary>
-        /// Bill operation passes nothing to the form before showing it. Admin level and permitted
-        /// users open the same, unparameterised screen.
+        /// Bill operation is handed the admin level before it is shown, which lets it pick other
+        /// dates; permitted users open it without a level.
         /// </summary>
         private void pbOpertaion_Click(object sender, EventArgs e)
         {
@@ -742,6 +742,7 @@ namespace POS
             if (userlevel == "T" || userlevel == "Admin")
             {
                 BillOperation ccc = new BillOperation();
+                ccc.userlevel = userlevel;
 
                 if (IsFormAlreadyOpen(typeof(BillOperation)) == null)
                 {

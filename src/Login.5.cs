@@ -536,6 +536,7 @@ public partial class Login : Form, IMessageFilter
         if (userlevel == "T" || userlevel == "Admin")
         {
             BillOperation billOperation = new BillOperation();
+            billOperation.userlevel = userlevel;
             if (IsFormAlreadyOpen(typeof(BillOperation)) == null)
             {
                 billOperation.MdiParent = this;
@@ -597,6 +598,7 @@ public partial class Login : Form, IMessageFilter
         if (userlevel == "T" || userlevel == "Admin")
         {
             BillSplit billSplit = new BillSplit();
+            new delULEVEL(billSplit.LData).Invoke(userlevel);
             if (IsFormAlreadyOpen(typeof(BillSplit)) == null)
             {
                 billSplit.MdiParent = this;

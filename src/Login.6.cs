@@ -114,6 +114,7 @@ namespace POS
             if (userlevel == "T" || userlevel == "Admin")
         	{
 				BillOperation BO = new BillOperation();
+				BO.userlevel = userlevel;
 	            if (IsFormAlreadyOpen(typeof(BillOperation)) == null)
 	            {
 	                BO.MdiParent = this;
@@ -348,6 +349,7 @@ namespace POS
            	if (userlevel == "T" || userlevel == "Admin")
 			{
 				BillSplit SP = new BillSplit();
+				new delULEVEL(SP.LData).Invoke(userlevel);
 	            if (IsFormAlreadyOpen(typeof(BillSplit)) == null)
 	            {
 	                SP.MdiParent = this;

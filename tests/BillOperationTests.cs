@@ -200,6 +200,24 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void AdminPicksAnotherDayAndItsPendingBillsAreListedToSettle()
+        {
+            OnScreen(() => Bill("BOPB5", "Pending", "Credit", "0.00", "0.00", ""), bo =>
+            {
+                Assert.Equal(-1, Ui.Find<ComboBox>(bo, "cmbBillNo").FindStringExact("BOPB5"));
+                DateTimePicker picker = Ui.Find<DateTimePicker>(bo, "dateTimePicker1");
+                Assert.True(picker.Enabled, "admin cannot pick another date");
+                picker.Value = Day;
+                // The POS picked again lists the pending bills of the picked day.
+                ComboBox pos = Ui.Find<ComboBox>(bo, "cmbPOS");
+                pos.SelectedIndex = -1;
+                pos.SelectedIndex = 0;
+                Application.DoEvents();
+                Assert.NotEqual(-1, Ui.Find<ComboBox>(bo, "cmbBillNo").FindStringExact("BOPB5"));
+            });
+        }
+
+        [Fact]
         public void NoOperationRunsWithoutABillAndUnsettlingNeedsAComment()
         {
             OnScreen(() => Bill("BOPB4", "Paid", "Cash", "200", "0.00", ""), bo =>

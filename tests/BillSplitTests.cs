@@ -219,6 +219,33 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void AdminPicksAnotherDayAndItsPendingBillsAreListed()
+        {
+            Clean();
+            Seed();
+            DateTime yesterday = DateTime.Today.AddDays(-1);
+            Db.Exec("update APOS_Billing set Date=@Date where Bill_No='BS1001'", "@Date", yesterday);
+            Db.Exec("update APOS_BillPrint set Date=@Date where Bill_No='BS1001'", "@Date", yesterday);
+            Login login = Start.LogIn();
+            try
+            {
+                BillSplit form = Open(login);
+                Assert.Equal(-1, Ui.Find<ComboBox>(form, "cmbBillNo").FindStringExact("BS1001"));
+                DateTimePicker picker = Ui.Find<DateTimePicker>(form, "dateTimePicker1");
+                Assert.True(picker.Enabled, "admin cannot pick another date");
+                picker.Value = yesterday;
+                Application.DoEvents();
+                ChooseBill(form);
+                Assert.Equal(2, Ui.Find<DataGridView>(form, "dataGridView1").Rows.Count);
+            }
+            finally
+            {
+                Start.Stop(login);
+                Clean();
+            }
+        }
+
+        [Fact]
         public void WithoutABillSeriesTheSplitCannotBeSaved()
         {
             Clean();
