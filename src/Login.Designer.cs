@@ -215,6 +215,17 @@ void addValueToolStripMenuItem_Click(object sender, EventArgs e)
 		con.Close();
 	}
 }
+void transactionReprintToolStripMenuItem_Click(object sender, EventArgs e)
+{
+	WALLETTRANSACTIONREPRINT frm = new WALLETTRANSACTIONREPRINT();
+	if ((IsFormAlreadyOpen(typeof(WALLETTRANSACTIONREPRINT)) == null)) {
+		frm.Owner = this;
+		frm.Show();
+	} else {
+		frm.BringToFront();
+		frm.Focus();
+	}
+}
 void pointsCalculationToolStripMenuItem_Click(object sender, EventArgs e)
 {
 	DISCOUNTAP frm = new DISCOUNTAP();
