@@ -1121,6 +1121,42 @@ namespace POS
                 }
             }
         }
+
+        /// <summary>
+        /// The customer ledger opens for every user: no permission key names it.
+        /// </summary>
+        private void customerLedgerToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            CustomerLedger obj1 = new CustomerLedger();
+            if (IsFormAlreadyOpen(typeof(CustomerLedger)) == null)
+            {
+                obj1.Owner = this;
+                obj1.Show();
+            }
+            else
+            {
+                obj1.BringToFront();
+                obj1.Focus();
+            }
+        }
+
+        /// <summary>
+        /// The customer group / category report opens for every user: no permission key names it.
+        /// </summary>
+        private void customerGroupCategoryReportToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            CustomerGC obj1 = new CustomerGC();
+            if (IsFormAlreadyOpen(typeof(CustomerGC)) == null)
+            {
+                obj1.Owner = this;
+                obj1.Show();
+            }
+            else
+            {
+                obj1.BringToFront();
+                obj1.Focus();
+            }
+        }
        
         /// <summary>
         /// Opens the bill-wise margin report. Restricted users are checked under 'BWMR-Bill Wise

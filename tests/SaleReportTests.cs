@@ -436,6 +436,69 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void CustomerGroupCategoryReportListsTheBillLinesOfAGroupOrCategoryAllOrInACustomerRange()
+        {
+            DateTime day = Jun01.AddDays(25);
+            Sales.Customer("SLRC40", "GC FIRST", "");
+            Sales.Customer("SLRC41", "GC SECOND", "");
+            Sales.Customer("SLRC42", "GC THIRD", "");
+            string item = "insert into APOS_Item_Master(Item_Code,Description,POS_Code,Item_Group,Item_Category,Firm) values(@Code,@Desc,'POS1',@Group,@Category,@Firm)";
+            Db.Exec(item, "@Code", "SLRI40", "@Desc", "ITEM SLRI40", "@Group", "SLR SHIRTS", "@Category", "SLR MEN", "@Firm", Sales.Firm);
+            Db.Exec(item, "@Code", "SLRI41", "@Desc", "ITEM SLRI41", "@Group", "SLR TROUSERS", "@Category", "SLR MEN", "@Firm", Sales.Firm);
+            Db.Exec(item, "@Code", "SLRI42", "@Desc", "ITEM SLRI42", "@Group", "SLR SHIRTS", "@Category", "SLR WOMEN", "@Firm", Sales.Firm);
+            Sales.Bill("SLR2701", day, "SLRC40", "Paid", "admin", "SLRI40", "1", "10", "SLRI41", "2", "20", "SLRI42", "1", "30");
+            Sales.Bill("SLR2702", day, "SLRC41", "Paid", "admin", "SLRI40", "3", "10");
+            Sales.Bill("SLR2703", day, "SLRC42", "Paid", "admin", "SLRI40", "1", "10");
+            Sales.Bill("SLR2704", day, "SLRC41", "Cancelled", "admin", "SLRI40", "2", "10");
+            Sales.Bill("SLR2705", day.AddDays(1), "SLRC40", "Paid", "admin", "SLRI40", "4", "10");
+            Login login = null;
+            try
+            {
+                CustomerGC screen = Open<CustomerGC>(out login, "customerGroupCategoryReportToolStripMenuItem1");
+                Sales.Date(screen, "dtpFrom", day);
+                Sales.Date(screen, "dtpTo", day);
+                ReportDocument report = Sales.Show<CustomerSummaryForm>(screen);
+                Assert.Equal(@"C:\GMTSREPORTS\CustomerGroupSummary.rpt", report.FileName);
+                Assert.Equal(new[] { "SLR2701", "SLR2701", "SLR2701", "SLR2702", "SLR2703" }, Sales.Column(report, "Bill_No"));
+                Assert.Equal("Customer Group Wise Sale from 26/06/2026 to 26/06/2026", Sales.Parameter(report, "Header"));
+                Assert.Equal("", Sales.Parameter(report, "GC"));
+                Assert.Equal(Sales.Firm, Sales.Parameter(report, "FIRM"));
+                Assert.Equal("", Sales.Parameter(report, "RPHEAD"));
+                ReportRun.AssertSno(Sales.Parameter(report, "SNO"));
+
+                // One group of the customers picked in the look-ups.
+                Ui.Set(screen, "cmbGC", "SLR SHIRTS");
+                ReportRun.Lookup(Ui.Find<ComboBox>(screen, "cmbCustomer"), "SLRC40");
+                ReportRun.Lookup(Ui.Find<ComboBox>(screen, "cmbToCust"), "SLRC41");
+                Assert.Equal("SLRC40|SLRC41", Ui.Find<ComboBox>(screen, "cmbCustomer").Text + "|" + Ui.Find<ComboBox>(screen, "cmbToCust").Text);
+                report = Sales.Show<CustomerSummaryForm>(screen);
+                DataRow[] rows = report.DataSource.Rows.Cast<DataRow>().OrderBy(r => (string)r["Bill_No"]).ThenBy(r => (string)r["Item_Category"]).ToArray();
+                Assert.Equal(new[]
+                {
+                    "SLR SHIRTS|SLR2701|SLRC40|80|GC FIRST|Mr.|SLRC40||SLR MEN",
+                    "SLR SHIRTS|SLR2701|SLRC40|80|GC FIRST|Mr.|SLRC40||SLR WOMEN",
+                    "SLR SHIRTS|SLR2702|SLRC41|30|GC SECOND|Mr.|SLRC41||SLR MEN",
+                }, rows.Select(r => string.Join("|", r.ItemArray)));
+                Assert.Equal("SLR SHIRTS", Sales.Parameter(report, "GC"));
+
+                // One category: the same rows filtered on the item's category, in the category layout.
+                Ui.Find<ComboBox>(screen, "cmbType").SelectedItem = "Category";
+                Ui.Set(screen, "cmbGC", "SLR MEN");
+                report = Sales.Show<CustomerSummaryForm>(screen);
+                Assert.Equal(@"C:\GMTSREPORTS\CustomerCategorySummary.rpt", report.FileName);
+                Assert.Equal(new[] { "SLR2701", "SLR2701", "SLR2702" }, Sales.Column(report, "Bill_No"));
+                Assert.Equal(new[] { "SLR SHIRTS", "SLR SHIRTS", "SLR TROUSERS" }, Sales.Column(report, "Item_Group"));
+                Assert.Equal("Customer Category Wise Sale from 26/06/2026 to 26/06/2026", Sales.Parameter(report, "Header"));
+                Assert.Equal("SLR MEN", Sales.Parameter(report, "GC"));
+            }
+            finally
+            {
+                Start.Stop(login);
+                Sales.Clean();
+            }
+        }
+
+        [Fact]
         public void CancelledBillReportListsTheCancelledBillsOfTheDayWithTheirComment()
         {
             DateTime day = Jun01.AddDays(15);

@@ -64,6 +64,17 @@ namespace POS.Tests
             Assert.Equal(item, cmb.Text);
         }
 
+        /// <summary>Presses F1 on a control and picks the code in the look-up list it opens, as a user selects its row and presses Select.</summary>
+        public static void Lookup(Control control, string code)
+        {
+            Ui.Key(control, Keys.F1);
+            ListofUser list = Ui.Open<ListofUser>();
+            Assert.True(list != null, control.Name + " F1 opened no list: " + Dialogs.Text);
+            DataGridView grid = Ui.Find<DataGridView>(list, "dgvHELP");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Code"].Value) == code).Cells["Code"];
+            Ui.Click(list, "btnSelect");
+        }
+
         public static void Dates(Form screen, string from, string to)
         {
             Ui.Set(screen, "dtpFrom", from);
@@ -610,8 +621,8 @@ namespace POS.Tests
 namespace POS.Tests
 {
     /// <summary>
-    /// The account reports: the party ledger, and the profit and loss and trading accounts drawn
-    /// from the day book.
+    /// The account reports: the party ledger, the customer ledger, and the profit and loss and
+    /// trading accounts drawn from the day book.
     /// </summary>
     public class AccountReportTests
     {
@@ -677,6 +688,67 @@ namespace POS.Tests
             {
                 Start.Stop(login);
                 Clean();
+            }
+        }
+
+        /// <summary>A customer receipt saved in AR Receipt: its date, the customer picked in the F1 list, the amount in cash.</summary>
+        static void Receipt(AR_Settlement ar, DateTime day, string customer, string amount)
+        {
+            Ui.Find<DateTimePicker>(ar, "dateTimePicker1").Value = day;
+            ReportRun.Lookup(ar, customer);
+            Ui.Set(ar, "txtCRAmt", amount);
+            Ui.Click(ar, "btnSave");
+        }
+
+        [Fact]
+        public void CustomerLedgerListsEveryCustomersReceiptsOrOneCustomersReceiptsOfThePeriod()
+        {
+            DataTable numbering = Db.Table("select Transaction_Description,Prefix,Reference_No from APOS_Transaction_Type where Transaction_Location='POS1'");
+            Db.Exec("update APOS_Transaction_Type set Prefix='CLR' where Transaction_Description='AR Receipt' and Transaction_Location='POS1'");
+            string customer = "insert into APOS_Customer(Cust_Code,Cust_Name,Cust_Identifier,POS_Code,Location) values(@Code,@Name,@Card,'POS1','MAIN')";
+            Db.Exec(customer, "@Code", "F2C1", "@Name", "F2 FIRST", "@Card", "F2CARD1");
+            Db.Exec(customer, "@Code", "F2C2", "@Name", "F2 SECOND", "@Card", "F2CARD2");
+            Login login = Start.LogIn();
+            try
+            {
+                // The first customer pays before the period and in it, the second in it.
+                AR_Settlement ar = Start.Menu<AR_Settlement>(login, "arReceiptToolStripMenuItem");
+                Receipt(ar, ReportRun.Today.AddDays(-20), "F2C1", "300");
+                Receipt(ar, ReportRun.Today.AddDays(-3), "F2C1", "500");
+                Receipt(ar, ReportRun.Today.AddDays(-3), "F2C2", "200");
+                Start.CloseOthers(login);
+                string[] numbers = Db.Table("select AR_ReceiptNo from APOS_AR_CustSettlement where AR_ReceiptNo like 'CLR%' order by Received_Date,Cust_Code").Rows.Cast<DataRow>().Select(r => (string)r[0]).ToArray();
+                Assert.Equal(3, numbers.Length);
+
+                CustomerLedger screen = Start.Menu<CustomerLedger>(login, "customerLedgerToolStripMenuItem1");
+                ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
+                ReportDocument all = ReportRun.Show<CustomerLedgerForm>(screen);
+                Assert.Equal(@"C:\GMTSREPORTS\CustomerLedgerReport.rpt", all.FileName);
+                Assert.Equal(numbers.OrderBy(s => s), ReportRun.Mine(all.DataSource, "Cust_Code", "AR_ReceiptNo").OrderBy(s => s));
+
+                ReportRun.Lookup(Ui.Find<TextBox>(screen, "txtCustCode"), "F2C1");
+                Assert.Equal("F2C1", Ui.Find<TextBox>(screen, "txtCustCode").Text);
+                ReportDocument one = ReportRun.Show<CustomerLedgerForm>(screen);
+                DataRow r1 = one.DataSource.Rows.Cast<DataRow>().Single();
+                Assert.Equal(numbers[1] + "|F2C1|F2 FIRST|Cash|" + ReportRun.Text(ReportRun.Today.AddDays(-3)) + "|500|Paid|MAIN|F2CARD1",
+                    string.Join("|", r1["AR_ReceiptNo"], r1["Cust_Code"], r1["Cust_Name"], r1["Settlement_Mode"], ((DateTime)r1["Received_Date"]).ToString("dd/MM/yyyy"), r1["Cash_Amt"], r1["Status"], r1["Location"], r1["Cust_Identifier"]));
+                Assert.Equal("Customer Ledger from " + ReportRun.From + " to " + ReportRun.To, one.ParameterValues["Header"]);
+                Assert.Equal(ReportRun.Firm, one.ParameterValues["FIRM"]);
+                Assert.Equal("", one.ParameterValues["RPHEAD"]);
+                ReportRun.AssertSno(one.ParameterValues["SNO"]);
+            }
+            finally
+            {
+                Start.Stop(login);
+                foreach (DataRow row in numbering.Rows)
+                {
+                    Db.Exec("update APOS_Transaction_Type set Prefix=@Prefix,Reference_No=@No where Transaction_Description=@Desc and Transaction_Location='POS1'",
+                        "@Prefix", row["Prefix"], "@No", row["Reference_No"], "@Desc", row["Transaction_Description"]);
+                }
+                Db.Exec("delete from APOS_AR_CustSettlement where AR_ReceiptNo like 'CLR%'");
+                Db.Exec("delete from APOS_DayBook_Management where Narration like 'CLR%'");
+                Db.Exec("delete from AUTO_BANKBALANCE where RPNO like 'CLR%'");
+                ReportRun.Clean("APOS_Customer", "Cust_Code");
             }
         }
 
