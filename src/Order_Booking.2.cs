@@ -223,6 +223,8 @@ namespace POS
 
                 //..End Tax
                 string itemcode = txtCode.Text.Trim();
+                // The rate entered is the line's Item_Rate (column 29), which the search below matches.
+                itemrateget = txtRate.Text.Trim();
                 // rowIndex is reset to -1 before the search so that "no match" can be told apart
                 // from a match found on an earlier call.
                 rowIndex = -1;
@@ -1271,7 +1273,7 @@ namespace POS
                                         }
                                         if (txtCode.Text.Trim() == freewith)
                                         {
-                                            dataGridView1.Rows.RemoveAt(rowIndex);
+                                            ((DataRowView)dataGridView1.Rows[rowIndex].DataBoundItem).Delete();
                                         }
                                     }
                                     else if ((Convert.ToDouble(billed) * bname) <= Convert.ToDouble(numericUpDown3.Value))

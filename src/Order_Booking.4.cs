@@ -32,6 +32,7 @@ namespace POS
                             this.numericUpDown3.Value = Convert.ToDecimal(this.dataGridView1[4, modindex].Value.ToString());
                             this.txtDisc.Text = this.dataGridView1[14, modindex].Value.ToString();
                             this.txtSP.Text = this.dataGridView1[36, modindex].FormattedValue.ToString();
+                            this.txtMRP.Text = this.dataGridView1[34, modindex].Value.ToString();
 
                             // When the rate is editable (crate "Y"), the rate text is selected so
                             // typing replaces it. Otherwise focus moves to the quantity field.
@@ -183,7 +184,7 @@ namespace POS
                                 // matched, rown stays at -1 and nothing is removed.
                                 if (code == freeitem && billtype == "Free" && rown > -1)
                                 {
-                                    dataGridView1.Rows.RemoveAt(rown);
+                                    ((DataRowView)dataGridView1.Rows[rown].DataBoundItem).Delete();
                                 }
                             }
                             // The billed row is removed after its free row. All totals below are
@@ -375,6 +376,7 @@ namespace POS
                         this.numericUpDown3.Value = Convert.ToInt32(this.dataGridView1[4, modindex].Value.ToString());
                         this.txtDisc.Text = this.dataGridView1[14, modindex].Value.ToString();
                         this.txtSP.Text = this.dataGridView1[36, modindex].FormattedValue.ToString();
+                        this.txtMRP.Text = this.dataGridView1[34, modindex].Value.ToString();
                         if (crate == "Y")
                         {
                             this.txtRate.Select(0, this.txtRate.Text.Trim().ToString().Length);

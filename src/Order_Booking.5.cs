@@ -330,8 +330,8 @@ namespace POS
 
         /// <summary>
         /// The code is looked up twice, once as an Item_Code and once as a Description. The item
-        /// fields are cleared when either lookup finds no row, so they are kept only when both
-        /// match.
+        /// fields are cleared, and a row edit cancelled, only when neither lookup finds a row, as
+        /// ReturnForm's does; a row picked for editing writes a known code here.
         /// </summary>
         private void txtCode_TextChanged(object sender, EventArgs e)
         {
@@ -360,7 +360,7 @@ namespace POS
                 rd1 = cmd.ExecuteReader();
                 available1 = rd1 != null && rd1.HasRows;
                 con.Close();
-                if (!(available))
+                if (!(available) && !(available1))
                 {
                     txtDescription.Text = "";
                     txtRate.Text = "0";
@@ -370,17 +370,6 @@ namespace POS
                     PRODUCTPIC.Image = null;
                     txtSP.Text = "";
                     // modindex -1 marks that no grid row is being edited.
-                    modindex = -1;
-                }
-                else if (!(available1))
-                {
-                    txtDescription.Text = "";
-                    txtRate.Text = "0";
-                    txtDisc.Text = "0";
-                    txtQOH.Text = "";
-                    numericUpDown3.Value = 1;
-                    PRODUCTPIC.Image = null;
-                    txtSP.Text = "";
                     modindex = -1;
                 }
 

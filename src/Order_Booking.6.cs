@@ -91,6 +91,7 @@ namespace POS
                                 numericUpDown3.Value = Convert.ToDecimal(dataGridView1[4, modindex].Value.ToString());
                                 txtDisc.Text = dataGridView1[14, modindex].Value.ToString();
                                 txtSP.Text = dataGridView1[36, modindex].FormattedValue.ToString();
+                                txtMRP.Text = dataGridView1[34, modindex].Value.ToString();
                                 // When crate is "Y", the rate text is selected so typing replaces
                                 // it. Otherwise the quantity is selected instead.
                                 if (crate == "Y")
@@ -244,7 +245,7 @@ namespace POS
                                     // line is left behind without the billed line it came with.
                                     if (code == freeitem && billtype == "Free" && rIndex > -1)
                                     {
-                                        dataGridView1.Rows.RemoveAt(rIndex);
+                                        ((DataRowView)dataGridView1.Rows[rIndex].DataBoundItem).Delete();
                                     }
                                 }
 
@@ -408,6 +409,7 @@ namespace POS
                             numericUpDown3.Value = Convert.ToInt32(dataGridView1[4, modindex].Value.ToString());
                             txtDisc.Text = dataGridView1[14, modindex].Value.ToString();
                             txtSP.Text = dataGridView1[36, modindex].FormattedValue.ToString();
+                            txtMRP.Text = dataGridView1[34, modindex].Value.ToString();
                             if (crate == "Y")
                             {
                                 txtRate.Select(0, txtRate.Text.Trim().ToString().Length);

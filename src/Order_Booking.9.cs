@@ -14,7 +14,7 @@ namespace POS
         private DataSet dsip;
         public int copies;
         public int getcquan;
-        public int modindex;
+        public int modindex = -1;
         public int no;
         public int rowIndex;
         public double calVAT1;

@@ -24,16 +24,18 @@ namespace POS.Tests
         /// <summary>A pending order booked on the given day with the given lines (code, description, quantity, rate), as btnSaveOrder's new-order branch writes it.</summary>
         static void SeedOrder(string orderNo, string type, DateTime booked, params string[][] lines)
         {
+            SeedTaxStructure();
             double total = 0;
             int sno = 1;
             foreach (string[] line in lines)
             {
                 string amount = (Convert.ToDouble(line[2]) * Convert.ToDouble(line[3])).ToString("0.00");
                 total += Convert.ToDouble(amount);
-                Db.Exec("insert into APOS_OrderBooking(S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt) values(@s,@o,@c,@d,@q,@a,'0',@r,'0','0.00','0.00','0.00',@a,'NT',@a,'POS1',@day,'P','Billed','','OBC1',@r,'MAIN',@ssn,@f,@t,'NT','0.00','NT','0.00',@r,'','','0','0.00')",
+                Db.Exec("insert into APOS_OrderBooking(S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt) values(@s,@o,@c,@d,@q,@a,'0',@r,'0','0.00','0.00','0.00',@a,'OBNT',@a,'POS1',@day,'P','Billed','','OBC1',@r,'MAIN',@ssn,@f,@t,'NT','0.00','NT','0.00',@r,'','','0','0.00')",
                     "@day", booked, "@s", (sno++).ToString(), "@o", orderNo, "@c", line[0], "@d", line[1], "@q", line[2], "@r", line[3], "@a", amount, "@ssn", Session, "@f", Firm, "@t", type);
-                // The slip's query joins the lines to the item master of the POS.
-                Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Active,POS_Code,Firm) values(@c,@d,'PCS','Y','POS1',@f)", "@c", line[0], "@d", line[1], "@f", Firm);
+                // The slip's query joins the lines to the item master of the POS, whose tax code a
+                // modified line takes again.
+                Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Active,POS_Code,Firm,Tax) values(@c,@d,'PCS','Y','POS1',@f,'OBNT')", "@c", line[0], "@d", line[1], "@f", Firm);
             }
             string sum = total.ToString("0.00");
             Db.Exec("insert into APOS_OrderPrint(POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Order_Time,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value) values('POS1',@a,@a,'-0.00','0.00',@o,@day,'10:00','0.00',@a,'P','Cash','N','','','','','N','','','BIRTHDAY','','20','OBC1','MAIN',@ssn,@f,@t,'0','0','0','0','0.00')",
@@ -43,16 +45,24 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// An item as ItemMaster's save writes it: master row for POS1 and stock row at MAIN, under
-        /// a non-taxable structure added on top of the price (Extra), as the tax structure screen
-        /// (not in the source) would enter it.
+        /// The items' non-taxable structure added on top of the price (Extra), as the tax
+        /// structure screen (not in the source) would enter it.
         /// </summary>
-        static void SeedItem(string code, string desc, string rate, string mrp)
+        static void SeedTaxStructure()
         {
             if (Db.Table("select * from APOS_Tax_Structure where Tax_Structure_Code='OBNT'").Rows.Count == 0)
             {
                 Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('OBNT','OB1','NT','0','0','On Discounted Value','Extra','Percentage','N-NonTaxable','N','A-Active')");
             }
+        }
+
+        /// <summary>
+        /// An item as ItemMaster's save writes it: master row for POS1 and stock row at MAIN, under
+        /// the OBNT structure.
+        /// </summary>
+        static void SeedItem(string code, string desc, string rate, string mrp)
+        {
+            SeedTaxStructure();
             Db.Exec("insert into APOS_Item_Master(Item_Code,Description,Item_Group,Item_Category,UOM,MRP,Purchase_Cost,Rate,Tax,Tax_Type,Open_Rate,Qty_SubItem,Active,QOH,FQOH,POS_Code,Firm) values(@c,@d,'GENERAL','GENERAL','PCS',@m,'30',@r,'OBNT','N-NonTaxable','N','N','Y','9','9','POS1',@f)",
                 "@c", code, "@d", desc, "@m", mrp, "@r", rate, "@f", Firm);
             Db.Exec("insert into APOS_PurchaseMaster(Item_Code,Item_Description,Category,Item_Group,UOM,BarCode,Tax,Purchase_Cost,Opening_Balance,QOH,Free_Qty,FQOH,MRP,IType,Location,Firm) values(@c,@d,'GENERAL','GENERAL','PCS',@c,'OBNT','30','9','9','0','9',@m,'I','MAIN',@f)",
@@ -107,19 +117,38 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// Deletes a line as a user does: Delete, then a click on the line's row header answered
-        /// No (delete). A headless run has no mouse, so the grid's own OnRowHeaderMouseClick raises
-        /// the event that the designer wires.
+        /// A click on the line's row header, its question answered as given. A headless run has
+        /// no mouse, so the grid's own OnRowHeaderMouseClick raises the event that the designer
+        /// wires.
         /// </summary>
-        static void RemoveByHeader(Order_Booking ob, int row)
+        static void ClickRowHeader(Order_Booking ob, int row, DialogResult answer)
         {
             DataGridView grid = Ui.Find<DataGridView>(ob, "dataGridView1");
-            Ui.Click(ob, "btnDelete");
-            Dialogs.Answer = DialogResult.No;
+            Dialogs.Answer = answer;
             grid.CurrentCell = grid.Rows[row].Cells[0];
             typeof(DataGridView).GetMethod("OnRowHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(-1, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
             Dialogs.Answer = DialogResult.OK;
+        }
+
+        /// <summary>Deletes a line as a user does: Delete, then its row header answered No (delete).</summary>
+        static void RemoveByHeader(Order_Booking ob, int row)
+        {
+            Ui.Click(ob, "btnDelete");
+            ClickRowHeader(ob, row, DialogResult.No);
+        }
+
+        /// <summary>
+        /// Modifies a line as a user does: Modify, then its row header answered Yes (modify), which
+        /// loads the line into the entry fields; a new quantity, then F8 writes it back.
+        /// </summary>
+        static void EditByHeader(Order_Booking ob, int row, int quantity)
+        {
+            Ui.Click(ob, "btnModify");
+            ClickRowHeader(ob, row, DialogResult.Yes);
+            NumericUpDown qty = Ui.Find<NumericUpDown>(ob, "numericUpDown3");
+            qty.Value = quantity;
+            Press(qty, Keys.F8);
         }
 
         /// <summary>Deletes the selected line with F3 in the item code, answered No (delete).</summary>
@@ -128,6 +157,17 @@ namespace POS.Tests
             Dialogs.Answer = DialogResult.No;
             Press(Ui.Find<TextBox>(ob, "txtCode"), Keys.F3);
             Dialogs.Answer = DialogResult.OK;
+        }
+
+        /// <summary>Modifies the selected line with F3 in the item code, answered Yes (modify): a new quantity, then F8.</summary>
+        static void EditByF3(Order_Booking ob, int quantity)
+        {
+            Dialogs.Answer = DialogResult.Yes;
+            Press(Ui.Find<TextBox>(ob, "txtCode"), Keys.F3);
+            Dialogs.Answer = DialogResult.OK;
+            NumericUpDown qty = Ui.Find<NumericUpDown>(ob, "numericUpDown3");
+            qty.Value = quantity;
+            Press(qty, Keys.F8);
         }
 
         /// <summary>The grid's lines as serial:code.</summary>
@@ -228,6 +268,11 @@ namespace POS.Tests
                 RemoveByHeader(ob, 1);
                 Assert.Equal(new[] { "1:OB11", "2:OB12" }, Lines(ob));
                 Assert.Equal("120.00", Ui.Find<TextBox>(ob, "txtNAmount").Text);
+                // A line is added and the middle one is modified in its place.
+                Line(ob, "OB14", 1);
+                EditByHeader(ob, 1, 3);
+                Assert.Equal(new[] { "1:OB11", "2:OB12", "3:OB14" }, Lines(ob));
+                Assert.Equal("170.00", Ui.Find<TextBox>(ob, "txtNAmount").Text);
                 Ui.Set(ob, "dateTimePicker3", Today.AddDays(2).ToString("dd/MM/yyyy"));
                 Ui.Set(ob, "dateTimePicker4", "18:30");
                 Ui.Set(ob, "txtDMsg", "BIRTHDAY");
@@ -238,13 +283,14 @@ namespace POS.Tests
                 DateTime since = DateTime.Now;
                 Ui.Click(ob, "btnSaveOrder");
 
-                Assert.Equal(new[] { "Please Select Row which you want to Delete", "What you want to do ?" }, Dialogs.Seen);
+                Assert.Equal(new[] { "Please Select Row which you want to Delete", "What you want to do ?", "Please Select Row which you want to Modify", "What you want to do ?" }, Dialogs.Seen);
                 Assert.Equal(new[]
                 {
-                    "1|O00001|OB11|OB CAKE|2|100|0|50|0.00|0.00|0|0|100.00|OBNT|100.00|POS1|" + day + "|P|Billed||" + customer + "||MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|55|||0|0.00",
-                    "2|O00001|OB12|OB CANDLE|1|20|0|20|0.00|0.00|0|0|20.00|OBNT|20.00|POS1|" + day + "|P|Billed||" + customer + "||MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|25|||0|0.00",
+                    "1|O00001|OB11|OB CAKE|2|100|0|50|0.00|0.00|0|0|100.00|OBNT|100.00|POS1|" + day + "|P|Billed||" + customer + "|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|55|||0|0.00",
+                    "2|O00001|OB12|OB CANDLE|3|60|0|20|0.00|0.00|0|0.00|60.00|OBNT|60.00|POS1|" + day + "|P|Billed||" + customer + "|20|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|25|||0|0.00",
+                    "3|O00001|OB14|OB CARD|1|10|0|10|0.00|0.00|0|0|10.00|OBNT|10.00|POS1|" + day + "|P|Billed||" + customer + "|10|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|12|||0|0.00",
                 }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='O00001' order by S_No"));
-                Assert.Equal(new[] { "POS1|120.00|120.00|-0.00|0.00|O00001|" + day + "|0.00|120.00|P|Cash|N|||||N|||BIRTHDAY|NO NUTS|50|" + customer + "|MAIN|2026-2027|DEMO STORE|O-Order|0|0|0|0|0.00" },
+                Assert.Equal(new[] { "POS1|170.00|170.00|-0.00|0.00|O00001|" + day + "|0.00|170.00|P|Cash|N|||||N|||BIRTHDAY|NO NUTS|50|" + customer + "|MAIN|2026-2027|DEMO STORE|O-Order|0|0|0|0|0.00" },
                     Rows("select POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value from APOS_OrderPrint where Order_No='O00001'"));
                 Assert.Contains(Db.Scalar("select Order_Time from APOS_OrderPrint where Order_No='O00001'"), new[] { since.ToString("HH:mm"), DateTime.Now.ToString("HH:mm") });
                 Assert.Equal(new[] { "POS1|O00001|" + customer + "| OB BUYER|||9000000002|" + day + "|00:00|" + Today.AddDays(2).ToString("dd/MM/yyyy") + "|18:30|MAIN|2026-2027|DEMO STORE" },
@@ -256,7 +302,8 @@ namespace POS.Tests
                 string slip = Slip(since);
                 string delivery = Today.AddDays(2).ToString("dd/MM/yyyy");
                 Assert.Contains("O00001,OB11,OB CAKE,2,50,100.00," + day + ",100,-0.00,0.00,50,,9000000002,POS1,PCS,DEMO STORE,001,BIRTHDAY,NO NUTS, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
-                Assert.Contains("O00001,OB12,OB CANDLE,1,20,20.00," + day + ",20,-0.00,0.00,50,,9000000002,POS1,PCS,DEMO STORE,001,BIRTHDAY,NO NUTS, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
+                Assert.Contains("O00001,OB12,OB CANDLE,3,20,60.00," + day + ",60,-0.00,0.00,50,,9000000002,POS1,PCS,DEMO STORE,001,BIRTHDAY,NO NUTS, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
+                Assert.Contains("O00001,OB14,OB CARD,1,10,10.00," + day + ",10,-0.00,0.00,50,,9000000002,POS1,PCS,DEMO STORE,001,BIRTHDAY,NO NUTS, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
                 Assert.Equal("", Ui.Find<TextBox>(ob, "txtOrderNo").Text);
 
                 // The next one in the same window, an estimate for the customer now on file.
@@ -266,13 +313,19 @@ namespace POS.Tests
                 Line(ob, "OB14", 2);
                 Line(ob, "OB11", 1);
                 Assert.Equal("E00001", Ui.Find<TextBox>(ob, "txtOrderNo").Text);
-                // The arrow keys move to the middle line, F3 deletes it.
+                // The arrow keys move to the middle line, F3 deletes it; a line is added, the
+                // middle one modified with F3, and the same item at its rate again adds to its line.
                 TextBox code = Ui.Find<TextBox>(ob, "txtCode");
                 Press(code, Keys.Up);
                 Press(code, Keys.Up);
                 Press(code, Keys.Down);
                 RemoveByF3(ob);
                 Assert.Equal(new[] { "1:OB12", "2:OB11" }, Lines(ob));
+                Line(ob, "OB14", 2);
+                Press(code, Keys.Up);
+                EditByF3(ob, 2);
+                Line(ob, "OB12", 1);
+                Assert.Equal(new[] { "1:OB12", "2:OB11", "3:OB14" }, Lines(ob));
                 Ui.Set(ob, "dateTimePicker3", Today.AddDays(1).ToString("dd/MM/yyyy"));
                 Ui.Click(ob, "btnSave");
                 Dialogs.Seen.Clear();
@@ -282,10 +335,11 @@ namespace POS.Tests
                 Assert.Equal("", Dialogs.Text);
                 Assert.Equal(new[]
                 {
-                    "1|E00001|OB12|OB CANDLE|3|60|0|20|0.00|0.00|0|0|60.00|OBNT|60.00|POS1|" + day + "|P|Billed||" + customer + "||MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|25|||0|0.00",
-                    "2|E00001|OB11|OB CAKE|1|50|0|50|0.00|0.00|0|0|50.00|OBNT|50.00|POS1|" + day + "|P|Billed||" + customer + "||MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|55|||0|0.00",
+                    "1|E00001|OB12|OB CANDLE|4|80|0|20|0.00|0.00|0|0.00|80.00|OBNT|80.00|POS1|" + day + "|P|Billed||" + customer + "|20|MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|25|||0|0.00",
+                    "2|E00001|OB11|OB CAKE|2|100|0|50|0.00|0.00|0|0.00|100.00|OBNT|100.00|POS1|" + day + "|P|Billed||" + customer + "|50|MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|55|||0|0.00",
+                    "3|E00001|OB14|OB CARD|2|20|0|10|0.00|0.00|0|0|20.00|OBNT|20.00|POS1|" + day + "|P|Billed||" + customer + "|10|MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|12|||0|0.00",
                 }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='E00001' order by S_No"));
-                Assert.Equal(new[] { "POS1|110.00|110.00|-0.00|0.00|E00001|" + day + "|0.00|110.00|P||N|||||N||||||" + customer + "|MAIN|2026-2027|DEMO STORE|E-Estimate|0|0|0|0|0.00" },
+                Assert.Equal(new[] { "POS1|200.00|200.00|-0.00|0.00|E00001|" + day + "|0.00|200.00|P||N|||||N||||||" + customer + "|MAIN|2026-2027|DEMO STORE|E-Estimate|0|0|0|0|0.00" },
                     Rows("select POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value from APOS_OrderPrint where Order_No='E00001'"));
                 Assert.Equal(new[] { "POS1|E00001|" + customer + "| OB BUYER|||9000000002|" + day + "|00:00|" + Today.AddDays(1).ToString("dd/MM/yyyy") + "|18:30|MAIN|2026-2027|DEMO STORE" },
                     Rows("select POS_Code,Order_No,Cust_Code,Cust_Name,Address,EmailId,Mobile_No,OB_Date,OB_Time,OD_Date,OD_Time,Location,Session,Firm from APOS_CustOrder where Order_No='E00001'"));
@@ -293,8 +347,9 @@ namespace POS.Tests
                 Assert.Equal("O00002", Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='O-Order'"));
                 slip = Slip(since);
                 delivery = Today.AddDays(1).ToString("dd/MM/yyyy");
-                Assert.Contains("E00001,OB12,OB CANDLE,3,20,60.00," + day + ",60,-0.00,0.00,,,9000000002,POS1,PCS,DEMO STORE,001,,, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
-                Assert.Contains("E00001,OB11,OB CAKE,1,50,50.00," + day + ",50,-0.00,0.00,,,9000000002,POS1,PCS,DEMO STORE,001,,, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
+                Assert.Contains("E00001,OB12,OB CANDLE,4,20,80.00," + day + ",80,-0.00,0.00,,,9000000002,POS1,PCS,DEMO STORE,001,,, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
+                Assert.Contains("E00001,OB11,OB CAKE,2,50,100.00," + day + ",100,-0.00,0.00,,,9000000002,POS1,PCS,DEMO STORE,001,,, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
+                Assert.Contains("E00001,OB14,OB CARD,2,10,20.00," + day + ",20,-0.00,0.00,,,9000000002,POS1,PCS,DEMO STORE,001,,, OB BUYER," + day + ",00:00," + delivery + ",18:30", slip);
             }
             finally
             {
@@ -338,23 +393,29 @@ namespace POS.Tests
                 RemoveByHeader(ob, 1);
                 Assert.Equal(new[] { "1:OB1", "2:OB8", "3:OB13" }, Lines(ob));
                 Assert.Equal("130.00", Ui.Find<TextBox>(ob, "txtSTotal").Text);
+                // The ribbon, the middle line, is modified with F3 and the cake with its row header.
+                Press(Ui.Find<TextBox>(ob, "txtCode"), Keys.Up);
+                EditByF3(ob, 3);
+                EditByHeader(ob, 0, 1);
+                Assert.Equal(new[] { "1:OB1", "2:OB8", "3:OB13" }, Lines(ob));
+                Assert.Equal("85.00", Ui.Find<TextBox>(ob, "txtSTotal").Text);
                 Ui.Set(ob, "txtDMsg", "ANNIVERSARY");
                 DateTime since = DateTime.Now;
                 Save(ob);
 
-                Assert.Equal(new[] { "What you want to do ?", "Please Select Row which you want to Delete", "What you want to do ?" }, Dialogs.Seen);
+                Assert.Equal(new[] { "What you want to do ?", "Please Select Row which you want to Delete", "What you want to do ?", "What you want to do ?", "Please Select Row which you want to Modify", "What you want to do ?" }, Dialogs.Seen);
                 Assert.Equal(new[]
                 {
-                    "1|OB901|OB1|OB CAKE|2|100.00|0|50|0|0.00|0.00|0.00|100.00|NT|100.00|POS1|" + booked + "|P|Billed||OBC1|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|50|||0|0.00",
-                    "2|OB901|OB8|OB RIBBON|2|10.00|0|5|0|0.00|0.00|0.00|10.00|NT|10.00|POS1|" + booked + "|P|Billed||OBC1|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|5|||0|0.00",
-                    "3|OB901|OB13|OB BALLOON|4|20|0|5|0.00|0.00|0|0|20.00|OBNT|20.00|POS1|" + booked + "|P|Billed||OBC1||MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|6|||0|0.00",
+                    "1|OB901|OB1|OB CAKE|1|50|0|50|0|0.00|0|0.00|50.00|OBNT|50.00|POS1|" + booked + "|P|Billed||OBC1|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|50|||0|0.00",
+                    "2|OB901|OB8|OB RIBBON|3|15|0|5|0|0.00|0|0.00|15.00|OBNT|15.00|POS1|" + booked + "|P|Billed||OBC1|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|5|||0|0.00",
+                    "3|OB901|OB13|OB BALLOON|4|20|0|5|0.00|0.00|0|0|20.00|OBNT|20.00|POS1|" + booked + "|P|Billed||OBC1|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|6|||0|0.00",
                 }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='OB901' order by S_No"));
-                Assert.Equal(new[] { "POS1|130.00|130.00|-0.00|0.00|OB901|" + booked + "|0.00|130.00|P|Cash|N|||||N|||ANNIVERSARY||20|OBC1|MAIN|2026-2027|DEMO STORE|O-Order|0|0|0|0|0.00" },
+                Assert.Equal(new[] { "POS1|85.00|85.00|-0.00|0.00|OB901|" + booked + "|0.00|85.00|P|Cash|N|||||N|||ANNIVERSARY||20|OBC1|MAIN|2026-2027|DEMO STORE|O-Order|0|0|0|0|0.00" },
                     Rows("select POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value from APOS_OrderPrint where Order_No='OB901'"));
                 string slip = Slip(since);
                 string tail = ",-0.00,0.00,20,TOWN,9000000001,POS1,PCS,DEMO STORE,001,ANNIVERSARY,, OB GUEST," + booked + ",10:00," + Today.ToString("dd/MM/yyyy") + ",11:00";
-                Assert.Contains("OB901,OB1,OB CAKE,2,50,100.00," + booked + ",100.00" + tail, slip);
-                Assert.Contains("OB901,OB8,OB RIBBON,2,5,10.00," + booked + ",10.00" + tail, slip);
+                Assert.Contains("OB901,OB1,OB CAKE,1,50,50.00," + booked + ",50" + tail, slip);
+                Assert.Contains("OB901,OB8,OB RIBBON,3,5,15.00," + booked + ",15" + tail, slip);
                 Assert.Contains("OB901,OB13,OB BALLOON,4,5,20.00," + booked + ",20" + tail, slip);
                 Assert.Equal(3, slip.Split('\n').Count(l => l.StartsWith("OB901,")));
             }
@@ -362,6 +423,80 @@ namespace POS.Tests
             {
                 Start.Stop(login);
                 Db.Exec("update APOS_SaleInfo set Order_Printing='N' where POS_Code='POS1'");
+                CleanUp();
+            }
+        }
+
+        [Fact]
+        public void APromotedItemsFreeLineGoesWhenItsLineIsRemovedOrFallsBelowTheOfferAndComesBackWithIt()
+        {
+            CleanUp();
+            SeedItem("OB11", "OB CAKE", "50", "55");
+            SeedItem("OB12", "OB CANDLE", "20", "25");
+            SeedItem("OB13", "OB BALLOON", "5", "6");
+            SeedItem("OB14", "OB CARD", "10", "12");
+            SeedItem("OB15", "OB PROMO", "30", "35");
+            SeedItem("OB16", "OB GIFT", "8", "9");
+            // Buy two promos, get a gift free: the promotion as the discount screen (not in the
+            // source) enters it, valid today at all hours, and free stock of the gift.
+            Db.Exec("update APOS_PurchaseMaster set Free_Qty='5' where Item_Code='OB16'");
+            Db.Exec("insert into APOS_Discount_Master(POS_Code,Discount_Code,Description,Type,Discount_Type,DiscRange_From,DiscRange_To,From_Date,To_Date,From_Time,To_Time,Discount,Discount_Flag,Discount_Status,Days,Applicable_On,Code,Billed,Free_Qty,Free_Item) values('POS1','OBFREE','OB BUY 2 GET 1','P','Fixed','0','0',@from,@to,'00:00','23:59','0','Y','Active','Monday,Tuesday,Wednesday,Thursday,Friday,Saturday,Sunday','ItemFixed','OB15','2','1','OB16')",
+                "@from", Today.AddDays(-1).ToString("dd/MM/yyyy"), "@to", Today.AddDays(1).ToString("dd/MM/yyyy"));
+            Action restore = KeepNumbering();
+            string day = Today.ToString("dd/MM/yyyy");
+            Login login = Start.LogIn();
+            try
+            {
+                Order_Booking ob = Open(login, "O-Order", "N-New", null);
+                Ui.Set(ob, "txtCustPhoneNo", "9000000003");
+                Ui.Set(ob, "txtCustName", "OB PROMO BUYER");
+                string customer = Ui.Find<TextBox>(ob, "txtCustCode").Text;
+                Line(ob, "OB15", 2);
+                Line(ob, "OB11", 1);
+                Line(ob, "OB12", 1);
+                Assert.Equal(new[] { "1:OB15", "2:OB16", "3:OB11", "4:OB12" }, Lines(ob));
+
+                // Removed with its row header, the promo takes its free line with it.
+                RemoveByHeader(ob, 0);
+                Assert.Equal(new[] { "1:OB11", "2:OB12" }, Lines(ob));
+                // Again, removed with F3.
+                Line(ob, "OB15", 2);
+                Line(ob, "OB14", 1);
+                Assert.Equal(new[] { "1:OB11", "2:OB12", "3:OB15", "4:OB16", "5:OB14" }, Lines(ob));
+                TextBox code = Ui.Find<TextBox>(ob, "txtCode");
+                Press(code, Keys.Up);
+                Press(code, Keys.Up);
+                RemoveByF3(ob);
+                Assert.Equal(new[] { "1:OB11", "2:OB12", "3:OB14" }, Lines(ob));
+                // Again, modified to one: below the offer the free line goes; one more and it is back.
+                Line(ob, "OB15", 2);
+                Line(ob, "OB13", 1);
+                EditByHeader(ob, 3, 1);
+                Assert.Equal(new[] { "1:OB11", "2:OB12", "3:OB14", "4:OB15", "6:OB13" }, Lines(ob));
+                Line(ob, "OB15", 1);
+                Assert.Equal(new[] { "1:OB11", "2:OB12", "3:OB14", "4:OB15", "6:OB13", "7:OB16" }, Lines(ob));
+                Assert.Equal("145.00", Ui.Find<TextBox>(ob, "txtNAmount").Text);
+                Save(ob);
+
+                Assert.Equal(new[]
+                {
+                    "1|O00001|OB11|OB CAKE|1|50|0|50|0.00|0.00|0|0|50.00|OBNT|50.00|POS1|" + day + "|P|Billed||" + customer + "|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|55|||0|0.00",
+                    "2|O00001|OB12|OB CANDLE|1|20|0|20|0.00|0.00|0|0|20.00|OBNT|20.00|POS1|" + day + "|P|Billed||" + customer + "|20|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|25|||0|0.00",
+                    "3|O00001|OB14|OB CARD|1|10|0|10|0.00|0.00|0|0|10.00|OBNT|10.00|POS1|" + day + "|P|Billed||" + customer + "|10|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|12|||0|0.00",
+                    "4|O00001|OB15|OB PROMO|2|60|0|30|0.00|0.00|0|0.00|60.00|OBNT|60.00|POS1|" + day + "|P|Billed||" + customer + "|30|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|35|||0|0.00",
+                    "6|O00001|OB13|OB BALLOON|1|5|0|5|0.00|0.00|0|0|5.00|OBNT|5.00|POS1|" + day + "|P|Billed||" + customer + "|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|6|||0|0.00",
+                    "7|O00001|OB16|OB GIFT|1|0|0|8|0|0|0|0|0.00|NT|0|POS1|" + day + "|P|Free|OB15|" + customer + "|0.00|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|0.00|||0|0.00",
+                }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='O00001' order by S_No"));
+            }
+            finally
+            {
+                Start.Stop(login);
+                foreach (string table in new[] { "APOS_OrderBooking", "APOS_OrderPrint", "APOS_CustOrder" })
+                {
+                    Db.Exec("delete from " + table + " where Order_No='O00001'");
+                }
+                Db.Exec("delete from APOS_Discount_Master where Discount_Code='OBFREE'");
+                restore();
                 CleanUp();
             }
         }
