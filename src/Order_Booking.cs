@@ -671,7 +671,7 @@ namespace POS
                 {
                     // This lists every purchase item whose reorder level is above its stock, not
                     // only items of this firm or counter.
-                    string str46 = "select Item_Code,Item_Description from APOS_PurchaseMaster where ReOrder_Level>FQOH";
+                    string str46 = "select Item_Code,Item_Description from APOS_PurchaseMaster where CAST(ReOrder_Level as Float)>CAST(FQOH as Float)";
                     this.da = new SqlDataAdapter(str46, this.con);
                     this.dt = new DataTable();
                     this.da.Fill(this.dt);

@@ -502,6 +502,33 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void OpeningTheScreenWarnsOfTheItemsWhoseStockIsBelowTheirReorderLevel()
+        {
+            CleanUp();
+            SeedItem("OB17", "OB LOW STOCK", "10", "12");
+            SeedItem("OB18", "OB ENOUGH STOCK", "10", "12");
+            // Level 5 against stock 2 and 12: compared as numbers, not as text ('5' > '12').
+            Db.Exec("update APOS_PurchaseMaster set ReOrder_Level='5',FQOH='2' where Item_Code='OB17'");
+            Db.Exec("update APOS_PurchaseMaster set ReOrder_Level='5',FQOH='12' where Item_Code='OB18'");
+            // The warning is a per-machine attribute that no screen in the source sets.
+            Db.Exec("insert into APOS_Attributes(Attributes,Active,Machine_Name) values('Reorder Level Warning','True',@m)", "@m", Environment.MachineName);
+            Login login = Start.LogIn();
+            try
+            {
+                Start.Menu<Order_Booking>(login, "goodsOrderToolStripMenuItem");
+
+                Assert.Contains("OB LOW STOCK", Dialogs.Text);
+                Assert.DoesNotContain("OB ENOUGH STOCK", Dialogs.Text);
+            }
+            finally
+            {
+                Start.Stop(login);
+                Db.Exec("delete from APOS_Attributes where Attributes='Reorder Level Warning' and Machine_Name=@m", "@m", Environment.MachineName);
+                CleanUp();
+            }
+        }
+
+        [Fact]
         public void CancelMarksTheOrderCancelledAndTakesItOffThePendingList()
         {
             CleanUp();
