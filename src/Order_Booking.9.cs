@@ -184,8 +184,9 @@ namespace POS
 
         /// <summary>
         /// Clears the form after a new order is saved (or its saving failed): the order, customer,
-        /// item, totals and settlement fields and the grid. The customer code goes back to the
-        /// counter's walk-in customer, and saving is off again until the lines are done.
+        /// item, totals and settlement fields and the grid. The customer code takes the code still
+        /// reserved for the counter, else keeps the next code the save put there (as the modify and
+        /// cancel resets do), and saving is off again until the lines are done.
         /// </summary>
         private void GETRESET()
         {
@@ -216,7 +217,6 @@ namespace POS
                 this.txtAdvanceAmt.Text = "";
                 this.txtDiscount1.Text = "";
                 this.txtTotalAmount.Text = "";
-                this.txtCustCode.Text = "";
                 this.txtCustName.Text = "";
                 this.txtCustPhoneNo.Text = "";
                 this.txtCard.Text = "";

@@ -529,6 +529,44 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void NewCustomersBookedOneAfterAnotherTakeConsecutiveCodes()
+        {
+            CleanUp();
+            SeedItem("OB11", "OB CAKE", "50", "55");
+            Action restore = KeepNumbering();
+            Db.Exec("delete from APOS_TempCustomer");
+            Db.Exec("update APOS_Transaction_Type set Reference_No='7' where Transaction_Description='Customer Code'");
+            Login login = Start.LogIn();
+            try
+            {
+                // Opening reserves code 7; each save hands the next code on to the next customer.
+                Order_Booking ob = Open(login, "O-Order", "N-New", null);
+                foreach (string n in new[] { "1", "2" })
+                {
+                    Ui.Set(ob, "txtCustPhoneNo", "900000001" + n);
+                    Ui.Set(ob, "txtCustName", "OB NEW " + n);
+                    Line(ob, "OB11", 1);
+                    Save(ob);
+                }
+
+                Assert.Equal(new[] { "7|OB NEW 1", "8|OB NEW 2" }, Rows("select Cust_Code,Cust_Name from APOS_Customer where Cust_Name like 'OB NEW%' order by Cust_Name"));
+                Assert.Equal(new[] { "O00001|7", "O00002|8" }, Rows("select Order_No,Cust_Code from APOS_OrderPrint where Order_No in ('O00001','O00002') order by Order_No"));
+                Assert.Equal("10", Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description='Customer Code'"));
+                Assert.Equal("9", Ui.Find<TextBox>(ob, "txtCustCode").Text);
+            }
+            finally
+            {
+                Start.Stop(login);
+                foreach (string table in new[] { "APOS_OrderBooking", "APOS_OrderPrint", "APOS_CustOrder" })
+                {
+                    Db.Exec("delete from " + table + " where Order_No in ('O00001','O00002')");
+                }
+                restore();
+                CleanUp();
+            }
+        }
+
+        [Fact]
         public void CancelMarksTheOrderCancelledAndTakesItOffThePendingList()
         {
             CleanUp();
