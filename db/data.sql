@@ -65,7 +65,7 @@ GO
 -- a non-taxable tax structure, an item group and an item category
 insert into APOS_Settlement_Master(Settlement_Code,Description,Settlement_Mode) values('C','Cash','C - CASH')
 insert into AUTO_UOM(UOM_Code,Description,Decimal_Place,Status) values('PCS','PIECES','0','Active')
-insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('NT','1','NT','0','0','On Discounted Value','Inclusive','Percentage','N-NonTaxable','N','A-Active')
+insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('NT','1','NT','0','0','On Discounted Value','Extra','Percentage','N-NonTaxable','N','A-Active')
 insert into APOS_Group_Master(GroupCode,POS) values('GENERAL','POS1')
 insert into APOS_Item_Category_Master(Item_Code,Item_Description) values('1','GENERAL')
 GO

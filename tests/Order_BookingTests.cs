@@ -24,18 +24,17 @@ namespace POS.Tests
         /// <summary>A pending order booked on the given day with the given lines (code, description, quantity, rate), as btnSaveOrder's new-order branch writes it.</summary>
         static void SeedOrder(string orderNo, string type, DateTime booked, params string[][] lines)
         {
-            SeedTaxStructure();
             double total = 0;
             int sno = 1;
             foreach (string[] line in lines)
             {
                 string amount = (Convert.ToDouble(line[2]) * Convert.ToDouble(line[3])).ToString("0.00");
                 total += Convert.ToDouble(amount);
-                Db.Exec("insert into APOS_OrderBooking(S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt) values(@s,@o,@c,@d,@q,@a,'0',@r,'0','0.00','0.00','0.00',@a,'OBNT',@a,'POS1',@day,'P','Billed','','OBC1',@r,'MAIN',@ssn,@f,@t,'NT','0.00','NT','0.00',@r,'','','0','0.00')",
+                Db.Exec("insert into APOS_OrderBooking(S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt) values(@s,@o,@c,@d,@q,@a,'0',@r,'0','0.00','0.00','0.00',@a,'NT',@a,'POS1',@day,'P','Billed','','OBC1',@r,'MAIN',@ssn,@f,@t,'NT','0.00','NT','0.00',@r,'','','0','0.00')",
                     "@day", booked, "@s", (sno++).ToString(), "@o", orderNo, "@c", line[0], "@d", line[1], "@q", line[2], "@r", line[3], "@a", amount, "@ssn", Session, "@f", Firm, "@t", type);
                 // The slip's query joins the lines to the item master of the POS, whose tax code a
                 // modified line takes again.
-                Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Active,POS_Code,Firm,Tax) values(@c,@d,'PCS','Y','POS1',@f,'OBNT')", "@c", line[0], "@d", line[1], "@f", Firm);
+                Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Active,POS_Code,Firm,Tax) values(@c,@d,'PCS','Y','POS1',@f,'NT')", "@c", line[0], "@d", line[1], "@f", Firm);
             }
             string sum = total.ToString("0.00");
             Db.Exec("insert into APOS_OrderPrint(POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Order_Time,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value) values('POS1',@a,@a,'-0.00','0.00',@o,@day,'10:00','0.00',@a,'P','Cash','N','','','','','N','','','BIRTHDAY','','20','OBC1','MAIN',@ssn,@f,@t,'0','0','0','0','0.00')",
@@ -45,27 +44,14 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// The items' non-taxable structure added on top of the price (Extra), as the tax
-        /// structure screen (not in the source) would enter it.
-        /// </summary>
-        static void SeedTaxStructure()
-        {
-            if (Db.Table("select * from APOS_Tax_Structure where Tax_Structure_Code='OBNT'").Rows.Count == 0)
-            {
-                Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('OBNT','OB1','NT','0','0','On Discounted Value','Extra','Percentage','N-NonTaxable','N','A-Active')");
-            }
-        }
-
-        /// <summary>
         /// An item as ItemMaster's save writes it: master row for POS1 and stock row at MAIN, under
-        /// the OBNT structure.
+        /// the delivered non-taxable structure NT.
         /// </summary>
         static void SeedItem(string code, string desc, string rate, string mrp)
         {
-            SeedTaxStructure();
-            Db.Exec("insert into APOS_Item_Master(Item_Code,Description,Item_Group,Item_Category,UOM,MRP,Purchase_Cost,Rate,Tax,Tax_Type,Open_Rate,Qty_SubItem,Active,QOH,FQOH,POS_Code,Firm) values(@c,@d,'GENERAL','GENERAL','PCS',@m,'30',@r,'OBNT','N-NonTaxable','N','N','Y','9','9','POS1',@f)",
+            Db.Exec("insert into APOS_Item_Master(Item_Code,Description,Item_Group,Item_Category,UOM,MRP,Purchase_Cost,Rate,Tax,Tax_Type,Open_Rate,Qty_SubItem,Active,QOH,FQOH,POS_Code,Firm) values(@c,@d,'GENERAL','GENERAL','PCS',@m,'30',@r,'NT','N-NonTaxable','N','N','Y','9','9','POS1',@f)",
                 "@c", code, "@d", desc, "@m", mrp, "@r", rate, "@f", Firm);
-            Db.Exec("insert into APOS_PurchaseMaster(Item_Code,Item_Description,Category,Item_Group,UOM,BarCode,Tax,Purchase_Cost,Opening_Balance,QOH,Free_Qty,FQOH,MRP,IType,Location,Firm) values(@c,@d,'GENERAL','GENERAL','PCS',@c,'OBNT','30','9','9','0','9',@m,'I','MAIN',@f)",
+            Db.Exec("insert into APOS_PurchaseMaster(Item_Code,Item_Description,Category,Item_Group,UOM,BarCode,Tax,Purchase_Cost,Opening_Balance,QOH,Free_Qty,FQOH,MRP,IType,Location,Firm) values(@c,@d,'GENERAL','GENERAL','PCS',@c,'NT','30','9','9','0','9',@m,'I','MAIN',@f)",
                 "@c", code, "@d", desc, "@m", mrp, "@f", Firm);
         }
 
@@ -206,7 +192,6 @@ namespace POS.Tests
             }
             Db.Exec("delete from APOS_Item_Master where Item_Code like 'OB%'");
             Db.Exec("delete from APOS_PurchaseMaster where Item_Code like 'OB%'");
-            Db.Exec("delete from APOS_Tax_Structure where Tax_Structure_Code='OBNT'");
             Db.Exec("delete from APOS_Customer where Cust_Code='OBC1' or Cust_Name like 'OB%'");
         }
 
@@ -286,9 +271,9 @@ namespace POS.Tests
                 Assert.Equal(new[] { "Please Select Row which you want to Delete", "What you want to do ?", "Please Select Row which you want to Modify", "What you want to do ?" }, Dialogs.Seen);
                 Assert.Equal(new[]
                 {
-                    "1|O00001|OB11|OB CAKE|2|100|0|50|0.00|0.00|0|0|100.00|OBNT|100.00|POS1|" + day + "|P|Billed||" + customer + "|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|55|||0|0.00",
-                    "2|O00001|OB12|OB CANDLE|3|60|0|20|0.00|0.00|0|0.00|60.00|OBNT|60.00|POS1|" + day + "|P|Billed||" + customer + "|20|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|25|||0|0.00",
-                    "3|O00001|OB14|OB CARD|1|10|0|10|0.00|0.00|0|0|10.00|OBNT|10.00|POS1|" + day + "|P|Billed||" + customer + "|10|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|12|||0|0.00",
+                    "1|O00001|OB11|OB CAKE|2|100|0|50|0.00|0.00|0|0|100.00|NT|100.00|POS1|" + day + "|P|Billed||" + customer + "|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|55|||0|0.00",
+                    "2|O00001|OB12|OB CANDLE|3|60|0|20|0.00|0.00|0|0.00|60.00|NT|60.00|POS1|" + day + "|P|Billed||" + customer + "|20|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|25|||0|0.00",
+                    "3|O00001|OB14|OB CARD|1|10|0|10|0.00|0.00|0|0|10.00|NT|10.00|POS1|" + day + "|P|Billed||" + customer + "|10|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|12|||0|0.00",
                 }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='O00001' order by S_No"));
                 Assert.Equal(new[] { "POS1|170.00|170.00|-0.00|0.00|O00001|" + day + "|0.00|170.00|P|Cash|N|||||N|||BIRTHDAY|NO NUTS|50|" + customer + "|MAIN|2026-2027|DEMO STORE|O-Order|0|0|0|0|0.00" },
                     Rows("select POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value from APOS_OrderPrint where Order_No='O00001'"));
@@ -335,9 +320,9 @@ namespace POS.Tests
                 Assert.Equal("", Dialogs.Text);
                 Assert.Equal(new[]
                 {
-                    "1|E00001|OB12|OB CANDLE|4|80|0|20|0.00|0.00|0|0.00|80.00|OBNT|80.00|POS1|" + day + "|P|Billed||" + customer + "|20|MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|25|||0|0.00",
-                    "2|E00001|OB11|OB CAKE|2|100|0|50|0.00|0.00|0|0.00|100.00|OBNT|100.00|POS1|" + day + "|P|Billed||" + customer + "|50|MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|55|||0|0.00",
-                    "3|E00001|OB14|OB CARD|2|20|0|10|0.00|0.00|0|0|20.00|OBNT|20.00|POS1|" + day + "|P|Billed||" + customer + "|10|MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|12|||0|0.00",
+                    "1|E00001|OB12|OB CANDLE|4|80|0|20|0.00|0.00|0|0.00|80.00|NT|80.00|POS1|" + day + "|P|Billed||" + customer + "|20|MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|25|||0|0.00",
+                    "2|E00001|OB11|OB CAKE|2|100|0|50|0.00|0.00|0|0.00|100.00|NT|100.00|POS1|" + day + "|P|Billed||" + customer + "|50|MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|55|||0|0.00",
+                    "3|E00001|OB14|OB CARD|2|20|0|10|0.00|0.00|0|0|20.00|NT|20.00|POS1|" + day + "|P|Billed||" + customer + "|10|MAIN|2026-2027|DEMO STORE|E-Estimate|NT|0.00|NT|0.00|12|||0|0.00",
                 }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='E00001' order by S_No"));
                 Assert.Equal(new[] { "POS1|200.00|200.00|-0.00|0.00|E00001|" + day + "|0.00|200.00|P||N|||||N||||||" + customer + "|MAIN|2026-2027|DEMO STORE|E-Estimate|0|0|0|0|0.00" },
                     Rows("select POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value from APOS_OrderPrint where Order_No='E00001'"));
@@ -406,9 +391,9 @@ namespace POS.Tests
                 Assert.Equal(new[] { "What you want to do ?", "Please Select Row which you want to Delete", "What you want to do ?", "What you want to do ?", "Please Select Row which you want to Modify", "What you want to do ?" }, Dialogs.Seen);
                 Assert.Equal(new[]
                 {
-                    "1|OB901|OB1|OB CAKE|1|50|0|50|0|0.00|0|0.00|50.00|OBNT|50.00|POS1|" + booked + "|P|Billed||OBC1|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|50|||0|0.00",
-                    "2|OB901|OB8|OB RIBBON|3|15|0|5|0|0.00|0|0.00|15.00|OBNT|15.00|POS1|" + booked + "|P|Billed||OBC1|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|5|||0|0.00",
-                    "3|OB901|OB13|OB BALLOON|4|20|0|5|0.00|0.00|0|0|20.00|OBNT|20.00|POS1|" + booked + "|P|Billed||OBC1|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|6|||0|0.00",
+                    "1|OB901|OB1|OB CAKE|1|50|0|50|0|0.00|0|0.00|50.00|NT|50.00|POS1|" + booked + "|P|Billed||OBC1|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|50|||0|0.00",
+                    "2|OB901|OB8|OB RIBBON|3|15|0|5|0|0.00|0|0.00|15.00|NT|15.00|POS1|" + booked + "|P|Billed||OBC1|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|5|||0|0.00",
+                    "3|OB901|OB13|OB BALLOON|4|20|0|5|0.00|0.00|0|0|20.00|NT|20.00|POS1|" + booked + "|P|Billed||OBC1|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|6|||0|0.00",
                 }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='OB901' order by S_No"));
                 Assert.Equal(new[] { "POS1|85.00|85.00|-0.00|0.00|OB901|" + booked + "|0.00|85.00|P|Cash|N|||||N|||ANNIVERSARY||20|OBC1|MAIN|2026-2027|DEMO STORE|O-Order|0|0|0|0|0.00" },
                     Rows("select POS_Code,SubTotal,Amount,Discount,VAT,Order_No,Date,Taxable_Amt,NonTax_Amt,Order_Status,Sett_Mode,Mul_SettMode,Cash,Credit_Card,Cust_Credit,Cheque,Bank_Transfer,Transfer_Amt,Bank_Name,Delivery_Message,Billing_Instruction,Advance_Amt,Cust_Code,Location,Session,Firm,Order_Type,Service_ChargeAmt,Service_ChargePer,VT_Value,ST_Value,Round_Value from APOS_OrderPrint where Order_No='OB901'"));
@@ -480,11 +465,11 @@ namespace POS.Tests
 
                 Assert.Equal(new[]
                 {
-                    "1|O00001|OB11|OB CAKE|1|50|0|50|0.00|0.00|0|0|50.00|OBNT|50.00|POS1|" + day + "|P|Billed||" + customer + "|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|55|||0|0.00",
-                    "2|O00001|OB12|OB CANDLE|1|20|0|20|0.00|0.00|0|0|20.00|OBNT|20.00|POS1|" + day + "|P|Billed||" + customer + "|20|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|25|||0|0.00",
-                    "3|O00001|OB14|OB CARD|1|10|0|10|0.00|0.00|0|0|10.00|OBNT|10.00|POS1|" + day + "|P|Billed||" + customer + "|10|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|12|||0|0.00",
-                    "4|O00001|OB15|OB PROMO|2|60|0|30|0.00|0.00|0|0.00|60.00|OBNT|60.00|POS1|" + day + "|P|Billed||" + customer + "|30|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|35|||0|0.00",
-                    "6|O00001|OB13|OB BALLOON|1|5|0|5|0.00|0.00|0|0|5.00|OBNT|5.00|POS1|" + day + "|P|Billed||" + customer + "|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|6|||0|0.00",
+                    "1|O00001|OB11|OB CAKE|1|50|0|50|0.00|0.00|0|0|50.00|NT|50.00|POS1|" + day + "|P|Billed||" + customer + "|50|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|55|||0|0.00",
+                    "2|O00001|OB12|OB CANDLE|1|20|0|20|0.00|0.00|0|0|20.00|NT|20.00|POS1|" + day + "|P|Billed||" + customer + "|20|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|25|||0|0.00",
+                    "3|O00001|OB14|OB CARD|1|10|0|10|0.00|0.00|0|0|10.00|NT|10.00|POS1|" + day + "|P|Billed||" + customer + "|10|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|12|||0|0.00",
+                    "4|O00001|OB15|OB PROMO|2|60|0|30|0.00|0.00|0|0.00|60.00|NT|60.00|POS1|" + day + "|P|Billed||" + customer + "|30|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|35|||0|0.00",
+                    "6|O00001|OB13|OB BALLOON|1|5|0|5|0.00|0.00|0|0|5.00|NT|5.00|POS1|" + day + "|P|Billed||" + customer + "|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|6|||0|0.00",
                     "7|O00001|OB16|OB GIFT|1|0|0|8|0|0|0|0|0.00|NT|0|POS1|" + day + "|P|Free|OB15|" + customer + "|0.00|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|0.00|||0|0.00",
                 }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='O00001' order by S_No"));
             }
