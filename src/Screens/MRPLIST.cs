@@ -105,9 +105,9 @@ namespace POS
             {
                 string sql = "select MRP,QOH from APOS_TempRate where Item_Code=@Item_Code and Location=@Location and Firm=@Firm";
                 SqlDataAdapter da = new SqlDataAdapter(sql, this.con);
-                da.SelectCommand.Parameters.AddWithValue("@Item_Code", (object)this.icode ?? string.Empty);
-                da.SelectCommand.Parameters.AddWithValue("@Location", (object)this.defloc ?? string.Empty);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)this.firm ?? string.Empty);
+                da.SelectCommand.Parameters.AddWithValue("@Item_Code", this.icode);
+                da.SelectCommand.Parameters.AddWithValue("@Location", this.defloc);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 this.dgvMRP.DataSource = dt;
