@@ -858,8 +858,8 @@ namespace POS
                         cmd.Parameters.AddWithValue("@session", session ?? "");
                         cmd.Parameters.AddWithValue("@firm", firm ?? "");
                         con.Open();
-                        // The reader is not closed before con.Close; closing the connection also
-                        // ends the reader.
+                        // The reader and connection are closed before the receipt text is set;
+                        // otherwise closing the connection also ends the reader.
                         SqlDataReader dr = cmd.ExecuteReader();
                         if (dr.Read())
                         {
@@ -871,6 +871,8 @@ namespace POS
                             }
                             else
                             {
+                                dr.Close();
+                                con.Close();
                                 asreceipt = s;
                                 // Setting the text fires cmbSRECEIPT_TextChanged, which looks the
                                 // prefixed number up as a saved receipt and fills or clears the

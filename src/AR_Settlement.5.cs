@@ -177,6 +177,8 @@ namespace POS
                         }
                         else
                         {
+                            res.Close();
+                            con.Close();
                             arreceipt = n;
                             // The shown receipt is the prefix followed by the number, for example
                             // prefix "AR" and number 15 give "AR15". arreceipt keeps the number

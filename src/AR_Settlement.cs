@@ -662,6 +662,8 @@ namespace POS
                         }
                         else
                         {
+                            srr.Close();
+                            con.Close();
                             arreceipt = val;
                             cmbReceipt.Text = refno + val;
                         }
