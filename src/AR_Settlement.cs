@@ -290,7 +290,8 @@ namespace POS
                 Match m = reg2.Match(remtext);
                 session = m.Value;
                 // The firm is the text after "->", trimmed.
-                firm = fir.Substring(fir.IndexOf("->") + 2, fir.IndexOf("  ")).Trim();
+                int firmStart = fir.IndexOf("->") + 2;
+                firm = fir.Substring(firmStart, fir.IndexOf("  ", firmStart) - firmStart).Trim();
                 // The first "d/d/d" group in the title becomes the working date for both tabs.
                 Regex reg3 = new Regex(@"(\d+)[/](\d+)[/](\d+)");
                 Match m1 = reg3.Match(fir);
@@ -676,9 +677,9 @@ namespace POS
                     cmbReceipt.Text = this.cmbReceipt.Text.Trim();
                 }
 
-                // Carries a customer balance forward to the working date. Only the first ledger
-                // row returned for the session and firm is examined.
-                string custquery = "select Date,Cust_Code,Total_bAmt from APOS_CustLedger where Session=@Session and Firm=@Firm";
+                // Carries a customer balance forward to the working date. Only the latest ledger
+                // row for the session and firm is examined.
+                string custquery = "select Date,Cust_Code,Total_bAmt from APOS_CustLedger where Session=@Session and Firm=@Firm order by Date desc";
                 da = new SqlDataAdapter(custquery, con);
                 da.SelectCommand.Parameters.AddWithValue("@Session", session);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
