@@ -246,26 +246,31 @@ namespace POS
                     // The row must match both card and mobile, so both boxes must still hold the
                     // values written by the card lookup.
                     string str = "update APOS_Customer set Point=@Point where Cust_Identifier=@Cust_Identifier and Cust_MobileNo=@Cust_MobileNo";
-                    cmd = new SqlCommand(str, con);
+                    con.Open();
+                    SqlTransaction tran = con.BeginTransaction();
+                    cmd = new SqlCommand(str, con, tran);
                     cmd.Parameters.AddWithValue("@Point", point.ToString("0.00"));
                     cmd.Parameters.AddWithValue("@Cust_Identifier", txtCARD.Text.Trim());
                     cmd.Parameters.AddWithValue("@Cust_MobileNo", txtCONTACT.Text.Trim());
-                    con.Open();
-                    cmd.ExecuteNonQuery();
-                    con.Close();
+                    if (cmd.ExecuteNonQuery() == 0)
+                    {
+                        tran.Rollback();
+                        MessageBox.Show("CARD No. and MOBILE No. do not match any customer");
+                        return;
+                    }
 
                     // The insert runs after the update has already been executed. The gift's
                     // points are recorded as the text shown in txtPRICE.
                     string str1 = "insert into APOS_AssignGift(Mobile_No,Card_No,Customer_Name,Gift_Name,Gift_Point,Date)values(@Mobile_No,@Card_No,@Customer_Name,@Gift_Name,@Gift_Point,@Date)";
-                    cmd = new SqlCommand(str1, con);
+                    cmd = new SqlCommand(str1, con, tran);
                     cmd.Parameters.AddWithValue("@Mobile_No", txtCONTACT.Text.Trim());
                     cmd.Parameters.AddWithValue("@Card_No", txtCARD.Text.Trim());
                     cmd.Parameters.AddWithValue("@Customer_Name", txtCUSTNAME.Text.Trim());
                     cmd.Parameters.AddWithValue("@Gift_Name", cmbGIFTNAME.Text.Trim());
                     cmd.Parameters.AddWithValue("@Gift_Point", txtPRICE.Text.Trim());
                     cmd.Parameters.AddWithValue("@Date", Convert.ToDateTime(date));
-                    con.Open();
                     cmd.ExecuteNonQuery();
+                    tran.Commit();
                     con.Close();
                     MessageBox.Show("ASSIGN GIFT SUCCESSFULLY");
                     dgvBIND();
@@ -276,11 +281,11 @@ namespace POS
             }
             catch (SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally { con.Close(); con.Close(); }
         }

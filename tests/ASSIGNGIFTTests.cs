@@ -66,6 +66,31 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void AMobileNumberThatIsNotTheCardsAssignsNothing()
+        {
+            Clean();
+            Seed();
+            Login login = Start.LogIn();
+            try
+            {
+                ASSIGNGIFT form = Start.Menu<ASSIGNGIFT>(login, "assignGiftToolStripMenuItem");
+                Ui.Set(form, "txtCARD", "AGCARD1");
+                Ui.Set(form, "txtCONTACT", "9000000002");
+                Ui.Set(form, "cmbGIFTNAME", "AG MUG");
+                Ui.Click(form, "btnSAVE");
+
+                Assert.DoesNotContain("ASSIGN GIFT SUCCESSFULLY", Dialogs.Text);
+                Assert.Equal("150", Points());
+                Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from APOS_AssignGift where Card_No='AGCARD1'")));
+            }
+            finally
+            {
+                Start.Stop(login);
+                Clean();
+            }
+        }
+
+        [Fact]
         public void NoCardOrTooFewPointsAssignsNothing()
         {
             Clean();
