@@ -54,15 +54,16 @@ namespace POS
 
                 // The firm is the text that follows "->", trimmed. The caption must contain "->"
                 // and a double space.
-                firm = form.Substring(form.IndexOf("->") + 2, form.IndexOf("  ")).Trim();
+                int firmStart = form.IndexOf("->") + 2;
+                firm = form.Substring(firmStart, form.IndexOf("  ", firmStart) - firmStart).Trim();
 
                 // The first n/n/n group in the caption becomes the default entry date.
                 Regex regex3 = new Regex(@"(\d+)[/](\d+)[/](\d+)");
                 Match m3 = regex3.Match(form);
                 dateRP.Text = m3.Value;
 
-                // In NEW mode the number is generated on save, so the box stays locked. EDIT mode
-                // unlocks it.
+                // In NEW mode the number is generated on save, so the box starts locked. Manual
+                // numbering unlocks it on save, and EDIT mode unlocks it.
                 txtVoucherNo.Enabled = false;
                 BANKNAME();
                 CBANKNAME();
@@ -305,6 +306,7 @@ namespace POS
                 }
                 else
                 {
+                    txtVoucherNo.Enabled = true;
                     txtVoucherNo.Text = txtVoucherNo.Text.Trim();
                 }
             }
@@ -409,6 +411,13 @@ namespace POS
                         }
                         // Must run before the insert so that RPNO carries the generated number.
                         BANKVOUCHER();
+                        if (string.IsNullOrEmpty(txtVoucherNo.Text.Trim()))
+                        {
+                            tooltip.ToolTipTitle = "EMPTY";
+                            tooltip.Show("VOUCHER NO. SHOULDN'T EMPTY", txtVoucherNo);
+                            txtVoucherNo.Focus();
+                            return;
+                        }
 
                         string q1 = "insert into AUTO_BANKBALANCE(RPNO,Date,Bank_Name,Receipt,Payment,SETTMODE,ChequeNo,ChequeBank,TransferBank,PartyName,Narration,Status,ATYPE,Firm,Session)" +
                         "values(@RPNO,@Date,@Bank_Name,@Receipt,@Payment,@SETTMODE,@ChequeNo,@ChequeBank,@TransferBank,@PartyName,@Narration,@Status,@ATYPE,@Firm,@Session)";
@@ -522,11 +531,11 @@ namespace POS
             }
             catch (SqlException l)
             {
-                l.ToString();
+                MessageBox.Show(l.Message);
             }
             catch (Exception l)
             {
-                l.ToString();
+                MessageBox.Show(l.Message);
             }
             finally
             {
@@ -623,11 +632,11 @@ namespace POS
             }
             catch (SqlException l)
             {
-                l.ToString();
+                MessageBox.Show(l.Message);
             }
             catch (Exception l)
             {
-                l.ToString();
+                MessageBox.Show(l.Message);
             }
             finally
             {

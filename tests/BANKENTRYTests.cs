@@ -131,6 +131,43 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void WithManualNumberingANewEntryTakesTheTypedVoucherNumber()
+        {
+            Db.Exec("update APOS_Transaction_Type set Ref_Auto='0' where " + Counter);
+            try
+            {
+                Run(form =>
+                {
+                    Ui.Key(form, Keys.F1);
+                    Pick(form, "cmbBANKNAME", "BE BANK ONE");
+                    Pick(form, "cmbTYPE", "Receipt");
+                    Ui.Set(form, "txtAMOUNT", "400");
+                    Ui.Click(form, "btnSAVE");
+                    Assert.Equal("VOUCHER NO. SHOULDN'T EMPTY", Ui.Tip(form));
+                    Assert.Equal("", Dialogs.Text);
+                    Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from AUTO_BANKBALANCE where RPNO=''")));
+
+                    TextBox voucher = Ui.Find<TextBox>(form, "txtVoucherNo");
+                    Assert.True(voucher.Enabled);
+                    voucher.Text = "BEV0901";
+                    Application.DoEvents();
+                    Pick(form, "cmbBANKNAME", "BE BANK ONE");
+                    Pick(form, "cmbTYPE", "Receipt");
+                    Pick(form, "cmbSETTMODE", "Cash");
+                    Ui.Set(form, "txtAMOUNT", "400");
+                    Ui.Click(form, "btnSAVE");
+                    Assert.Equal("BANK ENTRY SAVED SUCCESSFULLY", Dialogs.Text);
+                    Assert.Equal("400", Entry("BEV0901")["Receipt"]);
+                });
+            }
+            finally
+            {
+                Db.Exec("delete from AUTO_BANKBALANCE where RPNO=''");
+                Db.Exec("update APOS_Transaction_Type set Ref_Auto='1' where " + Counter);
+            }
+        }
+
+        [Fact]
         public void ANewEntryNeedsABankATypeAndAnAmount()
         {
             Run(form =>
