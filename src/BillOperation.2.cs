@@ -141,6 +141,7 @@ namespace POS
                                     ifqty2 = System.Convert.ToDouble(ifqty);
                                     ifqty1 = (ifqty2 - System.Convert.ToDouble(dataGridView4.Rows[i].Cells[2].Value.ToString())).ToString("0.00");
                                 }
+                                iqoh1 = iqoh;
                             }
                             // When samemrp is "True", the rate row is matched by item only.
                             // Otherwise the line's MRP from column 3 is added to the match, so
@@ -181,9 +182,9 @@ namespace POS
                                     }
                                     else
                                     {
-                                        // On the free path, trqoh is not recomputed for this row.
-                                        // It keeps whatever value it held from an earlier row or
-                                        // run, and that value is written back as QOH.
+                                        // On the free path, trqoh takes the row's current QOH
+                                        // and is written back unchanged.
+                                        trqoh = iqoh == "" ? 0 : System.Convert.ToDouble(iqoh);
                                         if (ifqty == "")
                                         {
                                             ifqty2 = 0;
@@ -256,6 +257,7 @@ namespace POS
                                             ifqty2 = System.Convert.ToDouble(ifqty);
                                             trfqty = ifqty2 - System.Convert.ToDouble(dataGridView4.Rows[i].Cells[2].Value.ToString());
                                         }
+                                        trqoh = iqoh == "" ? 0 : System.Convert.ToDouble(iqoh);
                                     }
                                     string q8 = "update APOS_TempRate set QOH=@QOH,Free_Qty=@Free_Qty where Item_Code=@Item_Code and MRP=@MRP and Location=@Location and Firm=@Firm";
                                     cmd = new SqlCommand(q8, con);
@@ -289,11 +291,9 @@ namespace POS
                         else
                             if (recexists1 == false)
                             {
-                                // An item missing from the item master ends the whole handler. The
-                                // settlement, bill print, day book and customer updates are
-                                // skipped, and rows already processed keep their changes. No
-                                // message is shown.
-                                return;
+                                // A line whose item is missing from the item master is not
+                                // taken off stock, and the handler moves on to the next line.
+                                continue;
                             }
                     }
                     // Settlement status is reset only for 'ACR', 'Credit' or an empty mode,

@@ -101,7 +101,7 @@ namespace POS
                         {
                             // The line is marked cancelled before its item is looked up. A row
                             // whose item is not found has therefore already changed status when
-                            // the handler returns below.
+                            // it is skipped below.
                             string cancel = "update APOS_Billing set Bill_Status='Cancelled' where Bill_No=@Bill_No and Item_Code=@Item_Code and POS_Code=@POS_Code and Location=@Location and Session=@Session and Firm=@Firm";
                             cmd = new SqlCommand(cancel, con);
                             cmd.Parameters.AddWithValue("@Bill_No", cmbBBillNo.Text.Trim());
@@ -203,6 +203,7 @@ namespace POS
                                         ifqty2 = Convert.ToDouble(ifqty);
                                         ifqty1 = (ifqty2 + Convert.ToDouble(dataGridView3.Rows[i].Cells[2].Value.ToString())).ToString("0.00");
                                     }
+                                    iqoh1 = iqoh;
                                 }
 
                                 // When samemrp is "True", the temporary rate row is matched by
@@ -250,8 +251,9 @@ namespace POS
                                         else
                                         {
                                             // For lines that are not Billed, only Free_Qty grows.
-                                            // trqoh keeps the value it already had and is written
+                                            // trqoh takes the row's current QOH and is written
                                             // back unchanged.
+                                            trqoh = iqoh == "" ? 0.00 : Convert.ToDouble(iqoh);
                                             if (ifqty == "")
                                             {
                                                 ifqty2 = 0.00;
@@ -324,6 +326,7 @@ namespace POS
                                                 ifqty2 = Convert.ToDouble(ifqty);
                                                 trfqty = ifqty2 + Convert.ToDouble(dataGridView3.Rows[i].Cells[2].Value.ToString());
                                             }
+                                            trqoh = iqoh == "" ? 0.00 : Convert.ToDouble(iqoh);
                                         }
                                         string temprateupdate = "update APOS_TempRate set QOH='" + trqoh.ToString("0.00") + "',Free_Qty='" + trfqty.ToString("0.00") + "' where Item_Code=@Item_Code and MRP=@MRP and Location=@Location and Firm=@Firm";
                                         cmd = new SqlCommand(temprateupdate, con);
@@ -350,12 +353,11 @@ namespace POS
                                 cmd.ExecuteNonQuery();
                                 con.Close();
                             }
-                            // The handler returns as soon as a line's item is missing from the
-                            // master. Any remaining lines, the receipt, print and daybook updates,
-                            // and the success message are all skipped.
+                            // A line whose item is missing from the master is not restocked, and
+                            // the handler moves on to the next line.
                             if (!itemexist)
                             {
-                                return;
+                                continue;
                             }
                         }
                         // The AR settlement receipt is only looked at for ACR or Credit

@@ -276,6 +276,40 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void AFreeLineMovesOnlyTheFreeStockOfItsItemOnCancelAndOnUndo()
+        {
+            Action<string, string> freeLine = (bill, status) =>
+            {
+                Bill(bill, status, "Credit", "0.00", "0.00", "");
+                Lines(bill, status);
+                Db.Exec("update APOS_Billing set Type='Free' where Bill_No=@Bill and Item_Code='BOPI2'", "@Bill", bill);
+                Db.Exec("update APOS_PurchaseMaster set Free_Qty='3' where Item_Code='BOPI2'");
+                Db.Exec("update APOS_TempRate set Free_Qty='3' where Item_Code='BOPI2'");
+            };
+            Stocked(() => freeLine("BOPB6", "Pending"), bo =>
+            {
+                Ui.Key(bo, Keys.F3);
+                PickBill(bo, "cmbBBillNo", "BOPB6");
+                Ui.Click(bo, "btrnBOk");
+                Assert.Contains("Bill Cancelled Successfully", Dialogs.Text);
+                Assert.Equal("12.00/12.00/0 100/12.00/0.00", Stock("BOPI1"));
+                Assert.Equal("12/13.00/4.00 50/7/3 60/5.00/4.00", Stock("BOPI2"));
+            });
+            Stocked(() => freeLine("BOPB7", "Cancelled"), bo =>
+            {
+                Ui.Key(bo, Keys.F2);
+                PickBill(bo, "cmbUBBillNo", "BOPB7");
+                Ui.Set(bo, "txtUBCustId", "BOPC1");
+                Ui.Set(bo, "txtUBCustName", "BOP CUSTOMER");
+                Ui.Set(bo, "cmbUBComments", "CANCELLED BY MISTAKE");
+                Ui.Click(bo, "btnUBOk");
+                Assert.Contains("Bill Undo Successfully", Dialogs.Text);
+                Assert.Equal("8.00/8.00/0 100/8.00/0.00", Stock("BOPI1"));
+                Assert.Equal("12/11.00/2.00 50/7/3 60/5.00/2.00", Stock("BOPI2"));
+            });
+        }
+
+        [Fact]
         public void AdminPicksAnotherDayAndItsPendingBillsAreListedToSettle()
         {
             OnScreen(() => Bill("BOPB5", "Pending", "Credit", "0.00", "0.00", ""), bo =>
