@@ -1285,7 +1285,7 @@ namespace POS
                 dataGridView1[36, rowIndex].Value = dataGridView1[36, rowIndex].Value.ToString();
 
                 // The totals are rebuilt from every grid row on each call, not added to
-                // incrementally. Every row must therefore have parseable values in cells 5, 6, 13,
+                // incrementally. Every row must therefore have parseable values in cells 5, 6, 15,
                 // 16, 17 and 29. A single empty cell throws and shows the error box with the
                 // totals half updated.
                 Ostotal = 0;
@@ -1297,7 +1297,7 @@ namespace POS
                 Odiscount = 0;
                 for (int i = 0; i < dataGridView1.Rows.Count; ++i)
                 {
-                    Odiscount = Odiscount + Convert.ToDouble(dataGridView1.Rows[i].Cells[13].Value.ToString());
+                    Odiscount = Odiscount + Convert.ToDouble(dataGridView1.Rows[i].Cells[15].Value.ToString());
                 }
 
                 Ototaxamt = 0;
