@@ -56,7 +56,7 @@ namespace POS
             // The owner must be a Login form whose caption holds the firm name after "->". The
             // cast and Substring sit outside the try, so a different or missing owner makes Load
             // throw. The firm found here limits every item master update on save.
-            Login f = (Login)this.Owner; String a = this.Owner.Text; firm = a.Substring(a.IndexOf("->") + 2, a.IndexOf("  ")).Trim();
+            Login f = (Login)this.Owner; String a = this.Owner.Text; int fs = a.IndexOf("->") + 2; firm = a.Substring(fs, a.IndexOf("  ", fs) - fs).Trim();
             // The working date is the first digits/digits/digits run in the owner's caption. It is
             // kept so the picker can be reset to it after each save.
             Regex reg = new Regex("(\\d+)[/](\\d+)[/](\\d+)"); Match matc = reg.Match(a); date = matc.Value;
@@ -452,11 +452,12 @@ namespace POS
         }
 
         /// <summary>
-        /// This runs on every POS text change in either mode. It replaces cmbGroup with the group
-        /// codes for that POS, even while categories are shown.
+        /// This runs on every POS text change. Outside category mode it replaces cmbGroup with the
+        /// group codes for that POS; while categories are shown the list is left alone.
         /// </summary>
         private void cmbPOS_TextChanged(object sender, EventArgs e)
         {
+            if (rbtnCATEGORY.Checked) { return; }
             try
             {
                 string Query1 = "select GroupCode from APOS_Group_Master where POS=@POS";
