@@ -120,11 +120,13 @@ namespace POS
             {
                 SqlException exception = exception1;
                 exception.ToString();
+                MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception exception3)
             {
                 Exception exception2 = exception3;
                 exception2.ToString();
+                MessageBox.Show(exception2.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -245,11 +247,15 @@ namespace POS
             {
                 SqlException exception = exception1;
                 exception.ToString();
+                this.btnSave.Enabled = false;
+                MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception exception3)
             {
                 Exception exception2 = exception3;
                 exception2.ToString();
+                this.btnSave.Enabled = false;
+                MessageBox.Show(exception2.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
