@@ -122,14 +122,16 @@ namespace POS
             catch (SqlException sq)
             {
                
-                // Errors are discarded here; the dialog still opens with whatever was filled
-                // before the failure.
-                sq.ToString();
+                // Errors are reported and the dialog closes, since the running date and day-end
+                // flag may not have been filled.
+                MessageBox.Show(sq.Message);
+                BeginInvoke((MethodInvoker)Close);
             }
             catch (Exception ex)
             {
                 
-                ex.ToString();
+                MessageBox.Show(ex.Message);
+                BeginInvoke((MethodInvoker)Close);
             }
             finally
             {
@@ -567,11 +569,11 @@ namespace POS
             catch (SqlException sq)
             {
 
-                sq.ToString();
+                MessageBox.Show(sq.Message);
             }
             catch (Exception eh)
             {
-                eh.ToString();
+                MessageBox.Show(eh.Message);
             }
             finally
             {
