@@ -122,16 +122,17 @@ namespace POS
                 {
                     return;
                 }
-                bgImage = file.FileName;
-                imgname = System.IO.Path.GetFileName(bgImage);
+                string fname = System.IO.Path.GetFileName(file.FileName);
                 pictureBox6.Image = System.Drawing.Image.FromFile(file.FileName);
                 pictureBox6.SizeMode = PictureBoxSizeMode.StretchImage;
                 MemoryStream ms = new MemoryStream();
-                pictureBox6.Image.Save(Application.StartupPath + @"\Images\" + imgname);
+                pictureBox6.Image.Save(Application.StartupPath + @"\Images\" + fname);
+                bgImage = file.FileName;
+                imgname = fname;
             }
             catch (Exception exp)
             {
-                exp.ToString();
+                MessageBox.Show(exp.Message);
             }
         }       
       
@@ -494,10 +495,11 @@ namespace POS
                             string maxid;
                             maxid = dr[0].ToString();
                             // An empty MAX result means no Reference_No is set, and no code is
-                            // shown.
+                            // shown or reserved.
                             if (maxid == "")
                             {
                                 MessageBox.Show("Please Define Reference No.");
+                                return;
                             }
                             else
                             {
@@ -527,12 +529,19 @@ namespace POS
                         // The counter is advanced before the code is recorded in
                         // APOS_TempCustomer, so the next terminal that asks reads the following
                         // number.
-                        string p = "update APOS_Transaction_Type set Reference_No=@Reference_No where Transaction_Description='Customer Code'";
+                        string p = "update APOS_Transaction_Type set Reference_No=@Reference_No where Transaction_Description='Customer Code' and Reference_No=@Current";
                         cmd = new SqlCommand(p, con);
                         cmd.Parameters.AddWithValue("@Reference_No", o);
+                        cmd.Parameters.AddWithValue("@Current", custcode);
                         con.Open();
-                        cmd.ExecuteNonQuery();
+                        int updated = cmd.ExecuteNonQuery();
                         con.Close();
+                        if (updated == 0)
+                        {
+                            // Another terminal took this number first, so read the next one.
+                            cmbPOS_TextChanged(sender, e);
+                            return;
+                        }
                         // Records the code just shown against this POS and machine, so later calls
                         // take the early branch above.
                         string ins = "insert into APOS_TempCustomer(Customer_Code,POS_Code,Machine_Name)values(@Customer_Code,@POS_Code,@Machine_Name)";
@@ -549,11 +558,11 @@ namespace POS
             }
             catch (SqlException sqlEx)
             {
-                sqlEx.ToString();
+                MessageBox.Show(sqlEx.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {

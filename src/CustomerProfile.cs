@@ -719,12 +719,19 @@ namespace POS
                         builder.Append(paddingChar, Convert.ToInt32(str16));
                         this.no = Convert.ToInt32(str13) + 1;
                         string str18 = this.no.ToString(builder.ToString());
-                        str16 = "update APOS_Transaction_Type set Reference_No=@Reference_No where Transaction_Description='Customer Code'";
+                        str16 = "update APOS_Transaction_Type set Reference_No=@Reference_No where Transaction_Description='Customer Code' and Reference_No=@Current";
                         this.cmd = new SqlCommand(str16, this.con);
                         this.cmd.Parameters.AddWithValue("@Reference_No", str18);
+                        this.cmd.Parameters.AddWithValue("@Current", this.custcode);
                         this.con.Open();
-                        this.cmd.ExecuteNonQuery();
+                        int updated = this.cmd.ExecuteNonQuery();
                         this.con.Close();
+                        if (updated == 0)
+                        {
+                            // Another terminal took this number first, so read the next one.
+                            this.cmbPOS_TextChanged(this, EventArgs.Empty);
+                            return;
+                        }
                         // Reserves the code just shown for this sale point and machine. The lookup
                         // above finds this row the next time the form loads.
                         string str20 = "insert into APOS_TempCustomer(Customer_Code,POS_Code,Machine_Name)values(@Customer_Code,@POS_Code,@Machine_Name)";
