@@ -466,16 +466,17 @@ namespace POS
                                     {
                                         dataGridView5.Rows[i].Cells[1].Value = "";
                                     }
-                                    // The status query filters only on the item text and
-                                    // Type='Group', not on the customer or the grid row. Every
+                                    // The status query filters on the item text, the customer and
+                                    // Type='Group', not on the grid row. Every
                                     // pass of the outer row loop therefore sets the same check
                                     // states.
                                     for (int j = 0; j < checkedListBox1.Items.Count; j++)
                                     {
                                         str = checkedListBox1.Items[j].ToString();
-                                        string str12 = "select Status from APOS_Customer_Credit where POS_Code=@POS_Code and Type='Group'";
+                                        string str12 = "select Status from APOS_Customer_Credit where POS_Code=@POS_Code and Customer_Code=@Customer_Code and Type='Group'";
                                         da = new SqlDataAdapter(str12, con);
                                         da.SelectCommand.Parameters.AddWithValue("@POS_Code", str);
+                                        da.SelectCommand.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                         ds = new DataSet();
                                         con.Open();
                                         da.Fill(ds, "APOS_Customer_Credit");
@@ -654,6 +655,22 @@ namespace POS
                     // spouse fields for any value but "Married".
                     cmbMS.Text = "--Select Status--";
                     pictureBox6.Image = null;
+                    listBill.DataSource = null;
+                    label6.Text = "0.00";
+                    label44.Text = "0.00";
+                    radioButton1.Checked = false;
+                    radioButton2.Checked = false;
+                    txtPoint.Text = "";
+                    cmbMemType.Text = "";
+                    txtValue.Text = "";
+                    label40.Text = "0.00";
+                    txtTIN.Text = "";
+                    cmbGRT.Text = "";
+                    cmbCT.Text = "";
+                    for (int i = 0; i < dataGridView2.Rows.Count; i++)
+                    {
+                        dataGridView2.Rows[i].Cells[1].Value = "";
+                    }
                     dataGridView4.DataSource = null;
                     dataGridView1.DataSource = null;
                     // ToShortDateString uses the current culture, so the picker's text parse reads

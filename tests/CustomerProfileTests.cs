@@ -128,6 +128,35 @@ namespace POS.Tests
                 Assert.DoesNotContain("RunTime Error", Dialogs.Text);
             });
         }
+
+        [Fact]
+        public void EachCustomerShowsItsOwnTillsAndACodeOfNoCustomerClearsTheLastOne()
+        {
+            WithCustomers(login =>
+            {
+                Db.Exec("insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,POS_Code,Status) values('CPC2','Group','GENERAL','800','POS1','False')");
+                CustomerProfile cp = Open(login);
+                Ui.Find<TabControl>(cp, "tabControl1").SelectedIndex = 8;
+                CheckedListBox tills = Ui.Find<CheckedListBox>(cp, "checkedListBox1");
+                int pos1 = tills.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("POS1");
+                Choose(cp, "CPC1");
+                Assert.True(tills.GetItemChecked(pos1));
+                Choose(cp, "CPC2");
+                Assert.False(tills.GetItemChecked(pos1));
+
+                Choose(cp, "CPC1");
+                cp.cmbCustCode.Text = "CPNONE";
+                Assert.Equal("", Ui.Find<TextBox>(cp, "txtCName").Text);
+                Assert.Empty(Ui.Find<ListBox>(cp, "listBill").Items);
+                Assert.Equal("0.00", Ui.Find<Label>(cp, "label6").Text);
+                Assert.Equal("0.00", Ui.Find<Label>(cp, "label44").Text);
+                Assert.Equal(new[] { "" }, Column(Ui.Find<DataGridView>(cp, "dataGridView2"), 1));
+                Assert.False(Ui.Find<RadioButton>(cp, "radioButton1").Checked);
+                Assert.Equal("", Ui.Find<TextBox>(cp, "txtPoint").Text);
+                Assert.Equal("", Ui.Find<TextBox>(cp, "txtValue").Text);
+                Assert.DoesNotContain("RunTime Error", Dialogs.Text);
+            });
+        }
             [Fact]
         public void TabsShowTheCustomersBillsTheLinesAndSplitOfABillDiscountsAndLimits()
         {
