@@ -331,7 +331,7 @@ namespace POS
                 Regex regex = new Regex(@"(\d+)[-](\d+)");
                 Match match = regex.Match(str2);
                 this.session = match.Value;
-                this.firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ")).Trim();
+                this.firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ") - (text.IndexOf("->") + 2)).Trim();
                 Regex regex2 = new Regex(@"(\d+)[/](\d+)[/](\d+)");
                 // The date is the first digits/digits/digits run anywhere in the title, and it is
                 // copied unchanged into dateTimePicker6.
