@@ -119,12 +119,12 @@ namespace POS
                 Regex r = new Regex(@"(\d+)[-](\d+)");
                 Match m = r.Match(ses);
                 session = m.Value;
-                // The second argument to Substring is a length counted from the "->" position, not
-                // an end index. If the title has no double space, IndexOf returns -1 and Substring
-                // throws. The same happens if start plus length runs past the title. Either
-                // exception lands in the generic catch below, leaving firm, the combos, the grids
-                // and the backup settings unset.
-                firm = f.Substring(f.IndexOf("->") + 2, f.IndexOf("  ")).Trim();
+                // The second argument to Substring is a length, measured from the "->" position to
+                // the first double space after it. If no double space follows, IndexOf returns -1
+                // and Substring throws. That exception lands in the generic catch below, leaving
+                // firm, the combos, the grids and the backup settings unset.
+                int firmStart = f.IndexOf("->") + 2;
+                firm = f.Substring(firmStart, f.IndexOf("  ", firmStart) - firmStart).Trim();
 
                 string st = "select POS_Code from APOS_SaleInfo order by POS_Code";
                 da = new SqlDataAdapter(st, con);
@@ -851,13 +851,15 @@ namespace POS
             }
             catch (SqlException sex)
             {
-                // Errors in the run are swallowed with no message. Statements that already ran
+                // Errors in the run are reported with a message. Statements that already ran
                 // stay applied, and the success message is not shown.
                 sex.ToString();
+                MessageBox.Show(sex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             catch (Exception ex)
             {
                 ex.ToString();
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {
