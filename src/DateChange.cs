@@ -435,7 +435,7 @@ namespace POS
                                 }
                             }
 
-                            if (de == "True")
+                            if (de == "True" && wDate > S_Date)
                             {
                                 STOCK();
                             }

@@ -64,6 +64,40 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void DayEndSavedAgainOnTheSameDateTakesNoSecondStockSnapshot()
+        {
+            string before = RunningDate();
+            SetRunningDate(Day(-1));
+            Db.Exec("update APOS_Attributes set Active='True' where Attributes='Day End'");
+            Db.Exec("insert into APOS_PurchaseMaster(Item_Code,Item_Description,UOM,Opening_Balance,QOH,FQOH,MRP,Firm,Location) values('DCS1','DC STOCK ITEM','PCS','5','5','0','100','DEMO STORE','MAIN')");
+            Login login = Start.LogIn();
+            try
+            {
+                DateChange screen = Start.Menu<DateChange>(login, "dateChangeToolStripMenuItem2");
+                Ui.Click(screen, "btnNext");
+                Ui.Click(screen, "btnSave");
+                Assert.Contains("DAY END SUCCSSFULLY", Dialogs.Text);
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from AUTO_STOCK where Item_Code='DCS1'")));
+                screen.Close();
+                Application.DoEvents();
+
+                screen = Start.Menu<DateChange>(login, "dateChangeToolStripMenuItem2");
+                Assert.Equal(Day(0), Ui.Find<DateTimePicker>(screen, "dateGET").Text);
+                Ui.Click(screen, "btnSave");
+                Assert.Equal(Day(0), RunningDate());
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from AUTO_STOCK where Item_Code='DCS1'")));
+            }
+            finally
+            {
+                Start.Stop(login);
+                SetRunningDate(before);
+                Db.Exec("update APOS_Attributes set Active='False' where Attributes='Day End'");
+                Db.Exec("delete from AUTO_STOCK where Item_Code='DCS1'");
+                Db.Exec("delete from APOS_PurchaseMaster where Item_Code='DCS1'");
+            }
+        }
+
+        [Fact]
         public void AFutureDateHeldBillsAndBillsOnTheRunningDateKeepTheRunningDate()
         {
             string before = RunningDate();
