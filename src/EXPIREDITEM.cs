@@ -119,7 +119,7 @@ namespace POS
                 string sessionPart = text.Substring(text.IndexOf("--") + 1);
                 // Session is the first digits-dash-digits run after the "--", for example "12-13".
                 this.session = new Regex(@"(\d+)[-](\d+)").Match(sessionPart).Value;
-                this.firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ")).Trim();
+                this.firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ", text.IndexOf("->") + 2) - (text.IndexOf("->") + 2)).Trim();
                 string selectCommandText = "select Location from APOS_DefaultLocation";
                 this.da = new SqlDataAdapter(selectCommandText, this.con);
                 this.ds = new DataSet();
