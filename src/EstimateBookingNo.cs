@@ -238,6 +238,7 @@ namespace POS
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "ESTIMATE NO";
             base.Load += new EventHandler(this.EstimateBookingNo_Load);
+            base.FormClosed += (s, ev) => { if (this.Owner != null) this.Owner.Enabled = true; };
             base.ResumeLayout(false);
             base.PerformLayout();
         }
