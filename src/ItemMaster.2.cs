@@ -25,7 +25,7 @@ namespace POS
                 String S_Session = MdiParent.Text;
                 // The firm name is taken from the MDI parent's title, after "->". The title format
                 // is set by the parent form.
-                firm = S_Session.Substring(S_Session.IndexOf("->") + 2, S_Session.IndexOf("  ")).Trim();
+                firm = S_Session.Substring(S_Session.IndexOf("->") + 2, S_Session.IndexOf("  ", S_Session.IndexOf("->") + 2) - (S_Session.IndexOf("->") + 2)).Trim();
                 Regex mydate;
                 // The session date is the first d/d/d group in the parent title. If none is found,
                 // date is empty and today's schedule lookup matches nothing.
@@ -562,6 +562,7 @@ namespace POS
             timer1.Stop();
             toolStrip1.Visible = false;
             timer2.Interval = (3000);
+            timer2.Tick -= new EventHandler(timer2_Tick);
             timer2.Tick += new EventHandler(timer2_Tick);
             timer2.Start();
             System.Windows.Forms.Application.DoEvents();
@@ -571,6 +572,7 @@ namespace POS
             timer2.Stop();
             toolStrip1.Visible = true;
             timer1.Interval = (3000);
+            timer1.Tick -= new EventHandler(timer1_Tick);
             timer1.Tick += new EventHandler(timer1_Tick);
             timer1.Start();
             System.Windows.Forms.Application.DoEvents();
