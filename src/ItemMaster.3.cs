@@ -383,8 +383,9 @@ namespace POS
                                         chkActive.Checked = true;
                                     else
                                         chkActive.Checked = false;
-                                    // The match here uses posCode from the first reader row, not
-                                    // the POS_Code of the row just fetched for this outlet.
+                                    // The match uses the outlet code of the current grid row, so
+                                    // the values land in that outlet's row.
+                                    posCode = dataGridView2.Rows[i1].Cells[0].Value.ToString();
                                     int index = -1;
                                     foreach (DataGridViewRow row in dataGridView2.Rows)
                                     {
@@ -676,6 +677,7 @@ namespace POS
                                         chkActive.Checked = true;
                                     else
                                         chkActive.Checked = false;
+                                    posCode = dataGridView2.Rows[i1].Cells[0].Value.ToString();
                                     int index = -1;
                                     foreach (DataGridViewRow row in dataGridView2.Rows)
                                     {
@@ -958,6 +960,7 @@ namespace POS
                                         chkActive.Checked = true;
                                     else
                                         chkActive.Checked = false;
+                                    posCode = dataGridView2.Rows[i1].Cells[0].Value.ToString();
                                     int index = -1;
                                     foreach (DataGridViewRow row in dataGridView2.Rows)
                                     {
@@ -1015,6 +1018,10 @@ namespace POS
                     cmbPurcTax.Text = "";
                     txtRQty.Text = "";
                     txtRate.Text = "";
+                    txtEANCode.Text = "";
+                    txtOpnBal.Text = "";
+                    dateTimePicker1.Text = date;
+                    dateTimePicker2.Text = date;
                     chkActive.Checked = false;
                     txtHSN.Text = "";
                     txtRLevel.Text = "";

@@ -158,6 +158,34 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void TypingACodeShowsEachOutletsRateInItsOwnRow()
+        {
+            Remove("80");
+            Seed("80", "IM OIL", "60");
+            Db.Exec("insert into APOS_Item_Master(Item_Code,Short_Code,Item_Group,Description,Purchase_Tax,Tax_Type,Item_Category,Purchase_Cost,MRP,UOM,BarCode,Opening_Balance,QOH,Active,Effect_From,POS_Code,Tax,Rate,Expiry_Date,Expire,FQOH,Firm) values('80','','GENERAL','IM OIL','NT','N-NonTaxable','GENERAL','40','60','PCS','80','10','10','N','2026-12-14','POS2','NT','55','2026-12-14','N','10',@f)", "@f", Firm);
+            Db.Exec("insert into APOS_SaleInfo(POS_Code,POS_Description,Firm,Company_Code,Company_Name) values('POS2','POS2',@f,'001',@f)", "@f", Firm);
+            Login login = Start.LogIn();
+            try
+            {
+                ItemMaster im = Start.Menu<ItemMaster>(login, "createItemToolStripMenuItem");
+                Ui.Set(im, "txtICode", "80");
+
+                DataGridView grid = Ui.Find<DataGridView>(im, "dataGridView2");
+                var rows = grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => r.Cells[0].Value.ToString());
+                Assert.Equal("45", rows["POS1"].Cells[1].Value);
+                Assert.Equal(true, rows["POS1"].Cells[3].Value);
+                Assert.Equal("55", rows["POS2"].Cells[1].Value);
+                Assert.Equal(false, rows["POS2"].Cells[3].Value);
+            }
+            finally
+            {
+                Start.Stop(login);
+                Db.Exec("delete from APOS_SaleInfo where POS_Code='POS2'");
+                Remove("80");
+            }
+        }
+
+        [Fact]
         public void ModifyAsksFirstThenUpdatesTheItemAndKeepsARateRowForEachMrp()
         {
             Remove("85");
