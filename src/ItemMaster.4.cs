@@ -23,10 +23,10 @@ namespace POS
                 break;
             }
 
-            if (lastcell != null)
+            if (lastcell != null && !lastcell.OwningRow.IsNewRow)
             {
                 DataGridViewRow row = lastcell.OwningRow;
-                // Value.ToString() throws on a null cell, for example the new-row placeholder.
+                // Value.ToString() throws on a null cell, so the new-row placeholder is skipped.
                 // Every column named here must exist in the grid.
                 cell1 = row.Cells["Item_Code"].Value.ToString();
                 cell2 = row.Cells["Description"].Value.ToString();
@@ -71,6 +71,7 @@ namespace POS
                 con.Close();
                 if (found)
                 {
+                    bool variantsCleared = false;
                     // Each grid row is one outlet, and column 0 holds its POS code, which keys the
                     // lookup. The text fields end up showing whichever outlet's record was read
                     // last.
@@ -131,6 +132,8 @@ namespace POS
                             // columns. For example, 10 extra columns go 10→5→2→1→0 after four
                             // passes. Removal is by header text, which works because added columns
                             // use the same string for Name and HeaderText.
+                            if (!variantsCleared)
+                            {
                             for (int i = 4; i < dataGridView2.Columns.Count; i++)
                             {
                                 string item = dataGridView2.Columns[i].HeaderText.ToString();
@@ -171,6 +174,8 @@ namespace POS
                             }
 
                                       
+                            variantsCleared = true;
+                            }
                             // Rate column 1 is hidden for items that have sub-items, because their
                             // prices live in the per-variant columns instead.
                             dataGridView2.Columns[1].Visible = false;
@@ -198,7 +203,7 @@ namespace POS
                                 column.Width = 80;
                                 // Only columns from index 4 onward are variant columns. Indexes 0
                                 // to 3 hold the outlet code, rate, tax and active flag.
-                                dataGridView2.Columns.Add(column);
+                                if (!dataGridView2.Columns.Contains(colors)) dataGridView2.Columns.Add(column);
 
                             }
 
@@ -252,12 +257,14 @@ namespace POS
                                     con.Open();
                                     da.Fill(ds, "APOS_SubItem");
                                     con.Close();
-                                    // Rows[0] assumes the colour/size pair read from the header
-                                    // still has a row for this outlet. An empty result throws
-                                    // here, and the outer catch reports it.
+                                    // A colour/size pair from another outlet may have no row for
+                                    // this outlet, and its cell is then left blank.
+                                    if (ds.Tables["APOS_SubItem"].Rows.Count > 0)
+                                    {
                                     dr1 = ds.Tables["APOS_SubItem"].Rows[0];
                                     rate = dr1["Rate"].ToString();
                                     dataGridView2[i, RowIndex].Value = rate.ToString();
+                                    }
                                 }
                             }
 
