@@ -135,9 +135,11 @@ namespace POS
                 // "-7-3" and session becomes "7-3". With no match, session is an empty string.
                 Match match = new Regex(@"(\d+)[-](\d+)").Match(input);
                 this.session = match.Value;
-                // The length argument is the index of the first double space in the whole title.
-                // If that reaches past the end, Substring throws and no list below is filled.
-                this.firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ")).Trim();
+                // The firm runs from after "->" up to the next double space, or to the end of the
+                // title when no double space follows.
+                int firmStart = text.IndexOf("->") + 2;
+                int firmEnd = text.IndexOf("  ", firmStart);
+                this.firm = (firmEnd < 0 ? text.Substring(firmStart) : text.Substring(firmStart, firmEnd - firmStart)).Trim();
                 string selectCommandText = "select Location from APOS_DefaultLocation";
                 this.da = new SqlDataAdapter(selectCommandText, this.con);
                 this.ds = new DataSet();
