@@ -419,6 +419,7 @@ namespace POS
                     new Wastage();
                     // The item pick for Wastage goes to the quantity box numericUpDown1.
                     ownerForm18.PassValue(id, nm);
+                    Owner.Enabled = true;
                     ownerForm18.numericUpDown1.Focus();
                     Close();
                 }

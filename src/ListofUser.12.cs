@@ -405,6 +405,7 @@ namespace POS
                 {
                     new Wastage();
                     ownerForm18.PassValue(id, nm);
+                    Owner.Enabled = true;
                     ownerForm18.numericUpDown1.Focus();
                     Close();
                 }
