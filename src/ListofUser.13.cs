@@ -217,9 +217,9 @@ namespace POS
                     {
                         // Items sort by the letters before the first digit, then by the rest read
                         // as a whole number, so "AB12" comes before "AB100", where a plain text
-                        // order would put "AB100" first. This assumes each code has a digit and
-                        // only digits after it.
-                        string query = "select Item_Code,Description from APOS_Item_Master where Item_Code like '%' + @Search + '%' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        // order would put "AB100" first. A code with no digit sorts by its letters
+                        // alone, and any text after the first run of digits only breaks ties.
+                        string query = "select Item_Code,Description from APOS_Item_Master where Item_Code like '%' + @Search + '%' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0')-1), CONVERT(INT,LEFT(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0'),LEN(Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0'),LEN(Item_Code)) + 'x')-1)), Item_Code";
 
                         cmd = new SqlCommand(query, con);
                         cmd.Parameters.AddWithValue("@Search", textBox1.Text.Trim());
@@ -253,7 +253,7 @@ namespace POS
                     {
                         // Same natural ordering as the code search: text prefix first, then the
                         // numeric tail as an INT, so "AB9" sorts before "AB10".
-                        string query = "select Item_Code,Description from APOS_Item_Master where Item_Code like '%' + @Search + '%' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        string query = "select Item_Code,Description from APOS_Item_Master where Item_Code like '%' + @Search + '%' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0')-1), CONVERT(INT,LEFT(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0'),LEN(Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0'),LEN(Item_Code)) + 'x')-1)), Item_Code";
 
                         cmd = new SqlCommand(query, con);
                         cmd.Parameters.AddWithValue("@Search", textBox1.Text.Trim());

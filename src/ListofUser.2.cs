@@ -788,11 +788,10 @@ namespace POS
                         string searchValue1 = textBox1.Text.Trim();
                         // This sorts by the letter prefix first and then by the numeric tail. For
                         // "AB12", PATINDEX gives 3, LEFT takes "AB" and the SUBSTRING from
-                        // position 3 converts "12" to 12, so "AB2" sorts before "AB10". The rule
-                        // assumes every code has a digit and that everything from the first digit
-                        // onward is digits. If a code breaks that rule, the query raises an error,
-                        // which reaches the generic catch below.
-                        string itemcombine1 = "select Item_Code,Description from APOS_Item_Master where Firm=@Firm and Active='Y' order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        // position 3 converts "12" to 12, so "AB2" sorts before "AB10". A code
+                        // with no digit sorts by its letters alone, and any text after the first
+                        // run of digits only breaks ties.
+                        string itemcombine1 = "select Item_Code,Description from APOS_Item_Master where Firm=@Firm and Active='Y' order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0')-1), CONVERT(INT,LEFT(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0'),LEN(Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0'),LEN(Item_Code)) + 'x')-1)), Item_Code";
                         cmd = new SqlCommand(itemcombine1, con);
                         cmd.Parameters.AddWithValue("@Firm", firm);
                         da = new SqlDataAdapter(cmd);
@@ -820,9 +819,8 @@ namespace POS
                         string searchValue1 = textBox1.Text.Trim();
 
                         // Uses the same prefix-then-number ordering as the other Firm-filtered
-                        // item list. Each Item_Code must contain a digit, and the part from the
-                        // first digit onward must convert to INT.
-                        string itemcombine3 = "select Item_Code,Description from APOS_Item_Master where Active='Y' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        // item list.
+                        string itemcombine3 = "select Item_Code,Description from APOS_Item_Master where Active='Y' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0')-1), CONVERT(INT,LEFT(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0'),LEN(Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code + '0'),LEN(Item_Code)) + 'x')-1)), Item_Code";
                         cmd = new SqlCommand(itemcombine3, con);
                         cmd.Parameters.AddWithValue("@Firm", firm);
                         da = new SqlDataAdapter(cmd);

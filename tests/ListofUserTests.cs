@@ -132,6 +132,38 @@ namespace POS.Tests
         /// that open it.
         /// </summary>
         [Fact]
+        public void TheItemLookupListsCodesWithoutADigitOrWithTextAfterTheDigits()
+        {
+            Db.Exec("insert into APOS_Item_Master(Item_Code,Description,POS_Code,Firm,Active) values('LUX','LU NO DIGIT','POS1','DEMO STORE','Y')");
+            Db.Exec("insert into APOS_Item_Master(Item_Code,Description,POS_Code,Firm,Active) values('LU7A','LU TEXT AFTER','POS1','DEMO STORE','Y')");
+            Login login = Start.LogIn();
+            try
+            {
+                Form screen = Start.Menu<Form>(login, "itemSalesReportToolStripMenuItem");
+                ListofUser list = Lookup(screen, "F1:cmbFICode");
+                DataGridView grid = Ui.Find<DataGridView>(list, "dgvHELP");
+                Func<List<string>> items = () => ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(r => r["Item_Code"].ToString()).ToList();
+                Assert.Contains("LUX", items());
+                Assert.Contains("LU7A", items());
+
+                Ui.Set(list, "textBox1", "LUX");
+                Assert.Equal(new[] { "LUX" }, items());
+
+                Ui.Find<RadioButton>(list, "rbtnDesc").Checked = true;
+                Ui.Find<RadioButton>(list, "rbtnCode").Checked = true;
+                Application.DoEvents();
+                Assert.Equal("Item_Code", ((DataTable)grid.DataSource).Columns[0].ColumnName);
+                Assert.Contains("LUX", items());
+                Assert.Contains("LU7A", items());
+            }
+            finally
+            {
+                Start.Stop(login);
+                Db.Exec("delete from APOS_Item_Master where Item_Code in ('LUX','LU7A')");
+            }
+        }
+
+        [Fact]
         public void EveryF1LookupOpensItsList()
         {
             string[][] lookups =
