@@ -138,11 +138,13 @@ namespace POS
                         // The order by splits each code at its first digit into a letter prefix
                         // and a numeric tail. It sorts on the prefix first, then on the tail as a
                         // number. For example, IT2, IT10 and IT100 come out in that order rather
-                        // than IT10, IT100, IT2. This needs every Item_Code of the firm to contain
-                        // a digit, with only digits from the first digit onward. Otherwise LEFT
-                        // gets a negative length or CONVERT fails, and the fill raises an error.
+                        // than IT10, IT100, IT2. A code with no digit, or with other characters
+                        // after its first digit, gets no number; such codes come first within
+                        // their prefix and are then ordered by the full code.
                         string qryitemdesc = "select Item_Code,Description from APOS_Item_Master " +
-                        "where Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        "where Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), " +
+                        "CASE WHEN SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)) NOT LIKE '%[^0-9]%' " +
+                        "THEN CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))) END, Item_Code";
                         cmd = new SqlCommand(qryitemdesc, con);
                         // Only items of the current firm are listed. Every title in the group
                         // above shares this filter.
