@@ -35,6 +35,7 @@ namespace POS
 	            }
 	            else
 	            {
+	                OB = (Order_Booking)IsFormAlreadyOpen(typeof(Order_Booking));
 	                OB.BringToFront();
 	                OB.Focus();
 	            }
@@ -53,11 +54,11 @@ namespace POS
                 da.SelectCommand.Parameters.AddWithValue("@uid", uid ?? "");
                 ds = new DataSet();
                 // The connection is shared through the con field and opened only around the fill.
-                // An exception inside Fill skips the Close call, and the next handler's Open then
-                // fails on a connection that is still open.
+                // An exception inside Fill still reaches the Close call, so the connection is not
+                // left open for the next handler.
                 con.Open();
-                da.Fill(ds, "APOS_UserPermission");
-                con.Close();                
+                try { da.Fill(ds, "APOS_UserPermission"); }
+                finally { con.Close(); }
                 // Zero rows means the user has no permission record for this screen. The handler
                 // then ends without opening anything and without showing any message.
                 if (ds.Tables["APOS_UserPermission"].Rows.Count > 0)
@@ -79,6 +80,7 @@ namespace POS
 		                }
 		                else
 		                {
+		                    OB = (Order_Booking)IsFormAlreadyOpen(typeof(Order_Booking));
 		                    OB.BringToFront();
 		                    OB.Focus();
 		                }
@@ -97,6 +99,7 @@ namespace POS
 	                    }
 	                    else
 	                    {
+	                        AD = (AdminLogin)IsFormAlreadyOpen(typeof(AdminLogin));
 	                        AD.BringToFront();
 	                        AD.Focus();
 	                    }
