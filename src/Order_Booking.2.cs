@@ -300,6 +300,7 @@ namespace POS
                     caldiscount2 = Convert.ToDouble(lineTotal - caldiscount1);
                     totalDiscount = Convert.ToDouble(caldiscount2 * discount3 / 100) + caldiscount1;
                     double taxable = 0;
+                    totalVAT = 0;
                     // cumtype "Percentage" treats vat as a rate applied to the taxable base.
                     // "Amount" (handled further down) treats vat as a fixed tax sum for the whole
                     // line, whatever the quantity. For example, vat = 5 adds 5.00 to a line of 1
@@ -608,12 +609,10 @@ namespace POS
                             {
                                 if (stax == "Extra")
                                 {
-                                    // Here the base comes from the field total, not from
-                                    // lineTotal. In the modify and merge paths, total is only
-                                    // assigned on an Inclusive, no-discount "On Value" path, so it
-                                    // may still hold a figure from an earlier line.
-                                    taxable = total;
-                                    totalVAT = total * vat / 100;
+                                    // Here the base is lineTotal, the full line total before
+                                    // discount.
+                                    taxable = lineTotal;
+                                    totalVAT = lineTotal * vat / 100;
                                     calVAT1 = taxable * vat1 / 100;
                                 }
                                 if (stax == "Inclusive")
@@ -1025,10 +1024,10 @@ namespace POS
                             }
                             if (stax == "Inclusive")
                             {
-                                // Under "Amount" Inclusive, the fixed tax is not backed out of the
-                                // price. The taxable base is the discounted total, and the net
-                                // amount below adds the fixed tax on top of it.
-                                taxable = (lineTotal - totalDiscount);
+                                // Under "Amount" Inclusive, the fixed tax is backed out of the
+                                // price. The taxable base is the discounted total less the fixed
+                                // sum, and the net amount below adds the tax back.
+                                taxable = (lineTotal - totalDiscount - vat);
                                 string[] val = vat.ToString("0.00").Split('.');
                                 values = Convert.ToDouble(val[1]);
                                 if (taxtype == "Low")
@@ -1225,6 +1224,7 @@ namespace POS
                     dataGridView1[37, modindex].Value = spcomm;
                     dataGridView1[38, modindex].Value = spcommamt.ToString("0.00");
                     //FOR FREE QTY
+                    billtype = "";
                     foreach (DataGridViewRow row1 in dataGridView1.Rows)
                     {
                         if (row1.Cells[1].Value.ToString().Equals(freeitem) && row1.Cells[26].Value.ToString().Equals("Free"))
@@ -2040,7 +2040,7 @@ namespace POS
                             }
                             if (stax == "Inclusive")
                             {
-                                uamt = total - discountA;
+                                uamt = total - discountA - vat;
                                 string[] val = vat.ToString("0.00").Split('.');
                                 values = Convert.ToDouble(val[1]);
                                 if (taxtype == "Low")
@@ -2277,11 +2277,10 @@ namespace POS
                                     newrw["ST_Value"] = "0.00";
                                     newrw["MRP"] = "0.00";
                                     newrw["Sale_Person"] = txtSP.Text.Trim();
-                                    // On this path, the free row carries the billed line's
-                                    // commission percentage and amount. The other free-row paths
-                                    // store zero commission.
-                                    newrw["SCommPer"] = spcomm;
-                                    newrw["SCommAmt"] = spcommamt.ToString("0.00");
+                                    // As on the other free-row paths, the free row stores zero
+                                    // commission.
+                                    newrw["SCommPer"] = "0";
+                                    newrw["SCommAmt"] = "0.00";
                                     tbl.Rows.Add(newrw);
 
                                 }
@@ -2348,6 +2347,7 @@ namespace POS
                     totalDiscount = Convert.ToDouble(caldiscount2 * discount3 / 100) + caldiscount1;
 
                     double taxable = 0;
+                    totalVAT = 0;
                     if (cumtype == "Percentage")
                     {
                         if (taxon == "On Value")
@@ -2604,11 +2604,10 @@ namespace POS
                             {
                                 if (stax == "Extra")
                                 {
-                                    // The base here is the field total, which was last set
-                                    // elsewhere unless the inclusive branch above ran. Changing
-                                    // where total is assigned changes this layer's base.
-                                    taxable = total;
-                                    totalVAT = total * vat / 100;
+                                    // The base here is lineTotal, the merged line's full total
+                                    // before discount.
+                                    taxable = lineTotal;
+                                    totalVAT = lineTotal * vat / 100;
                                     calVAT1 = taxable * vat1 / 100;
 
                                 }
@@ -3010,7 +3009,7 @@ namespace POS
                             }
                             if (stax == "Inclusive")
                             {
-                                taxable = (lineTotal - totalDiscount);
+                                taxable = (lineTotal - totalDiscount - vat);
                                 string[] val = vat.ToString("0.00").Split('.');
                                 values = Convert.ToDouble(val[1]);
                                 if (taxtype == "Low")

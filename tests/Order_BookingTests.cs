@@ -487,6 +487,47 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void ATaxedLineIsTaxedOnItsOwnTotalWhenModifiedAndAFixedIncludedTaxIsNotAddedOnTop()
+        {
+            CleanUp();
+            // OBL: 2 percent on a 5 percent layer, added on top (Extra). OBA: a fixed 5.00 included
+            // in the price (Amount, Inclusive).
+            Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('OBL','OBL1','OBL','OBL2','2','On Tax','Extra','Percentage','T-Taxable','N','A-Active')");
+            Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('OBLB','OBL2','OBLB','0','5','On Value','Extra','Percentage','T-Taxable','N','A-Active')");
+            Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('OBA','OBA1','OBA','0','5','On Discounted Value','Inclusive','Amount','T-Taxable','N','A-Active')");
+            SeedItem("OB17", "OB LAYERED", "100", "110");
+            SeedItem("OB18", "OB FIXED", "50", "55");
+            Db.Exec("update APOS_Item_Master set Tax='OBL' where Item_Code='OB17'");
+            Db.Exec("update APOS_Item_Master set Tax='OBA' where Item_Code='OB18'");
+            Action restore = KeepNumbering();
+            Login login = Start.LogIn();
+            try
+            {
+                Order_Booking ob = Open(login, "O-Order", "N-New", null);
+                Ui.Set(ob, "txtCustPhoneNo", "9000000004");
+                Ui.Set(ob, "txtCustName", "OB TAX BUYER");
+                Line(ob, "OB17", 1);
+                Line(ob, "OB18", 2);
+                EditByHeader(ob, 0, 2);
+                Save(ob);
+
+                Assert.Equal(new[] { "OB17|2|200|14|200.00|214.00|10|4", "OB18|2|95|5|95|100.00|0.00|0.00" },
+                    Rows("select Item_Code,Quantity,SubTotal,VAT,Taxable_Amt,NetAmount,VT_Value,ST_Value from APOS_OrderBooking where Order_No='O00001' order by S_No"));
+            }
+            finally
+            {
+                Start.Stop(login);
+                foreach (string table in new[] { "APOS_OrderBooking", "APOS_OrderPrint", "APOS_CustOrder" })
+                {
+                    Db.Exec("delete from " + table + " where Order_No='O00001'");
+                }
+                Db.Exec("delete from APOS_Tax_Structure where Tax_Structure_Code like 'OB%'");
+                restore();
+                CleanUp();
+            }
+        }
+
+        [Fact]
         public void OpeningTheScreenWarnsOfTheItemsWhoseStockIsBelowTheirReorderLevel()
         {
             CleanUp();
