@@ -562,6 +562,8 @@ namespace POS
                                             PrintDocument d = new PrintDocument();
                                             cryRpt.PrintOptions.PrinterName = d.PrinterSettings.PrinterName;
                                             cryRpt.PrintToPrinter(copies, true, 0, 0);
+                                            cryRpt.Close();
+                                            cryRpt.Dispose();
                                         }
 
                                         else if (optype == "A5")
@@ -586,12 +588,14 @@ namespace POS
                                             PrintDocument d = new PrintDocument();
                                             cryRpt.PrintOptions.PrinterName = d.PrinterSettings.PrinterName;
                                             cryRpt.PrintToPrinter(copies, true, 0, 0);
+                                            cryRpt.Close();
+                                            cryRpt.Dispose();
                                         }
 
                                         else if (optype == "T1")
                                         {
 
-                                            for (int cpy = 0; cpy < copies; cpy++)
+                                            for (int cpy = 0; cpy < Math.Min(copies, 1); cpy++)
                                             {
                                                 string sql_select_orderprint = "SELECT APOS_OrderBooking.Order_No, APOS_OrderBooking.Item_Code, APOS_OrderBooking.Item_Description, APOS_OrderBooking.Quantity, APOS_OrderBooking.Rate, APOS_OrderBooking.NetAmount, APOS_OrderBooking.Date, APOS_OrderBooking.POS_Code, APOS_Item_Master.UOM, APOS_SaleInfo.Company_Name, APOS_OrderBooking.SubTotal, APOS_OrderPrint.Discount, APOS_OrderPrint.VAT, APOS_OrderPrint.Advance_Amt, APOS_SaleInfo.Company_Code, APOS_OrderPrint.Delivery_Message, APOS_OrderPrint.Billing_Instruction, APOS_CustOrder.OB_Date, APOS_CustOrder.OB_Time, APOS_CustOrder.OD_Date, APOS_CustOrder.OD_Time, APOS_OrderPrint.Service_ChargePer, APOS_OrderPrint.Service_ChargeAmt, APOS_OrderPrint.Order_Type, APOS_OrderPrint.Firm, APOS_OrderPrint.Location, APOS_OrderPrint.Session, APOS_OrderPrint.Amount, APOS_OrderBooking.Item_Rate, APOS_OrderBooking.NonTax_Amt, APOS_OrderBooking.Taxable_Amt,APOS_OrderBooking.Discount_Percentage, APOS_OrderBooking.VAT_Percentage, APOS_OrderBooking.VAT AS Expr1,APOS_OrderPrint.Order_Time, APOS_OrderBooking.Discount AS Expr2, APOS_SaleInfo.Bill_Footer,  APOS_SaleInfo.Other_Info,APOS_SaleInfo.OE_Header,APOS_SaleInfo.OE_Footer,APOS_SaleInfo.Background_Image,APOS_Customer.Title,APOS_Customer.Cust_Name,APOS_Customer.Cust_TINNO,APOS_Customer.Cust_Address,APOS_Customer.Cust_Locality,APOS_Customer.Cust_MobileNo,APOS_PurchaseMaster.HSN FROM APOS_OrderBooking INNER JOIN APOS_Item_Master ON APOS_OrderBooking.Item_Code = APOS_Item_Master.Item_Code and APOS_OrderBooking.POS_Code=APOS_Item_Master.POS_Code INNER JOIN APOS_SaleInfo ON APOS_OrderBooking.POS_Code = APOS_SaleInfo.POS_Code  INNER JOIN APOS_OrderPrint on APOS_OrderBooking.Order_No=APOS_OrderPrint.Order_No and APOS_OrderBooking.Session=APOS_OrderPrint.Session INNER JOIN APOS_CustOrder ON APOS_OrderBooking.Order_No = APOS_CustOrder.Order_No and APOS_CustOrder.Session=APOS_OrderBooking.Session INNER JOIN APOS_PurchaseMaster on APOS_OrderBooking.Item_Code=APOS_PurchaseMaster.Item_Code and APOS_OrderBooking.Firm=APOS_PurchaseMaster.Firm INNER JOIN APOS_Customer on APOS_OrderBooking.Cust_Code=APOS_Customer.Cust_Code where APOS_OrderBooking.POS_Code=@POS_Code and APOS_OrderBooking.Order_No=@Order_No and APOS_OrderBooking.Date=Convert(DateTime,'" + date + "',103) and APOS_OrderBooking.Firm='" + firm.Replace("'", "''") + "' and APOS_OrderBooking.Session='" + session + "'";
                                                 da = new SqlDataAdapter(sql_select_orderprint, con);
@@ -618,6 +622,8 @@ namespace POS
                                                 cryRpt.PrintOptions.PrinterName = d.PrinterSettings.PrinterName;
 
                                                 cryRpt.PrintToPrinter(copies, true, 0, 0);
+                                                cryRpt.Close();
+                                                cryRpt.Dispose();
                                             }
 
 
@@ -638,6 +644,8 @@ namespace POS
                                             PrintDocument d = new PrintDocument();
                                             cryRpt.PrintOptions.PrinterName = d.PrinterSettings.PrinterName;
                                             cryRpt.PrintToPrinter(copies, true, 0, 0);
+                                            cryRpt.Close();
+                                            cryRpt.Dispose();
                                         }
                                         GETRESET();
                                     }
@@ -851,6 +859,8 @@ namespace POS
                                         PrintDocument d = new PrintDocument();
                                         cryRpt.PrintOptions.PrinterName = d.PrinterSettings.PrinterName;
                                         cryRpt.PrintToPrinter(copies, true, 0, 0);
+                                        cryRpt.Close();
+                                        cryRpt.Dispose();
                                     }
 
                                     else if (optype == "A5")
@@ -875,12 +885,14 @@ namespace POS
                                         PrintDocument d = new PrintDocument();
                                         cryRpt.PrintOptions.PrinterName = d.PrinterSettings.PrinterName;
                                         cryRpt.PrintToPrinter(copies, true, 0, 0);
+                                        cryRpt.Close();
+                                        cryRpt.Dispose();
                                     }
 
                                     else if (optype == "T1")
                                     {
 
-                                        for (int cpy = 0; cpy < copies; cpy++)
+                                        for (int cpy = 0; cpy < Math.Min(copies, 1); cpy++)
                                         {
                                             string sql_select_orderprint = "SELECT APOS_OrderBooking.Order_No, APOS_OrderBooking.Item_Code, APOS_OrderBooking.Item_Description, APOS_OrderBooking.Quantity, APOS_OrderBooking.Rate, APOS_OrderBooking.NetAmount, APOS_OrderBooking.Date, APOS_OrderBooking.POS_Code, APOS_Item_Master.UOM, APOS_SaleInfo.Company_Name, APOS_OrderBooking.SubTotal, APOS_OrderPrint.Discount, APOS_OrderPrint.VAT, APOS_OrderPrint.Advance_Amt, APOS_SaleInfo.Company_Code, APOS_OrderPrint.Delivery_Message, APOS_OrderPrint.Billing_Instruction, APOS_CustOrder.OB_Date, APOS_CustOrder.OB_Time, APOS_CustOrder.OD_Date, APOS_CustOrder.OD_Time, APOS_OrderPrint.Service_ChargePer, APOS_OrderPrint.Service_ChargeAmt, APOS_OrderPrint.Order_Type, APOS_OrderPrint.Firm, APOS_OrderPrint.Location, APOS_OrderPrint.Session, APOS_OrderPrint.Amount, APOS_OrderBooking.Item_Rate, APOS_OrderBooking.NonTax_Amt, APOS_OrderBooking.Taxable_Amt,APOS_OrderBooking.Discount_Percentage, APOS_OrderBooking.VAT_Percentage, APOS_OrderBooking.VAT AS Expr1,APOS_OrderPrint.Order_Time, APOS_OrderBooking.Discount AS Expr2, APOS_SaleInfo.Bill_Footer,  APOS_SaleInfo.Other_Info,APOS_SaleInfo.OE_Header,APOS_SaleInfo.OE_Footer,APOS_SaleInfo.Background_Image,APOS_Customer.Title,APOS_Customer.Cust_Name,APOS_Customer.Cust_TINNO,APOS_Customer.Cust_Address,APOS_Customer.Cust_Locality,APOS_Customer.Cust_MobileNo,APOS_PurchaseMaster.HSN FROM APOS_OrderBooking INNER JOIN APOS_Item_Master ON APOS_OrderBooking.Item_Code = APOS_Item_Master.Item_Code and APOS_OrderBooking.POS_Code=APOS_Item_Master.POS_Code INNER JOIN APOS_SaleInfo ON APOS_OrderBooking.POS_Code = APOS_SaleInfo.POS_Code  INNER JOIN APOS_OrderPrint on APOS_OrderBooking.Order_No=APOS_OrderPrint.Order_No and APOS_OrderBooking.Session=APOS_OrderPrint.Session INNER JOIN APOS_CustOrder ON APOS_OrderBooking.Order_No = APOS_CustOrder.Order_No and APOS_CustOrder.Session=APOS_OrderBooking.Session INNER JOIN APOS_PurchaseMaster on APOS_OrderBooking.Item_Code=APOS_PurchaseMaster.Item_Code and APOS_OrderBooking.Firm=APOS_PurchaseMaster.Firm INNER JOIN APOS_Customer on APOS_OrderBooking.Cust_Code=APOS_Customer.Cust_Code where APOS_OrderBooking.POS_Code=@POS_Code and APOS_OrderBooking.Order_No=@Order_No and APOS_OrderBooking.Date=Convert(DateTime,'" + mdate + "',103) and APOS_OrderBooking.Firm='" + firm.Replace("'", "''") + "' and APOS_OrderBooking.Session='" + session + "'";
                                             da = new SqlDataAdapter(sql_select_orderprint, con);
@@ -907,6 +919,8 @@ namespace POS
                                             cryRpt.PrintOptions.PrinterName = d.PrinterSettings.PrinterName;
 
                                             cryRpt.PrintToPrinter(copies, true, 0, 0);
+                                            cryRpt.Close();
+                                            cryRpt.Dispose();
                                         }
 
 
@@ -927,6 +941,8 @@ namespace POS
                                         PrintDocument d = new PrintDocument();
                                         cryRpt.PrintOptions.PrinterName = d.PrinterSettings.PrinterName;
                                         cryRpt.PrintToPrinter(copies, true, 0, 0);
+                                        cryRpt.Close();
+                                        cryRpt.Dispose();
                                     }
 
                                     GETMRESET();
