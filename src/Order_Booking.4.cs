@@ -148,10 +148,13 @@ namespace POS
                                                 this.con.Open();
                                                 this.da.Fill(this.ds, "APOS_Item_Master");
                                                 this.con.Close();
-                                                DataRow dr3 = this.ds.Tables["APOS_Item_Master"].Rows[0];
-                                                iqoh = dr3["QOH"].ToString();
-                                                ifqty = dr3["Free_Qty"].ToString();
-                                                fdescription = dr3["Item_Description"].ToString();
+                                                if (ds.Tables[0].Rows.Count > 0)
+                                                {
+                                                    DataRow dr3 = this.ds.Tables["APOS_Item_Master"].Rows[0];
+                                                    iqoh = dr3["QOH"].ToString();
+                                                    ifqty = dr3["Free_Qty"].ToString();
+                                                    fdescription = dr3["Item_Description"].ToString();
+                                                }
 
                                             }
                                         }
@@ -568,13 +571,13 @@ namespace POS
             }
             catch (SqlException ex)
             {
-                // Errors are caught and discarded without any message, so a failed lookup or
-                // conversion simply ends the action.
-                ex.ToString();
+                // Errors are caught and shown to the user, so a failed lookup or conversion ends
+                // the action with a message.
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -651,6 +654,7 @@ namespace POS
                 dateTimePicker1.Text = DateTime.Today.ToShortTimeString();
                 dateTimePicker4.Text = DateTime.Today.ToShortTimeString();
                 dataGridView1.DataSource = null;
+                dataGridView1.Rows.Clear();
                 cmbOBooking.Text = "";
                 string s = "select Ref_Auto,Prefix from APOS_Transaction_Type where Transaction_Description='Customer Code' and Transaction_Location=@Transaction_Location";
                 this.da = new SqlDataAdapter(s, this.con);

@@ -206,13 +206,16 @@ namespace POS
                                                     con.Open();
                                                     da.Fill(ds, "APOS_Item_Master");
                                                     con.Close();
-                                                    // The free item needs a purchase record at defloc.
-                                                    // Without one, Rows[0] throws, and the delete stops
-                                                    // before any row is removed.
-                                                    DataRow dre = ds.Tables["APOS_Item_Master"].Rows[0];
-                                                    iqoh = dre["QOH"].ToString();
-                                                    ifqty = dre["Free_Qty"].ToString();
-                                                    fdescription = dre["Item_Description"].ToString();
+                                                    // The free item's stock is read only when it has a
+                                                    // purchase record at defloc, as the row header's
+                                                    // delete does.
+                                                    if (ds.Tables[0].Rows.Count > 0)
+                                                    {
+                                                        DataRow dre = ds.Tables["APOS_Item_Master"].Rows[0];
+                                                        iqoh = dre["QOH"].ToString();
+                                                        ifqty = dre["Free_Qty"].ToString();
+                                                        fdescription = dre["Item_Description"].ToString();
+                                                    }
 
 
 

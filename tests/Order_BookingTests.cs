@@ -487,6 +487,42 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void APromotedItemWhoseFreeItemIsNotStockedHereIsEnteredAndRemoved()
+        {
+            CleanUp();
+            SeedItem("OB11", "OB CAKE", "50", "55");
+            SeedItem("OB15", "OB PROMO", "30", "35");
+            // Buy two promos, get a gift free; the gift is on the POS's list but not stocked at MAIN.
+            Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Rate,Tax,Active,POS_Code,Firm) values('OB19','OB FAR GIFT','PCS','8','NT','Y','POS1',@f)", "@f", Firm);
+            Db.Exec("insert into APOS_Discount_Master(POS_Code,Discount_Code,Description,Type,Discount_Type,DiscRange_From,DiscRange_To,From_Date,To_Date,From_Time,To_Time,Discount,Discount_Flag,Discount_Status,Days,Applicable_On,Code,Billed,Free_Qty,Free_Item) values('POS1','OBFAR','OB BUY 2 GET 1','P','Fixed','0','0',@from,@to,'00:00','23:59','0','Y','Active','Monday,Tuesday,Wednesday,Thursday,Friday,Saturday,Sunday','ItemFixed','OB15','2','1','OB19')",
+                "@from", Today.AddDays(-1).ToString("dd/MM/yyyy"), "@to", Today.AddDays(1).ToString("dd/MM/yyyy"));
+            Action restore = KeepNumbering();
+            Login login = Start.LogIn();
+            try
+            {
+                Order_Booking ob = Open(login, "O-Order", "N-New", null);
+                Line(ob, "OB11", 1);
+                Line(ob, "OB15", 2);
+                Assert.Equal(new[] { "1:OB11", "2:OB15", "3:OB19" }, Lines(ob));
+                RemoveByHeader(ob, 1);
+                Assert.Equal(new[] { "1:OB11" }, Lines(ob));
+                Line(ob, "OB15", 2);
+                Assert.Equal(new[] { "1:OB11", "2:OB15", "3:OB19" }, Lines(ob));
+                Press(Ui.Find<TextBox>(ob, "txtCode"), Keys.Up);
+                RemoveByF3(ob);
+                Assert.Equal(new[] { "1:OB11" }, Lines(ob));
+                Assert.Equal("50.00", Ui.Find<TextBox>(ob, "txtNAmount").Text);
+            }
+            finally
+            {
+                Start.Stop(login);
+                Db.Exec("delete from APOS_Discount_Master where Discount_Code='OBFAR'");
+                restore();
+                CleanUp();
+            }
+        }
+
+        [Fact]
         public void ATaxedLineIsTaxedOnItsOwnTotalWhenModifiedAndAFixedIncludedTaxIsNotAddedOnTop()
         {
             CleanUp();
