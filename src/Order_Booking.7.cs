@@ -64,8 +64,8 @@ namespace POS
         /// the item's group is used only when its valid date equals this.date. Otherwise the
         /// promotions for the selected POS are walked and the first one that matches today's day,
         /// date and time and this item, category or group sets the discount and returns. When
-        /// nothing matches, txtDisc is left at "0". Any exception ends the lookup silently, keeping
-        /// whatever fields were already filled.
+        /// nothing matches, txtDisc is left at "0". Any exception ends the lookup with a message
+        /// and clears the code box.
         /// </summary>
         protected void get()
         {
@@ -151,8 +151,7 @@ namespace POS
                     }
                 }
                 // Only an active item master row for the selected POS is read. If none exists,
-                // Rows[0] throws, the catch swallows it, and description, rate and discount stay
-                // as they were.
+                // Rows[0] throws and the catch ends the lookup, clearing the code box.
                 query = "select Description,Rate,Open_Rate,Qty_SubItem,UOM,Item_Category,Item_Code,Item_Group,Expiry_Date,Expire,Tax from APOS_Item_Master where Item_Code=@code and POS_Code=@pos and Active='Y'";
                 this.da = new SqlDataAdapter(query, this.con);
                 this.da.SelectCommand.Parameters.AddWithValue("@code", this.txtCode.Text.Trim());
@@ -371,9 +370,8 @@ namespace POS
                                                                     this.frate = rateRow["Rate"].ToString();
                                                                 }
                                                                 // The free item's stock row is matched on code and
-                                                                // location only, without firm. A missing row makes
-                                                                // Rows[0] throw, which ends the lookup with the
-                                                                // discount not yet set.
+                                                                // location only, without firm. It is read only when
+                                                                // there is one, as the item's rate above.
                                                                 query = "select Free_Qty,QOH,Item_Description from APOS_PurchaseMaster where Item_Code=@code and Location=@location";
                                                                 this.da = new SqlDataAdapter(query, this.con);
                                                                 this.da.SelectCommand.Parameters.AddWithValue("@code", this.freeitem ?? "");
@@ -382,10 +380,13 @@ namespace POS
                                                                 this.con.Open();
                                                                 this.da.Fill(this.ds, "APOS_PurchaseMaster");
                                                                 this.con.Close();
-                                                                DataRow freeRow = this.ds.Tables["APOS_PurchaseMaster"].Rows[0];
-                                                                this.ifqty = freeRow["Free_Qty"].ToString();
-                                                                this.iqoh = freeRow["QOH"].ToString();
-                                                                this.fdescription = freeRow["Item_Description"].ToString();
+                                                                if (this.ds.Tables["APOS_PurchaseMaster"].Rows.Count > 0)
+                                                                {
+                                                                    DataRow freeRow = this.ds.Tables["APOS_PurchaseMaster"].Rows[0];
+                                                                    this.ifqty = freeRow["Free_Qty"].ToString();
+                                                                    this.iqoh = freeRow["QOH"].ToString();
+                                                                    this.fdescription = freeRow["Item_Description"].ToString();
+                                                                }
                                                                 // A Fixed type shows the stored Discount. Any other
                                                                 // type shows DiscRange_From as the starting value,
                                                                 // with discrangeto kept as the upper end of the
@@ -754,10 +755,13 @@ namespace POS
                                                             this.con.Open();
                                                             this.da.Fill(this.ds, "APOS_PurchaseMaster");
                                                             this.con.Close();
-                                                            DataRow freeRow = this.ds.Tables["APOS_PurchaseMaster"].Rows[0];
-                                                            this.ifqty = freeRow["Free_Qty"].ToString();
-                                                            this.iqoh = freeRow["QOH"].ToString();
-                                                            this.fdescription = freeRow["Item_Description"].ToString();
+                                                            if (this.ds.Tables["APOS_PurchaseMaster"].Rows.Count > 0)
+                                                            {
+                                                                DataRow freeRow = this.ds.Tables["APOS_PurchaseMaster"].Rows[0];
+                                                                this.ifqty = freeRow["Free_Qty"].ToString();
+                                                                this.iqoh = freeRow["QOH"].ToString();
+                                                                this.fdescription = freeRow["Item_Description"].ToString();
+                                                            }
                                                             // Fixed uses Discount, and any other type starts at
                                                             // the low end of the range.
                                                             if (this.disctype == "Fixed")
@@ -1003,15 +1007,24 @@ namespace POS
             }
             catch (SqlException exception)
             {
-                // Database errors are swallowed. The screen keeps whatever values were filled
-                // before the failure, and no message is shown.
+                // Database errors end the lookup with a message, and the code box is cleared so
+                // a partly loaded item cannot be used.
                 exception.ToString();
+                MessageBox.Show(exception.Message);
+                this.txtCode.Text = "";
+                this.txtCode.Focus();
             }
             catch (Exception exception2)
             {
-                // Parse, format, index and image errors are swallowed the same way, so a partly
-                // loaded item can remain on screen.
+                // Parse, format, index and image errors are handled the same way.
                 exception2.ToString();
+                MessageBox.Show(exception2.Message);
+                this.txtCode.Text = "";
+                this.txtCode.Focus();
+            }
+            finally
+            {
+                this.con.Close();
             }
         }
 
@@ -1033,6 +1046,7 @@ namespace POS
                 if (string.IsNullOrEmpty(this.txtDisc.Text.Trim()))
                 {
                     this.txtDisc.Text = "0";
+                    this.txtDisc.SelectAll();
                 }
                 else
                 {
