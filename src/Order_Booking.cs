@@ -81,7 +81,7 @@ namespace POS
                 // The session is the first digits-dash-digits run in the caption, for example
                 // "2023-24". An empty Match leaves session as an empty string.
                 this.session = new Regex(@"(\d+)[-](\d+)").Match(input).Value;
-                this.firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ")).Trim();
+                this.firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ", text.IndexOf("->") + 2) - (text.IndexOf("->") + 2)).Trim();
                 // The order date is the first d/m/y style run in the parent caption. It is reused
                 // below as the key for scheduled tax changes, so its text format matters.
                 this.dateOrder.Text = new Regex(@"(\d+)[/](\d+)[/](\d+)").Match(text).Value;
