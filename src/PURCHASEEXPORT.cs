@@ -50,10 +50,10 @@ namespace POS
                 Regex postCode = new Regex(@"(\d+)[-](\d+)");
                 Match matchPostCode = postCode.Match(sessval);
                 session = matchPostCode.Value;
-                // Substring's second argument is a length, not an end index. If that length runs
-                // past the end of the title, Substring throws and the catch below reports it
-                // before the location list is filled.
-                firm = firmname.Substring(firmname.IndexOf("->") + 2, firmname.IndexOf("  ")).Trim();
+                // Substring's second argument is a length, so it is measured from after "->" to the
+                // double space. If the double space is missing, Substring throws and the catch
+                // below reports it before the location list is filled.
+                firm = firmname.Substring(firmname.IndexOf("->") + 2, firmname.IndexOf("  ") - (firmname.IndexOf("->") + 2)).Trim();
 
                 txtPATH.Text = "D:\\PurchaseExport\\";
 
@@ -193,8 +193,8 @@ namespace POS
                 allLines.Insert(6, new List<string> { "Date", "Particulars", "Voucher Type", "Voucher No.", "GSTIN/UIN of Recipient", "Value", "Gross Total", "GST PURCHASE @ 5%", "CGST(PURCHASE) @ 2.5%", "SGST(PURCHASE) @ 2.5%", "GST PURCHASE @ 12%", "CGST(PURCHASE) @ 6%", "SGST(PURCHASE) @ 6%", "GST PURCHASE @ 18%", "CGST(PURCHASE) @ 9%", "SGST(PURCHASE) @ 9%", "GST PURCHASE @ 28%", "CGST(PURCHASE) @ 14%", "SGST(PURCHASE) @ 14%", "IGST PURCHASE @ 5%", "IGST PURCHASE @ 12%", "IGST PURCHASE @ 18%", "IGST PURCHASE @ 28%", "Round Off" });
 
                 // Resets and refills the totals used in the row below, so it must run first.
-                // GETCALC shows its own errors and does not rethrow them. The export still
-                // finishes with whatever was summed before the failure.
+                // GETCALC's errors reach the catch below, which shows them once, so the export
+                // stops before the totals row is written.
                 GETCALC();
                 // Must run before WriteAllLines below replaces the file, so it counts only the
                 // lines from the report export.
@@ -337,16 +337,6 @@ namespace POS
                     gstamt += Convert.ToDouble(DTRow["Amount"].ToString());
                     gstrndval += Convert.ToDouble(DTRow["Round_Value"].ToString());
                 }
-
-            }
-            catch (SqlException sql)
-            {
-                MessageBox.Show(sql.Message.ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message.ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
             finally
