@@ -10,7 +10,7 @@ namespace POS
     /// <summary>
     /// Borderless popup that lists up to three sale rates for one item and hands the chosen one
     /// back through PassRate to the form given to the constructor. Show it with an owner: Load
-    /// disables the owner and only Enter enables it again.
+    /// disables the owner and only Enter, or a failed load, enables it again.
     /// </summary>
     public class RATELIST : Form
     {
@@ -26,7 +26,7 @@ namespace POS
 
         /// <summary>
         /// This constructor opens no connection and sets no owner, so the query in Load fails, the
-        /// catch swallows it, and the list stays empty.
+        /// catch reports it, and the popup closes.
         /// </summary>
         public RATELIST()
         {
@@ -203,13 +203,13 @@ namespace POS
             try
             {
                 this.ActiveControl = this.lstRate;
-                // The owner stays disabled until a rate is confirmed with Enter.
+                // The owner stays disabled until a rate is confirmed with Enter or the load fails.
                 this.Owner.Enabled = false;
                 string selectCommandText = "select Rate_F,Rate_S,Rate_T from APOS_TempRate where Item_Code=@Item_Code and MRP=@MRP and Location=@Location and Firm=@Firm";
                 this.da = new SqlDataAdapter(selectCommandText, this.con);
                 // A null value would leave the parameter unsent and fail the query, so missing
                 // values are sent as empty strings. Firm has no such fallback: a null firm throws
-                // at ToString and the list stays empty.
+                // at ToString and the popup closes.
                 this.da.SelectCommand.Parameters.AddWithValue("@Item_Code", (object)this.icode ?? string.Empty);
                 this.da.SelectCommand.Parameters.AddWithValue("@MRP", (object)this.mrp ?? string.Empty);
                 this.da.SelectCommand.Parameters.AddWithValue("@Location", (object)this.defloc ?? string.Empty);
@@ -228,12 +228,22 @@ namespace POS
             }
             catch (SqlException exception)
             {
-                exception.ToString();
+                this.CloseAfterLoadError(exception);
             }
             catch (Exception exception2)
             {
-                exception2.ToString();
+                this.CloseAfterLoadError(exception2);
             }
+        }
+
+        private void CloseAfterLoadError(Exception exception)
+        {
+            MessageBox.Show(exception.Message);
+            if (base.Owner != null)
+            {
+                base.Owner.Enabled = true;
+            }
+            base.Close();
         }
 
         private string icode;
