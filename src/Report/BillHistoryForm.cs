@@ -18,6 +18,11 @@ namespace POS.Report
             dlac.CreateConnection();
             con = new System.Data.SqlClient.SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            this.FormClosed += (s, e) =>
+            {
+                ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
+                if (rpt != null) { crystalReportViewer1.ReportSource = null; rpt.Close(); rpt.Dispose(); }
+            };
         }
         SqlConnection con = new SqlConnection();
         SqlDataAdapter da;
@@ -176,11 +181,11 @@ namespace POS.Report
             }
             catch (SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
