@@ -126,15 +126,16 @@ namespace POS.Report
                 cryRpt.SetParameterValue("FIRM", firm);
                 cryRpt.SetParameterValue("RPHEAD", rphead);
                 cryRpt.SetParameterValue("SNO", sno);
+                ReleaseReport();
                 crystalReportViewer1.ReportSource = cryRpt;
             }
             catch (SqlException sqlEx)
             {
-                sqlEx.ToString();
+                MessageBox.Show(sqlEx.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -143,11 +144,26 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ReleaseReport();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        private void ReleaseReport()
+        {
+            ReportDocument rpt = crystalReportViewer1 == null ? null : crystalReportViewer1.ReportSource as ReportDocument;
+            if (rpt != null)
+            {
+                crystalReportViewer1.ReportSource = null;
+                rpt.Close();
+                rpt.Dispose();
+            }
         }
 
         private void InitializeComponent()
