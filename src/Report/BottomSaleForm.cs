@@ -127,11 +127,11 @@ namespace POS.Report
             }
             catch (SqlException sqlEx)
             {
-                sqlEx.ToString();
+                MessageBox.Show(sqlEx.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
