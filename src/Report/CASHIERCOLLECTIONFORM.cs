@@ -186,11 +186,11 @@ namespace POS.Report
             }
                 catch (SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "Cashier Collection", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "Cashier Collection", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
