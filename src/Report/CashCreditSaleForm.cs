@@ -52,8 +52,8 @@ namespace POS.Report
         }
         /// <summary>
         /// Reads the header switch, the header text and the credit line, then the bills, and binds
-        /// them to the report. Any exception is caught, and the viewer is then left without a
-        /// report.
+        /// them to the report. Any exception is shown in a message box, and the viewer is then left
+        /// without a report.
         /// </summary>
         private void CashCreditSaleForm_Load(object sender, System.EventArgs e)
         {
@@ -127,8 +127,8 @@ namespace POS.Report
                 crystalRpt.SetParameterValue("SNO", sno);
                 crystalReportViewer1.ReportSource = crystalRpt;
             }
-            catch (SqlException sqlex) { sqlex.ToString(); }
-            catch (Exception ex) { ex.ToString(); }
+            catch (SqlException sqlex) { MessageBox.Show(sqlex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }
+            catch (Exception ex) { MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }
             finally { con.Close(); }
         }
 
