@@ -48,7 +48,8 @@ namespace POS.Report
             firm = fm;
         }
         /// <summary>
-        /// Any exception is caught and the handler returns, leaving the viewer without a report.
+        /// Any exception is shown in a message box and the handler returns, leaving the viewer
+        /// without a report.
         /// </summary>
         private void CashCreditSaleFormPD_Load(object sender, System.EventArgs e)
         {
@@ -114,7 +115,7 @@ namespace POS.Report
                 con.Close();
                 CrystalDecisions.CrystalReports.Engine.ReportDocument crystalRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                 // The layout is loaded from a fixed path. If the file is absent, Load throws and
-                // the catch leaves the viewer empty.
+                // the catch shows the error and leaves the viewer empty.
                 crystalRpt.Load(@"C:\GMTSREPORTS\CashCreditSaleReportPD.rpt");
                 crystalRpt.SetDataSource(dt);
                 // These four names must match the parameters defined in CashSaleReportPD.rpt.
@@ -124,8 +125,8 @@ namespace POS.Report
                 crystalRpt.SetParameterValue("SNO", sno);
                 crystalReportViewer1.ReportSource = crystalRpt;
             }
-            catch (SqlException sqlex) { sqlex.ToString(); return; }
-            catch (Exception ex) { ex.ToString(); return; }
+            catch (SqlException sqlex) { MessageBox.Show(sqlex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
+            catch (Exception ex) { MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
         }
 
         protected override void Dispose(bool disposing)
