@@ -49,7 +49,7 @@ namespace POS.Report
             type = tp;
         }
         /// <summary>
-        /// Any exception is caught, and the viewer is then left without a report.
+        /// Any exception is shown in a message box, and the viewer is then left without a report.
         /// </summary>
         private void CashSaleForm_Load(object sender, System.EventArgs e)
         {
@@ -157,8 +157,8 @@ namespace POS.Report
                     crystalReportViewer1.ReportSource = crystalRpt;
                 }
             }
-            catch (SqlException sqlex) { sqlex.ToString(); }
-            catch (Exception ex) { ex.ToString(); }
+            catch (SqlException sqlex) { MessageBox.Show(sqlex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }
+            catch (Exception ex) { MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
 
         protected override void Dispose(bool disposing)
