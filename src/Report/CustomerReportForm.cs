@@ -61,12 +61,12 @@ namespace POS.Report
             }
             catch (SqlException sex)
             {
-                // Any failure leaves the viewer empty, and nothing is shown to the user.
-                sex.ToString();
+                // Any failure leaves the viewer empty, and the error is shown to the user.
+                MessageBox.Show(sex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
