@@ -182,11 +182,11 @@ namespace POS.Report
             }
             catch (SqlException Ex)
             {
-                Ex.ToString();
+                MessageBox.Show(Ex.Message);
             }
             catch (Exception Ex)
             {
-                Ex.ToString();
+                MessageBox.Show(Ex.Message);
             }
             finally
             {
@@ -199,6 +199,16 @@ namespace POS.Report
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && crystalReportViewer1 != null)
+            {
+                ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
+                crystalReportViewer1.ReportSource = null;
+                if (rpt != null)
+                {
+                    rpt.Close();
+                    rpt.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
