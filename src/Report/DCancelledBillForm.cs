@@ -143,11 +143,11 @@ namespace POS.Report
             }
             catch (SqlException Ex)
             {
-                Ex.ToString();
+                MessageBox.Show(Ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception Ex)
             {
-                Ex.ToString();
+                MessageBox.Show(Ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
