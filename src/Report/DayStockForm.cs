@@ -68,11 +68,11 @@ namespace POS.Report
             }
             catch (SqlException Ex)
             {
-                Ex.ToString();
+                MessageBox.Show(Ex.Message, "DAY STOCK REPORT", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception Ex)
             {
-                Ex.ToString();
+                MessageBox.Show(Ex.Message, "DAY STOCK REPORT", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
