@@ -60,11 +60,11 @@ namespace POS.Report
             }
             catch (SqlException se)
             {
-                se.ToString();
+                MessageBox.Show(se.Message);
             }
             catch (Exception se)
             {
-                se.ToString();
+                MessageBox.Show(se.Message);
             }
             finally
             {
