@@ -143,11 +143,11 @@ namespace POS.Report
             }
             catch (SqlException SqlExp)
             {
-                SqlExp.ToString();
+                MessageBox.Show(SqlExp.Message);
             }
             catch (Exception exp)
             {
-                exp.ToString();
+                MessageBox.Show(exp.Message);
             }
             finally
             {
