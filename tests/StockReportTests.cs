@@ -691,6 +691,28 @@ namespace POS.Tests
             }
         }
 
+        [Fact]
+        public void PartyLedgerOfAllPartiesListsOnlyTheFirmsEntries()
+        {
+            Clean();
+            string sql = "insert into APOS_AR_CustSettlement(AR_ReceiptNo,Received_Date,Cust_Code,Cust_Name,DR,CR,Cash_Amt,Type,Status,Session,Firm)"
+                + " values(@No,@Date,'F2C1','F2 PARTY','500','0','0','Receipt','Active',@Session,@Firm)";
+            Db.Exec(sql, "@No", "F2R1", "@Date", ReportRun.Today.AddDays(-3), "@Session", ReportRun.Session, "@Firm", ReportRun.Firm);
+            Db.Exec(sql, "@No", "F2R2", "@Date", ReportRun.Today.AddDays(-3), "@Session", ReportRun.Session, "@Firm", "F2 OTHER FIRM");
+            Login login = Start.LogIn();
+            try
+            {
+                PARTYLEDGER screen = Start.Menu<PARTYLEDGER>(login, "partyLedgerToolStripMenuItem");
+                ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
+                Assert.Equal(new[] { "F2R1" }, ReportRun.Mine(ReportRun.Show<PARTYLEDGERFORM>(screen), "AR_ReceiptNo"));
+            }
+            finally
+            {
+                Start.Stop(login);
+                Clean();
+            }
+        }
+
         /// <summary>A customer receipt saved in AR Receipt: its date, the customer picked in the F1 list, the amount in cash.</summary>
         static void Receipt(AR_Settlement ar, DateTime day, string customer, string amount)
         {

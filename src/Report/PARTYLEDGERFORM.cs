@@ -66,10 +66,11 @@ namespace POS.Report
                 if (String.IsNullOrEmpty(partyname))
                 {
                     String sql = "select AR_ReceiptNo,Received_Date,Cash_Amt,CrCard_Amt,Cheque_Amt,Credit_Amt,Transfer_Amt,Narration,DR,CR,Type from APOS_AR_CustSettlement where " +
-                        " Received_Date between Convert(DateTime,@FromDate,103) and Convert(DateTime,@ToDate,103) and Status<>'Cancelled'";
+                        " Received_Date between Convert(DateTime,@FromDate,103) and Convert(DateTime,@ToDate,103) and Status<>'Cancelled' and Firm=@Firm";
                     da = new SqlDataAdapter(sql, con);
                     da.SelectCommand.Parameters.AddWithValue("@FromDate", frmdt);
                     da.SelectCommand.Parameters.AddWithValue("@ToDate", todt);
+                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     dt = new DataTable();
                     da.Fill(dt);
 
