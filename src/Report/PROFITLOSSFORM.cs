@@ -103,6 +103,7 @@ namespace POS.Report
 
 
                 CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                this.FormClosed += (s, ev) => { cryRpt.Close(); cryRpt.Dispose(); };
                 cryRpt.Load(@"C:\GMTSREPORTS\PROFITLOSSREPORT.rpt");
                 // Subreport indexes follow their order inside PROFITLOSSREPORT.rpt. This code
                 // binds the expense rows to index 0 and the income rows to index 1, so reordering
