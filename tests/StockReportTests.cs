@@ -386,6 +386,37 @@ namespace POS.Tests
                 Clean();
             }
         }
+
+        [Fact]
+        public void TwoColumnSheetsPrintTheOddLabelsLeftWithoutAnEvenPartner()
+        {
+            Clean();
+            SeedLabels();
+            Login login = Start.LogIn();
+            try
+            {
+                BarCodePrinting screen = OpenLabels(login);
+                ReportRun.Choose(screen, "cmbBT", "SI");
+                Ui.Find<CheckBox>(screen, "chkPending").Checked = true;
+                // Three pending labels: one even, two odd (by barcode and by ID).
+                foreach (string type in new[] { "TM3", "TMS2" })
+                {
+                    Db.Exec("update AUTO_SUBITEM set IPRINT='1' where IPOS='F2POS'");
+                    Db.Exec("update AUTO_SUBITEM set IPRINT='0' where IBARCODE='800004'");
+                    ReportRun.Choose(screen, "cmbType", type);
+                    ReportDocument sheet = ReportRun.Show<PrintBarcodes>(screen);
+                    string[] pairs = sheet.DataSource.Rows.Cast<DataRow>().Select(r => r["Column2"] + "+" + r["Column6"]).OrderBy(s => s, StringComparer.Ordinal).ToArray();
+                    Assert.Equal(new[] { "+800003", "800002+800001" }, pairs);
+                    Assert.Equal("0,0,0", Pending("F2B1"));
+                    Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from APOS_TEMPSI where IFIRMCOL1=@Firm", "@Firm", ReportRun.Firm)));
+                }
+            }
+            finally
+            {
+                Start.Stop(login);
+                Clean();
+            }
+        }
     }
 }
 

@@ -555,13 +555,13 @@ namespace POS.Report
                             dt = new DataTable();
                             da.Fill(dt);
                             i = 0;
-                            // Row i of the odd set is written beside row i of the even set. The
-                            // update only lands where the first pass inserted that IROW, so the
-                            // insert pass must run first.
+                            // Row i of the odd set is written beside row i of the even set. Where
+                            // the first pass inserted no such IROW, a row holding only the right
+                            // column is added, so the insert pass must run first.
                             foreach (DataRow dr in dt.AsEnumerable())
                             {
                                 i++;
-                                String s1 = "update  APOS_TEMPSI set ICODECOL2=@ICODECOL2,IDESCCOL2=@IDESCCOL2,IPBCODECOL2=@IPBCODECOL2,IBCODECOL2=@IBCODECOL2,IRATECOL2=@IRATECOL2,IMRPCOL2=@IMRPCOL2,IFIRMCOL2=@IFIRMCOL2,IPCODECOL2=@IPCODECOL2 where IROW=@IROW";
+                                String s1 = "update  APOS_TEMPSI set ICODECOL2=@ICODECOL2,IDESCCOL2=@IDESCCOL2,IPBCODECOL2=@IPBCODECOL2,IBCODECOL2=@IBCODECOL2,IRATECOL2=@IRATECOL2,IMRPCOL2=@IMRPCOL2,IFIRMCOL2=@IFIRMCOL2,IPCODECOL2=@IPCODECOL2 where IROW=@IROW; if @@ROWCOUNT=0 insert into APOS_TEMPSI(IROW,ICODECOL2,IDESCCOL2,IPBCODECOL2,IBCODECOL2,IRATECOL2,IMRPCOL2,IFIRMCOL1,IFIRMCOL2,IPCODECOL2)values(@IROW,@ICODECOL2,@IDESCCOL2,@IPBCODECOL2,@IBCODECOL2,@IRATECOL2,@IMRPCOL2,@IFIRMCOL2,@IFIRMCOL2,@IPCODECOL2)";
 
                                 cmd = new SqlCommand(s1, con);
                                 cmd.Parameters.AddWithValue("@IROW", i.ToString());
@@ -661,13 +661,13 @@ namespace POS.Report
                             dt = new DataTable();
                             da.Fill(dt);
                             // Restarting the counter makes row i of the odd-ID set update row i
-                            // inserted above. The inserts must have run first for the update to
-                            // find its row.
+                            // inserted above. A row the inserts did not create is added with
+                            // only the right column filled.
                             i = 0;
                             foreach (DataRow dr in dt.AsEnumerable())
                             {
                                 i++;
-                                String s1 = "update  APOS_TEMPSI set ICODECOL2=@ICODECOL2,IDESCCOL2=@IDESCCOL2,IPBCODECOL2=@IPBCODECOL2,IBCODECOL2=@IBCODECOL2,IRATECOL2=@IRATECOL2,IMRPCOL2=@IMRPCOL2,IARTCOL2=@IARTCOL2,ISIZECOL2=@ISIZECOL2,ICOLORCOL2=@ICOLORCOL2,IFIRMCOL2=@IFIRMCOL2,IPCODECOL2=@IPCODECOL2 where IROW=@IROW";
+                                String s1 = "update  APOS_TEMPSI set ICODECOL2=@ICODECOL2,IDESCCOL2=@IDESCCOL2,IPBCODECOL2=@IPBCODECOL2,IBCODECOL2=@IBCODECOL2,IRATECOL2=@IRATECOL2,IMRPCOL2=@IMRPCOL2,IARTCOL2=@IARTCOL2,ISIZECOL2=@ISIZECOL2,ICOLORCOL2=@ICOLORCOL2,IFIRMCOL2=@IFIRMCOL2,IPCODECOL2=@IPCODECOL2 where IROW=@IROW; if @@ROWCOUNT=0 insert into APOS_TEMPSI(IROW,ICODECOL2,IDESCCOL2,IPBCODECOL2,IBCODECOL2,IRATECOL2,IMRPCOL2,IARTCOL2,ISIZECOL2,ICOLORCOL2,IFIRMCOL1,IFIRMCOL2,IPCODECOL2)values(@IROW,@ICODECOL2,@IDESCCOL2,@IPBCODECOL2,@IBCODECOL2,@IRATECOL2,@IMRPCOL2,@IARTCOL2,@ISIZECOL2,@ICOLORCOL2,@IFIRMCOL2,@IFIRMCOL2,@IPCODECOL2)";
 
                                 cmd = new SqlCommand(s1, con);
                                 cmd.Parameters.AddWithValue("@IROW", i.ToString());
