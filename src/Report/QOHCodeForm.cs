@@ -250,11 +250,11 @@ namespace POS.Report
             }
             catch (SqlException se)
             {
-                se.ToString();
+                MessageBox.Show(se.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ee)
             {
-                ee.ToString();
+                MessageBox.Show(ee.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
