@@ -88,11 +88,11 @@ namespace POS.Report
 
                catch (SqlException s)
            {
-           s.ToString();
+           MessageBox.Show(s.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
            }
             catch (Exception a)
            {
-           a.ToString();
+           MessageBox.Show(a.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
            }
         finally
         {
