@@ -202,11 +202,11 @@ namespace POS
 
                           // A DBNull cell converts to 0, so a missing amount adds nothing to the
                           // totals.
-                          totalQty = totalQty + Convert.ToDouble(dgvRETURN.Rows[i].Cells[5].Value);
-                          totalTax = totalTax + Convert.ToDouble(dgvRETURN.Rows[i].Cells[9].Value);
-                          taxamt = taxamt + Convert.ToDouble(dgvRETURN.Rows[i].Cells[12].Value);
-                          nontaxamt = nontaxamt + Convert.ToDouble(dgvRETURN.Rows[i].Cells[15].Value);
-                          gcessamt = gcessamt + Convert.ToDouble(dgvRETURN.Rows[i].Cells[22].Value);
+                          totalQty = totalQty + (dgvRETURN.Rows[i].Cells[5].Value == DBNull.Value ? 0 : Convert.ToDouble(dgvRETURN.Rows[i].Cells[5].Value));
+                          totalTax = totalTax + (dgvRETURN.Rows[i].Cells[9].Value == DBNull.Value ? 0 : Convert.ToDouble(dgvRETURN.Rows[i].Cells[9].Value));
+                          taxamt = taxamt + (dgvRETURN.Rows[i].Cells[12].Value == DBNull.Value ? 0 : Convert.ToDouble(dgvRETURN.Rows[i].Cells[12].Value));
+                          nontaxamt = nontaxamt + (dgvRETURN.Rows[i].Cells[15].Value == DBNull.Value ? 0 : Convert.ToDouble(dgvRETURN.Rows[i].Cells[15].Value));
+                          gcessamt = gcessamt + (dgvRETURN.Rows[i].Cells[22].Value == DBNull.Value ? 0 : Convert.ToDouble(dgvRETURN.Rows[i].Cells[22].Value));
 
                      }
 
@@ -325,9 +325,10 @@ namespace POS
             System.Text.RegularExpressions.Regex re224 = new System.Text.RegularExpressions.Regex(@"(\d+)[-](\d+)");
             System.Text.RegularExpressions.Match mt24 = re224.Match(msession);
             session = mt24.Value;
-            // Firm is read from the caption starting just after "->". Its length argument comes
-            // from the position of the first double space.
-            firm = caption.Substring(caption.IndexOf("->") + 2, caption.IndexOf("  ")).Trim();
+            // Firm is read from the caption starting just after "->" and ending at the next
+            // double space.
+            int firmStart = caption.IndexOf("->") + 2;
+            firm = caption.Substring(firmStart, caption.IndexOf("  ", firmStart) - firmStart).Trim();
 
             // The form date is the first digits/digits/digits group in the caption.
             System.Text.RegularExpressions.Regex re1 = new System.Text.RegularExpressions.Regex(@"(\d+)[/](\d+)[/](\d+)");
