@@ -126,11 +126,11 @@ namespace POS
                             con.Open();
 
                             bool sdrrdr = false;
-                            // The reference is looked up in APOS_Wastage with the POS code,
+                            // The reference is looked up in APOS_Return with the POS code,
                             // session and firm, and only whether a row exists is used. A hit
                             // writes the edit through the grid's DataTable; a miss writes straight
                             // into the grid cells.
-                            string wastage = "select Reference_No from APOS_Wastage where Reference_No=@Reference_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
+                            string wastage = "select Reference_No from APOS_Return where Reference_No=@Reference_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
                             cmd = new SqlCommand(wastage, con);
                             cmd.Parameters.AddWithValue("@Reference_No", txtRefNo.Text.Trim());
                             cmd.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
