@@ -289,18 +289,18 @@ namespace POS
 								}
 								else
 								{
-                                    caldiscount = Convert.ToDouble(rate1 * quantity * discount1 / 100);
-								    // Here the discount is taken off the gross before the tax is
-								    // backed out, unlike the On Discounted Value branch above.
-								    calamt = (Convert.ToDouble(rate1 * quantity)-caldiscount) / (100 + vat +cessper) * 100;
-                                    tax1 = calamt * vat/ 100; 
-									ctaxamt = calamt;
-									cessamt = calamt * cessper/ 100;   
+                                    caldiscount = Convert.ToDouble(rate1 * quantity * discount1 / 100) / (100 + vat +cessper) * 100;
+								    // The discount is scaled down to its pre-tax share, as in the
+								    // On Discounted Value branch above.
+								    calamt = Convert.ToDouble(rate1 * quantity) / (100 + vat +cessper) * 100;
+									ctaxamt = calamt - caldiscount;
+                                    tax1 = ctaxamt * vat/ 100; 
+									cessamt = ctaxamt * cessper/ 100;   
 								}
 								  
-								// tax2 is computed from calamt before tax1 is rounded, so rounding
+								// tax2 is computed from ctaxamt before tax1 is rounded, so rounding
 								// never changes tax2.
-								tax2 = calamt * vat1 / 100;
+								tax2 = ctaxamt * vat1 / 100;
 								value=tax1;
 								string[] s=value.ToString("0.00").Split('.');
 								
@@ -352,51 +352,47 @@ namespace POS
 						{
 							if (stax1 == "Extra")
 							{	
-								calamt = total - total * discount1 / 100;
-								tax1 = calamt * vat / 100;
-								ctaxamt = total - total * discount1 / 100;
-								cessamt = calamt * cessper / 100;
-								caldiscount = Convert.ToDouble(total * discount1 / 100);
+								tax3 = calamt * vat2 / 100;
 								
-								string[] Istring=tax1.ToString("0.00").Split('.');
+								string[] Istring=tax3.ToString("0.00").Split('.');
                      			values=Convert.ToDouble(Istring[1]);
                                 
                                 if (taxtype == "Low")
                                  { 
                                     if (values<roundtax) 
                                     {
-                                        tax1 = Math.Floor( calamt * vat / 100);
+                                        tax3 = Math.Floor( calamt * vat2 / 100);
                                     }
                                     else
                                     {
-                                        tax1 = calamt * vat / 100;
+                                        tax3 = calamt * vat2 / 100;
                                     }
                                 }
 								else if(taxtype == "Both")
                                 {
                                     if (values<roundtax) 
                                     {
-                                        tax1 = Math.Floor( calamt * vat / 100);
+                                        tax3 = Math.Floor( calamt * vat2 / 100);
                                     }
                                     else
                                     {
-                                        tax1 = Math.Ceiling(calamt * vat / 100);
+                                        tax3 = Math.Ceiling(calamt * vat2 / 100);
                                     }
                                 }
 							    else if(taxtype == "High")
                                 {
                                     if (values>=roundtax) 
                                     {
-                                        tax1 = Math.Ceiling(calamt * vat / 100);
+                                        tax3 = Math.Ceiling(calamt * vat2 / 100);
                                     }
                                     else
                                     {
-                                        tax1 = calamt * vat / 100;
+                                        tax3 = calamt * vat2 / 100;
                                     }
                                 }
 								else
 								{
-								    tax1 = calamt * vat / 100;
+								    tax3 = calamt * vat2 / 100;
 								}								
 							}
 							if (stax1 == "Inclusive")
@@ -548,11 +544,11 @@ namespace POS
 							{
 								// The fixed tax is taken out of the gross before the discount
 								// percentage is applied. For example, 118 - 18 = 100, and 10% of
-								// that gives a caldiscount of 10 and a calamt of 90.
+								// that gives a caldiscount of 10, with calamt left at 100.
 								total = Convert.ToDouble(rate1 * quantity) -  vat ;
 								double disc = Convert.ToDouble(total * discount1 / 100);//Discount calculation
 								caldiscount = disc;
-								calamt = total - disc;
+								calamt = total;
 								tax1 = vat;
 							}
 							
@@ -654,8 +650,8 @@ namespace POS
 							}
 							else
 							{
-						       string[] x = value.ToString().Split('.');
-						       if(value.ToString().Split('.')==null)
+						       string[] x = value.ToString("0.00").Split('.');
+						       if(x.Length > 1)
 							   {
 							      values = Convert.ToDouble(x[1]);
 							   }

@@ -379,6 +379,48 @@ namespace POS.Tests
             }
         }
 
+        /// <summary>
+        /// A discounted line at an inclusive rate under a structure whose tax is a fixed amount:
+        /// 118 less the tax 18 is 100, less 10% is 90, plus the tax is 108 (the discount is taken
+        /// once).
+        /// </summary>
+        [Fact]
+        public void ADiscountedLineAtAnInclusiveRateWithAFixedTaxTakesTheDiscountOnce()
+        {
+            string counter = Counter();
+            CleanUp(null);
+            SeedMasters();
+            Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('RFAM','RF2','AM','0','18','On Discounted Value','Inclusive','Amount','T-Taxable','N','A-Active')");
+            SeedItem("RF3", "RF FLOUR", "150", "5");
+            Login login = Start.LogIn();
+            try
+            {
+                ReturnForm rf = Start.Menu<ReturnForm>(login, "goodsReturnToolStripMenuItem1");
+                Ui.Key(rf, Keys.F1);
+                Pick("RF3");
+                Ui.Set(rf, "txtMRP", "150");
+                Ui.Set(rf, "txtRate", "118");
+                Ui.Set(rf, "cmbTax", "RFAM");
+                Ui.Set(rf, "txtPDisc", "10");
+                Ui.Set(rf, "cmbExtra", "Inclusive");
+                Ui.Click(rf, "btnAdd");
+                Ui.Key(rf, Keys.F2);
+                Pick("RFS1");
+                Ui.Click(rf, "btnOk");
+
+                Assert.Contains("Record Saved Successfully", Dialogs.Text);
+                DataRow line = Db.Table("select * from APOS_Return where Reference_No='1' and Supplier_Code='RFS1'").Rows.Cast<DataRow>().Single();
+                Assert.Equal("108.00", line["Amount"]);
+                Assert.Equal("10.00", line["DiscAmt"]);
+            }
+            finally
+            {
+                Start.Stop(login);
+                Db.Exec("delete from APOS_Tax_Structure where Tax_Structure_Code='RFAM'");
+                CleanUp(counter);
+            }
+        }
+
         [Fact]
         public void AddAndSaveRefuseAMissingItemAQuantityAboveStockAMissingSupplierAndAnEmptyReturn()
         {
