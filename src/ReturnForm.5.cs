@@ -43,6 +43,30 @@ namespace POS
             {
                 try
                 {
+                    // Every grid row is checked before anything is written: stored cells must not
+                    // be empty and the item code must exist in the item master.
+                    for (int k = 0; k < dgvRETURN.Rows.Count; k++)
+                    {
+                        for (int c = 0; c <= 22; c++)
+                        {
+                            if (c != 8 && dgvRETURN.Rows[k].Cells[c].Value == null)
+                            {
+                                MessageBox.Show("Row " + (k + 1).ToString() + " has an empty cell");
+                                return;
+                            }
+                        }
+                        cmd = new SqlCommand("select Item_Code from APOS_Item_Master where Item_Code=@Item_Code and Firm=@Firm", con);
+                        cmd.Parameters.AddWithValue("@Item_Code", dgvRETURN.Rows[k].Cells[1].Value.ToString());
+                        cmd.Parameters.AddWithValue("@Firm", firm);
+                        con.Open();
+                        object itemFound = cmd.ExecuteScalar();
+                        con.Close();
+                        if (itemFound == null)
+                        {
+                            MessageBox.Show("Item Code " + dgvRETURN.Rows[k].Cells[1].Value.ToString() + " not found in Item Master");
+                            return;
+                        }
+                    }
                     // Stored lines of an earlier save of this reference, matched on POS, session
                     // and firm. If none come back, this is a first save and the reversal loop is
                     // skipped.
@@ -74,10 +98,11 @@ namespace POS
                             {
                                 fqohsref = Convert.ToDouble(ds.Tables[0].Rows[0]["FQOH"].ToString());
                                 qohsref = Convert.ToDouble(ds.Tables[0].Rows[0]["QOH"].ToString());
-                                // Both totals are raised by the stored quantity. For example, QOH
+                                // Both totals are raised by the stored quantity, FQOH only while
+                                // QOH is above zero, as the save reduced FQOH only then. For example, QOH
                                 // 40 and FQOH 40 with an earlier return of 5 give 45 and 45.
                                 sqohsref = Convert.ToDouble(ds.Tables[0].Rows[0]["QOH"].ToString()) + Convert.ToDouble(dr["Quantity"].ToString());
-                                sfqohsref = Convert.ToDouble(ds.Tables[0].Rows[0]["FQOH"].ToString()) + Convert.ToDouble(dr["Quantity"].ToString());
+                                sfqohsref = qohsref > 0 ? Convert.ToDouble(ds.Tables[0].Rows[0]["FQOH"].ToString()) + Convert.ToDouble(dr["Quantity"].ToString()) : Convert.ToDouble(ds.Tables[0].Rows[0]["FQOH"].ToString());
                                 // samemrp is compared as the literal text "True". In that mode the
                                 // rate row is matched on item alone; otherwise it must also match
                                 // the stored MRP.
@@ -87,7 +112,7 @@ namespace POS
                                     string str2 = "select MRP from APOS_TempRate where Firm=@Firm and Location=@Location and Item_Code=@Item_Code";
                                     cmd = new SqlCommand(str2, con);
                                     cmd.Parameters.AddWithValue("@Firm", firm);
-                                    cmd.Parameters.AddWithValue("@Location", cmbPOS.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@Location", defloc);
                                     cmd.Parameters.AddWithValue("@Item_Code", dr["Item_Code"].ToString());
                                     // The reader is only checked for rows. Closing the connection
                                     // releases it before the next command reuses the connection.
@@ -99,7 +124,7 @@ namespace POS
                                         string str3 = "select QOH from APOS_TempRate where Item_Code=@Item_Code and Location=@Location and Firm=@Firm";
                                         da = new SqlDataAdapter(str3, con);
                                         da.SelectCommand.Parameters.AddWithValue("@Item_Code", dr["Item_Code"].ToString());
-                                        da.SelectCommand.Parameters.AddWithValue("@Location", cmbPOS.Text.Trim());
+                                        da.SelectCommand.Parameters.AddWithValue("@Location", defloc);
                                         da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                                         ds = new DataSet();
                                         da.Fill(ds);
@@ -114,7 +139,7 @@ namespace POS
                                             cmd = new SqlCommand(str4, con);
                                             cmd.Parameters.AddWithValue("@QOH", sitpqoh.ToString());
                                             cmd.Parameters.AddWithValue("@Item_Code", dr["Item_Code"].ToString());
-                                            cmd.Parameters.AddWithValue("@Location", cmbPOS.Text.Trim());
+                                            cmd.Parameters.AddWithValue("@Location", defloc);
                                             cmd.Parameters.AddWithValue("@Firm", firm);
                                             con.Open();
                                             cmd.ExecuteNonQuery();
@@ -132,7 +157,7 @@ namespace POS
                                     cmd = new SqlCommand(str5, con);
                                     cmd.Parameters.AddWithValue("@MRP", dr["MRP"].ToString());
                                     cmd.Parameters.AddWithValue("@Firm", firm);
-                                    cmd.Parameters.AddWithValue("@Location", cmbPOS.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@Location", defloc);
                                     cmd.Parameters.AddWithValue("@Item_Code", dr["Item_Code"].ToString());
                                     reader = cmd.ExecuteReader();
                                     bool erate = reader != null && reader.HasRows;
@@ -143,7 +168,7 @@ namespace POS
                                         da = new SqlDataAdapter(str6, con);
                                         da.SelectCommand.Parameters.AddWithValue("@Item_Code", dr["Item_Code"].ToString());
                                         da.SelectCommand.Parameters.AddWithValue("@MRP", dr["MRP"].ToString());
-                                        da.SelectCommand.Parameters.AddWithValue("@Location", cmbPOS.Text.Trim());
+                                        da.SelectCommand.Parameters.AddWithValue("@Location", defloc);
                                         da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                                         ds = new DataSet();
                                         da.Fill(ds);
@@ -156,7 +181,7 @@ namespace POS
                                             cmd.Parameters.AddWithValue("@QOH", sitpqoh.ToString());
                                             cmd.Parameters.AddWithValue("@Item_Code", dr["Item_Code"].ToString());
                                             cmd.Parameters.AddWithValue("@MRP", dr["MRP"].ToString());
-                                            cmd.Parameters.AddWithValue("@Location", cmbPOS.Text.Trim());
+                                            cmd.Parameters.AddWithValue("@Location", defloc);
                                             cmd.Parameters.AddWithValue("@Firm", firm);
                                             con.Open();
                                             cmd.ExecuteNonQuery();

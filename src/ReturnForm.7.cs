@@ -81,8 +81,9 @@ namespace POS
                                 qoh1 = (qoh + Convert.ToDouble(dgvRETURN.Rows[i].Cells[5].Value)).ToString();
                                 fqoh1 = Convert.ToDouble(drow["FQOH"].ToString());
                                 // FQOH gets the same returned quantity added to its own stored
-                                // value, so the two stock figures move together.
-                                fqoh = (fqoh1 + Convert.ToDouble(dgvRETURN.Rows[i].Cells[5].Value)).ToString();
+                                // value only while QOH is above zero, as the save reduced FQOH
+                                // only then.
+                                fqoh = qoh > 0 ? (fqoh1 + Convert.ToDouble(dgvRETURN.Rows[i].Cells[5].Value)).ToString() : fqoh1.ToString();
 
                                 string cmdUpdate = "update APOS_PurchaseMaster set QOH=@QOH, FQOH=@FQOH where Item_Code=@Item_Code and Location=@Location and Firm=@Firm";
 

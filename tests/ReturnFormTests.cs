@@ -380,6 +380,46 @@ namespace POS.Tests
         }
 
         /// <summary>
+        /// A return of the whole stock left FQOH as it was (the save reduces it only while QOH stays
+        /// above zero), so saving it again or deleting it does not add the quantity to FQOH.
+        /// </summary>
+        [Fact]
+        public void AReturnOfTheWholeStockSavedAgainOrDeletedLeavesFqohAsItWas()
+        {
+            string counter = Counter();
+            CleanUp(null);
+            SeedMasters();
+            SeedItem("RF3", "RF FLOUR", "50", "3");
+            Db.Exec("update APOS_PurchaseMaster set QOH='0' where Item_Code='RF3'");
+            Db.Exec("update APOS_TempRate set QOH='0' where Item_Code='RF3'");
+            SeedReturn("RF7", "RF3", "RF FLOUR", "3", "44", "132.00");
+            Func<string> fqoh = () => Convert.ToDouble(Db.Scalar("select FQOH from APOS_PurchaseMaster where Item_Code='RF3' and Location='MAIN'")).ToString();
+            Login login = Start.LogIn();
+            try
+            {
+                ReturnForm rf = Start.Menu<ReturnForm>(login, "goodsReturnToolStripMenuItem1");
+                OpenReferenceList(rf);
+                Pick("RF7");
+                Ui.Click(rf, "btnOk");
+                Assert.Contains("Record Saved Successfully", Dialogs.Text);
+                Assert.Equal("0", Qoh("RF3"));
+                Assert.Equal("3", fqoh());
+
+                OpenReferenceList(rf);
+                Pick("RF7");
+                Ui.Click(rf, "btnDel");
+                Assert.Contains("Record Deleted Successfully", Dialogs.Text);
+                Assert.Equal("3", Qoh("RF3"));
+                Assert.Equal("3", fqoh());
+            }
+            finally
+            {
+                Start.Stop(login);
+                CleanUp(counter);
+            }
+        }
+
+        /// <summary>
         /// A discounted line at an inclusive rate under a structure whose tax is a fixed amount:
         /// 118 less the tax 18 is 100, less 10% is 90, plus the tax is 108 (the discount is taken
         /// once).
