@@ -214,11 +214,11 @@ namespace POS
                 if (msg == DialogResult.No)
                 {
                     int count1 = 1;
-                    // Each pass deletes the database row for the current-cell item, then removes
-                    // the selected grid row. With one selected row these are the same row.
+                    // Each pass deletes the database row for the selected item, then removes
+                    // that selected grid row.
                     foreach (DataGridViewRow dr in dgvRETURN.SelectedRows)
                     {
-                        string itemcode = dgvRETURN.Rows[SelCol].Cells[1].Value.ToString();
+                        string itemcode = dr.Cells[1].Value.ToString();
                         String QryNew = "delete from APOS_Return where Item_Code=@Item_Code and Reference_No=@Reference_No and Session=@Session and Firm=@Firm";
                         cmd = new SqlCommand(QryNew, con);
                         cmd.Parameters.AddWithValue("@Item_Code", itemcode);
@@ -413,7 +413,9 @@ namespace POS
             }
             else
             {
-                txtAmt.Text = (Convert.ToDouble(txtRate.Text) * Convert.ToDouble(numericUpDown1.Value)).ToString();
+                double rate;
+                double.TryParse(txtRate.Text, out rate);
+                txtAmt.Text = (rate * Convert.ToDouble(numericUpDown1.Value)).ToString();
             }
         }
 
@@ -777,7 +779,7 @@ namespace POS
                     int count1 = 1;
                     foreach (DataGridViewRow dr in dgvRETURN.SelectedRows)
                     {
-                        string itemcode = dgvRETURN.Rows[SelCol].Cells[1].Value.ToString();
+                        string itemcode = dr.Cells[1].Value.ToString();
                         String QryNew = "delete from APOS_Return where Item_Code=@Item_Code and Reference_No=@Reference_No and Session=@Session and Firm=@Firm";
                         cmd = new SqlCommand(QryNew, con);
                         cmd.Parameters.AddWithValue("@Item_Code", itemcode);
