@@ -430,13 +430,13 @@ namespace POS
             }
             catch (SqlException ex)
             {
-                // Any error ends the remaining steps without a message. The finally block makes
+                // Any error ends the remaining steps and is shown to the user. The finally block makes
                 // sure the shared connection is left closed for the next handler.
-                ex.ToString();
+                MessageBox.Show(ex.Message, "Delete Record", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "Delete Record", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally { con.Close(); }
         }
