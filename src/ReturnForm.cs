@@ -14,31 +14,31 @@ namespace POS {
         /// fields and re-sums the totals.
         /// </summary>
         public void PassEntry(string iqoh, string ipur, string fulldesc, string icode, string iamt, string iuom, string itax) {
-            // Every failure lands in the catch blocks at the end, which discard the exception. A
+            // Every failure lands in the catch blocks at the end, which show the exception's message. A
             // bad number, a null cell or an SQL error partway through leaves the grid as far as it
             // got, and the entry fields keep their text when the failure comes before the clearing
             // step.
             try {
                 // Find matching row by code and description
+                bool matched = false;
                 foreach (DataGridViewRow row in dgvRETURN.Rows) {
                     // The loop does not break, so with duplicate code and description pairs the
                     // last matching row wins. A cell whose Value is null throws here, and the
                     // whole entry is abandoned through the catch.
                     if (row.Cells[1].Value.ToString().Equals(icode) && row.Cells[2].Value.ToString().Equals(fulldesc)) {
-                        // rowIndex is the grid's display index. Cases 1 and 2 use it as a
-                        // DataTable row index, which holds only while the grid shows the table
-                        // rows in their stored order, with no sort or filter.
+                        // rowIndex is the grid's display index. Cases 1 and 2 map it to the
+                        // DataTable row bound to that grid row before writing.
                         rowIndex = row.Index;
+                        matched = true;
                         code = dgvRETURN.Rows[rowIndex].Cells[1].Value.ToString();
                         idesc = dgvRETURN.Rows[rowIndex].Cells[2].Value.ToString();
                         getQty = Convert.ToDouble(dgvRETURN.Rows[rowIndex].Cells[5].Value.ToString());
                     }
                 }
 
-                // code and idesc are fields, not locals. This test reads whatever they hold after
-                // the loop, including values left from an earlier call when no row matched this
-                // time.
-                if (code == icode && idesc == fulldesc) {
+                // code and idesc are fields, not locals. matched ensures they were set by this
+                // call's loop and not left from an earlier call when no row matched this time.
+                if (matched && code == icode && idesc == fulldesc) {
                     // Check if reference exists in Wastage table
                     con.Open();
                     bool hasWastage = false;
@@ -233,6 +233,7 @@ namespace POS {
                             // The row created by NewRow is not kept. The writes below go to the
                             // existing row at rowIndex.
                             dt.NewRow();
+                            rowIndex = dt.Rows.IndexOf(((DataRowView)dgvRETURN.Rows[rowIndex].DataBoundItem).Row);
                             // S_No comes from the text box, so the rewritten row takes the
                             // currently shown serial number instead of keeping its old one.
                             dt.Rows[rowIndex]["S_No"] = txtSNo.Text.Trim();
@@ -451,6 +452,7 @@ namespace POS {
 
                             DataTable dt = dgvRETURN.DataSource as DataTable;
                             dt.NewRow();
+                            rowIndex = dt.Rows.IndexOf(((DataRowView)dgvRETURN.Rows[rowIndex].DataBoundItem).Row);
                             dt.Rows[rowIndex]["S_No"] = txtSNo.Text.Trim();
                             dt.Rows[rowIndex]["Item_Code"] = icode;
                             dt.Rows[rowIndex]["Item_Description"] = fulldesc;
@@ -1242,8 +1244,9 @@ namespace POS {
                         dgvRETURN.ClearSelection();
                     }
                 }
-            } catch (System.Data.SqlClient.SqlException ex) { ex.ToString(); }
-            catch (Exception ex) { ex.ToString(); }
+            } catch (System.Data.SqlClient.SqlException ex) { MessageBox.Show(ex.Message); }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
+            finally { con.Close(); }
         }
     }
 }
