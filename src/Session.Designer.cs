@@ -44,7 +44,7 @@ namespace POS
             {
                 Login lgWindow = (Login)Owner;
                 var str = Owner.Text;
-                firm = str.Substring(str.IndexOf("->") + 2, str.IndexOf("  ")).Trim();
+                firm = str.Substring(str.IndexOf("->") + 2, str.IndexOf("  ", str.IndexOf("->") + 2) - (str.IndexOf("->") + 2)).Trim();
 
                 sessionBind();
             }
