@@ -137,7 +137,8 @@ namespace POS
 
                 session = match1.Value;
                 // The firm is the trimmed text that follows "->" in the title.
-                firm = x.Substring(x.IndexOf("->") + 2, x.IndexOf("  ")).Trim();
+                int firmStart = x.IndexOf("->") + 2;
+                firm = x.Substring(firmStart, x.IndexOf("  ", firmStart) - firmStart).Trim();
 
                 // Pattern to Extract Only Numeric Data-
                 Regex pattern = new Regex(@"(\d+)[/](\d+)[/](\d+)");
