@@ -62,11 +62,11 @@ namespace POS
                 // is an empty string.
                 session = s.Value;
 
-                // The second argument of Substring is a length, not an end index, so the firm span
-                // is as long as the offset of the first double space. If that span runs past the
-                // end of the title, the exception is caught below and the remaining load steps are
-                // skipped.
-                firm = title.Substring(title.IndexOf("->") + 2, title.IndexOf("  ")).Trim();
+                // The firm span runs from the arrow marker to the first double space after it. If
+                // no double space follows, the exception is caught below and the remaining load
+                // steps are skipped.
+                int firmStart = title.IndexOf("->") + 2;
+                firm = title.Substring(firmStart, title.IndexOf("  ", firmStart) - firmStart).Trim();
 
 
                 Regex r1 = new Regex(@"(\d+)[/](\d+)[/](\d+)");
