@@ -88,7 +88,8 @@ namespace POS
                 string input = text.Substring(text.IndexOf("--") + 1);
                 Regex regex = new Regex(@"(\d+)[-](\d+)");
                 session = regex.Match(input).Value;
-                firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ")).Trim();
+                int firmStart = text.IndexOf("->") + 2;
+                firm = text.Substring(firmStart, text.IndexOf("  ", firmStart) - firmStart).Trim();
                 Regex regex3 = new Regex(@"(\d+)[/](\d+)[/](\d+)");
                 date = regex3.Match(text).Value;
                 // Only levels T and Admin may pick another date for the first tab's bills.

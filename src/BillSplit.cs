@@ -218,10 +218,10 @@ namespace POS
                 Regex regex = new Regex(@"(\d+)[-](\d+)");
                 Match match = regex.Match(input);
                 this.session = match.Value;
-                // The firm starts just after "->". Substring's second argument is a length, here
-                // the position of the first double space, and Trim removes surrounding spaces. If
-                // either marker is missing, Substring throws.
-                this.firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ")).Trim();
+                // The firm starts just after "->" and runs to the double space after it; Trim
+                // removes surrounding spaces. If either marker is missing, Substring throws.
+                int firmStart = text.IndexOf("->") + 2;
+                this.firm = text.Substring(firmStart, text.IndexOf("  ", firmStart) - firmStart).Trim();
                 // The date is the first "d/d/d" run in the caption, and the queries read it as
                 // day/month/year through style 103.
                 Regex regex3 = new Regex(@"(\d+)[/](\d+)[/](\d+)");

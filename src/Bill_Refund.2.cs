@@ -89,7 +89,8 @@ namespace POS
             try
             {
                 string text = this.MdiParent.Text;
-                firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ")).Trim();
+                int firmStart = text.IndexOf("->") + 2;
+                firm = text.Substring(firmStart, text.IndexOf("  ", firmStart) - firmStart).Trim();
                 mname = Environment.MachineName;
 
                 // The machine's own POS code is shown when it has one; otherwise the first.

@@ -201,7 +201,8 @@ namespace POS
                 Regex rx = new Regex(@"(\d+)[-](\d+)");
                 Match pcode = rx.Match(str);
                 session = pcode.Value;
-                firm = args.Substring(args.IndexOf("->") + 2, args.IndexOf("  ")).Trim();
+                int firmStart = args.IndexOf("->") + 2;
+                firm = args.Substring(firmStart, args.IndexOf("  ", firmStart) - firmStart).Trim();
                 // session, firm and the picker date must be set before cmbPOS is bound below,
                 // because the handler that binding raises uses all three.
                 dateTimePicker1.Text = tdate;

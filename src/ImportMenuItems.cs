@@ -71,7 +71,7 @@ namespace POS
             // that form.
             string title = Owner.Text;
             int index = title.IndexOf("->");
-            int count = title.IndexOf("  ");
+            int count = title.IndexOf("  ", index + 2) - (index + 2);
             firm = title.Substring(index + 2, count).Trim();
         }
 

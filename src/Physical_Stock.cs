@@ -142,9 +142,9 @@ namespace POS
                 Match m = r.Match(subPara1);
                 session = m.Value.ToString();
 
-                // Firm is the caption text after "->", trimmed. The second argument to Substring
-                // is a length, counted from that start point.
-                firm = Para1.Substring(Para1.IndexOf("->") + 2, Para1.IndexOf("  ")).Trim();
+                // Firm is the caption text after "->", up to the double space after it, trimmed.
+                int firmStart = Para1.IndexOf("->") + 2;
+                firm = Para1.Substring(firmStart, Para1.IndexOf("  ", firmStart) - firmStart).Trim();
                 mname = System.Environment.MachineName;
 
                 // Level "L" users stay on the location picked below and cannot switch.

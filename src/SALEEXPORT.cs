@@ -53,9 +53,8 @@ namespace POS
                 System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"(\d+)[-](\d+)");
                 System.Text.RegularExpressions.Match match = rx.Match(stringpos);
                 session = match.Value;
-                // The second argument is a length, equal to the index of the first double space.
-                // Trim drops the spaces this picks up after the name.
-                firm = a.Substring(a.IndexOf("->") + 2, a.IndexOf("  ")).Trim();
+                int firmStart = a.IndexOf("->") + 2;
+                firm = a.Substring(firmStart, a.IndexOf("  ", firmStart) - firmStart).Trim();
 
                 // Both pickers start on the first d/d/d date found in the owner's title.
                 System.Text.RegularExpressions.Regex ry = new System.Text.RegularExpressions.Regex(@"(\d+)[/](\d+)[/](\d+)");

@@ -61,7 +61,8 @@ namespace POS
                 string session11 = abc.Substring(abc.IndexOf("--") + 1);
                 // The firm name starts two characters after "->" and is trimmed. It is the Firm
                 // filter for every query on this form.
-                firm = abc.Substring(abc.IndexOf("->") + 2, abc.IndexOf("  ")).Trim();
+                int firmStart = abc.IndexOf("->") + 2;
+                firm = abc.Substring(firmStart, abc.IndexOf("  ", firmStart) - firmStart).Trim();
                 Regex regex = new Regex("(\\d+)[-](\\d+)");
                 Match numberMatch = regex.Match(session11);
                 session = numberMatch.Value;

@@ -26,7 +26,8 @@ namespace POS
         {
             string text = owner.Text;
             session = new Regex(@"(\d+)[-](\d+)").Match(text.Substring(text.IndexOf("--") + 1)).Value;
-            firm = text.Substring(text.IndexOf("->") + 2, text.IndexOf("  ")).Trim();
+            int firmStart = text.IndexOf("->") + 2;
+            firm = text.Substring(firmStart, text.IndexOf("  ", firmStart) - firmStart).Trim();
         }
 
         /// <summary>
