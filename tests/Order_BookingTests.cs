@@ -487,6 +487,83 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void APromotedItemWhoseFreeItemIsNotStockedHereIsEnteredAndRemoved()
+        {
+            CleanUp();
+            SeedItem("OB11", "OB CAKE", "50", "55");
+            SeedItem("OB15", "OB PROMO", "30", "35");
+            // Buy two promos, get a gift free; the gift is on the POS's list but not stocked at MAIN.
+            Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Rate,Tax,Active,POS_Code,Firm) values('OB19','OB FAR GIFT','PCS','8','NT','Y','POS1',@f)", "@f", Firm);
+            Db.Exec("insert into APOS_Discount_Master(POS_Code,Discount_Code,Description,Type,Discount_Type,DiscRange_From,DiscRange_To,From_Date,To_Date,From_Time,To_Time,Discount,Discount_Flag,Discount_Status,Days,Applicable_On,Code,Billed,Free_Qty,Free_Item) values('POS1','OBFAR','OB BUY 2 GET 1','P','Fixed','0','0',@from,@to,'00:00','23:59','0','Y','Active','Monday,Tuesday,Wednesday,Thursday,Friday,Saturday,Sunday','ItemFixed','OB15','2','1','OB19')",
+                "@from", Today.AddDays(-1).ToString("dd/MM/yyyy"), "@to", Today.AddDays(1).ToString("dd/MM/yyyy"));
+            Action restore = KeepNumbering();
+            Login login = Start.LogIn();
+            try
+            {
+                Order_Booking ob = Open(login, "O-Order", "N-New", null);
+                Line(ob, "OB11", 1);
+                Line(ob, "OB15", 2);
+                Assert.Equal(new[] { "1:OB11", "2:OB15", "3:OB19" }, Lines(ob));
+                RemoveByHeader(ob, 1);
+                Assert.Equal(new[] { "1:OB11" }, Lines(ob));
+                Line(ob, "OB15", 2);
+                Assert.Equal(new[] { "1:OB11", "2:OB15", "3:OB19" }, Lines(ob));
+                Press(Ui.Find<TextBox>(ob, "txtCode"), Keys.Up);
+                RemoveByF3(ob);
+                Assert.Equal(new[] { "1:OB11" }, Lines(ob));
+                Assert.Equal("50.00", Ui.Find<TextBox>(ob, "txtNAmount").Text);
+            }
+            finally
+            {
+                Start.Stop(login);
+                Db.Exec("delete from APOS_Discount_Master where Discount_Code='OBFAR'");
+                restore();
+                CleanUp();
+            }
+        }
+
+        [Fact]
+        public void ATaxedLineIsTaxedOnItsOwnTotalWhenModifiedAndAFixedIncludedTaxIsNotAddedOnTop()
+        {
+            CleanUp();
+            // OBL: 2 percent on a 5 percent layer, added on top (Extra). OBA: a fixed 5.00 included
+            // in the price (Amount, Inclusive).
+            Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('OBL','OBL1','OBL','OBL2','2','On Tax','Extra','Percentage','T-Taxable','N','A-Active')");
+            Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('OBLB','OBL2','OBLB','0','5','On Value','Extra','Percentage','T-Taxable','N','A-Active')");
+            Db.Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,S_No,Tax_Code,Tax_Serial_No,Factor,TaxOn,STax,Cummulative_Type,Tax_Type,TaxOnDiscount,Status) values('OBA','OBA1','OBA','0','5','On Discounted Value','Inclusive','Amount','T-Taxable','N','A-Active')");
+            SeedItem("OB17", "OB LAYERED", "100", "110");
+            SeedItem("OB18", "OB FIXED", "50", "55");
+            Db.Exec("update APOS_Item_Master set Tax='OBL' where Item_Code='OB17'");
+            Db.Exec("update APOS_Item_Master set Tax='OBA' where Item_Code='OB18'");
+            Action restore = KeepNumbering();
+            Login login = Start.LogIn();
+            try
+            {
+                Order_Booking ob = Open(login, "O-Order", "N-New", null);
+                Ui.Set(ob, "txtCustPhoneNo", "9000000004");
+                Ui.Set(ob, "txtCustName", "OB TAX BUYER");
+                Line(ob, "OB17", 1);
+                Line(ob, "OB18", 2);
+                EditByHeader(ob, 0, 2);
+                Save(ob);
+
+                Assert.Equal(new[] { "OB17|2|200|14|200.00|214.00|10|4", "OB18|2|95|5|95|100.00|0.00|0.00" },
+                    Rows("select Item_Code,Quantity,SubTotal,VAT,Taxable_Amt,NetAmount,VT_Value,ST_Value from APOS_OrderBooking where Order_No='O00001' order by S_No"));
+            }
+            finally
+            {
+                Start.Stop(login);
+                foreach (string table in new[] { "APOS_OrderBooking", "APOS_OrderPrint", "APOS_CustOrder" })
+                {
+                    Db.Exec("delete from " + table + " where Order_No='O00001'");
+                }
+                Db.Exec("delete from APOS_Tax_Structure where Tax_Structure_Code like 'OB%'");
+                restore();
+                CleanUp();
+            }
+        }
+
+        [Fact]
         public void OpeningTheScreenWarnsOfTheItemsWhoseStockIsBelowTheirReorderLevel()
         {
             CleanUp();
