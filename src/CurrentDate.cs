@@ -598,7 +598,7 @@ namespace POS
                 string purchase = "0.00";
                 string val = "0.00";
                 string s = "0.00";
-                string issued = "0.00";
+                string returnValue = "0.00";
                 string ss = "0.00";
                 string s3 = "0.00";
                 string s4 = "0.00";
@@ -743,19 +743,18 @@ namespace POS
                                  if (ds.Tables[0].Rows.Count > 0)
                                  {
                                      s2 = ds.Tables[0].Rows[0]["TotalRQty"].ToString();
-                                     issued = ds.Tables[0].Rows[0]["TotalRAmt"].ToString();
+                                     returnValue = ds.Tables[0].Rows[0]["TotalRAmt"].ToString();
                                  }
                                  else
                                  {
                                      s2 = "0.00";
-                                     issued = "0.00";
+                                     returnValue = "0.00";
                                  }
 
                                  // Billing quantity goes to Issued and billing net amount to
                                  // SaleValue. Purchase quantity and amount go to PurchaseIn and
                                  // PurchaseValue, wastage to WOut and WValue. Return quantity and
-                                 // amount, the latter held in the variable named issued, go to
-                                 // ROut and RValue. The key matches the snapshot just inserted. If
+                                 // amount go to ROut and RValue. The key matches the snapshot just inserted. If
                                  // earlier rows with the same item, firm, location and date exist,
                                  // each of them receives these totals too.
                                  string sql4 = "update AUTO_STOCK set Issued=@Issued,SaleValue=@SaleValue,PurchaseIn=@PurchaseIn,PurchaseValue=@PurchaseValue,WOut=@WOut,WValue=@WValue,ROut=@ROut,RValue=@RValue where Item_Code=@Item_Code and Firm=@Firm and Location=@Location and StockDate=@StockDate";
@@ -767,7 +766,7 @@ namespace POS
                                  cmd.Parameters.AddWithValue("@WOut", s4);
                                  cmd.Parameters.AddWithValue("@WValue", ss);
                                  cmd.Parameters.AddWithValue("@ROut", s2);
-                                 cmd.Parameters.AddWithValue("@RValue", issued);
+                                 cmd.Parameters.AddWithValue("@RValue", returnValue);
                                  cmd.Parameters.AddWithValue("@Item_Code", row1["Item_Code"].ToString());
                                  cmd.Parameters.AddWithValue("@Location", row1["Location"].ToString());
                                  cmd.Parameters.AddWithValue("@Firm", row1["Firm"].ToString());
