@@ -562,9 +562,9 @@ namespace POS
                         con.Open();
                         // COUNT(*) always returns one int row, so the cast is valid. More than one
                         // stored rate row for the item opens the MRP picker.
-                        int mnmm = (int)cmd.ExecuteScalar();
+                        int rateRows = (int)cmd.ExecuteScalar();
                         con.Close();
-                        if (mnmm > 1)
+                        if (rateRows > 1)
                         {
                             MRPLIST fr2 = new MRPLIST(this);
                             delPassMRP del = new delPassMRP(fr2.DATA);
