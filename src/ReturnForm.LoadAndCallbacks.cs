@@ -24,7 +24,7 @@ namespace POS
         /// <summary>
         /// Called from the supplier picker to put the chosen code and name on the form.
         /// </summary>
-        public void PassValue1(string code, string desc)          //tkt no 668
+        public void PassValue1(string code, string desc)
         {
             cmbSCode.Text = code;
             txtSupName.Text = desc;
@@ -46,7 +46,7 @@ namespace POS
         /// location shown in cmbPOS. It fills the supplier header, the item grid, the totals and
         /// the APOS_Return total row.
         /// </summary>
-        public void PassValue2(string refno, string date)   //tkt no 614
+        public void PassValue2(string refno, string date)
         {
 
             txtRefNo.Text = refno;
