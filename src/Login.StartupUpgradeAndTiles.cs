@@ -169,98 +169,98 @@ namespace POS
             // Available".
             try
             {
-                SqlCommand thsi = new SqlCommand("alter table AUTO_SUBITEM add IREMARK nvarchar(48) NULL", con);
+                SqlCommand addSubItemRemark = new SqlCommand("alter table AUTO_SUBITEM add IREMARK nvarchar(48) NULL", con);
 
-                SqlCommand fm = new SqlCommand("alter table APOS_AR_CustSettlement add CSABANK nvarchar(100)", con);
+                SqlCommand addSettlementCsaBank = new SqlCommand("alter table APOS_AR_CustSettlement add CSABANK nvarchar(100)", con);
 
-                SqlCommand fms = new SqlCommand("alter table APOS_DayBook_Management add ChequeNo nvarchar(20),ChequeBank nvarchar(100),TransferBank nvarchar(100),CSBANK nvarchar(100)", con);
+                SqlCommand addDayBookBankColumns = new SqlCommand("alter table APOS_DayBook_Management add ChequeNo nvarchar(20),ChequeBank nvarchar(100),TransferBank nvarchar(100),CSBANK nvarchar(100)", con);
 
-                SqlCommand bhg = new SqlCommand("alter table APOS_Return add BARCODE nvarchar(30)", con);
+                SqlCommand addReturnBarcode = new SqlCommand("alter table APOS_Return add BARCODE nvarchar(30)", con);
 
-                SqlCommand pid = new SqlCommand("alter table APOS_RTotal add [PurInvoice] [nvarchar](33) NULL,[PurInvDate] [date] NULL,[PurInvAmt] [nvarchar](23) NULL,[DNNo] [nvarchar](33) NULL,[Eligible] [nvarchar](10) NULL,[RID] [nvarchar](60) NULL", con);
+                SqlCommand addReturnTotalInvoiceColumns = new SqlCommand("alter table APOS_RTotal add [PurInvoice] [nvarchar](33) NULL,[PurInvDate] [date] NULL,[PurInvAmt] [nvarchar](23) NULL,[DNNo] [nvarchar](33) NULL,[Eligible] [nvarchar](10) NULL,[RID] [nvarchar](60) NULL", con);
                 
-                SqlCommand uby = new SqlCommand("alter table AUTO_Session add Firm nvarchar(250)", con);
+                SqlCommand addSessionFirm = new SqlCommand("alter table AUTO_Session add Firm nvarchar(250)", con);
 
               
 
-                SqlCommand gfd = new SqlCommand("alter table APOS_PurchaseEntry add ODDISCPER nvarchar(25),ODDISCAMT nvarchar(25)", con);
+                SqlCommand addPurchaseEntryDiscount = new SqlCommand("alter table APOS_PurchaseEntry add ODDISCPER nvarchar(25),ODDISCAMT nvarchar(25)", con);
 
-                SqlCommand hgg = new SqlCommand("alter table APOS_PETotal add [CHKOD] [nvarchar](10) NULL", con);
+                SqlCommand addPeTotalChkod = new SqlCommand("alter table APOS_PETotal add [CHKOD] [nvarchar](10) NULL", con);
 
-                SqlCommand dyg = new SqlCommand("alter table APOS_Supplier_Master add StateCode nvarchar(12),StateType nvarchar(14),RegType nvarchar(17),SuppType nvarchar(24)", con);
+                SqlCommand addSupplierStateColumns = new SqlCommand("alter table APOS_Supplier_Master add StateCode nvarchar(12),StateType nvarchar(14),RegType nvarchar(17),SuppType nvarchar(24)", con);
 
-                SqlCommand iuy = new SqlCommand("alter table AUTO_Employee add Address1 nvarchar(40),Address2 nvarchar(40)", con);
+                SqlCommand addEmployeeAddress = new SqlCommand("alter table AUTO_Employee add Address1 nvarchar(40),Address2 nvarchar(40)", con);
 
 
-                SqlCommand pgdd = new SqlCommand("alter table APOS_DayBook_Management add NonTaxAmt nvarchar(25),TaxableAmt nvarchar(25),Tax nvarchar(25),VT_Value nvarchar(25),ST_Value nvarchar(25),Cess nvarchar(25)", con);
+                SqlCommand addDayBookTaxColumns = new SqlCommand("alter table APOS_DayBook_Management add NonTaxAmt nvarchar(25),TaxableAmt nvarchar(25),Tax nvarchar(25),VT_Value nvarchar(25),ST_Value nvarchar(25),Cess nvarchar(25)", con);
 
-                SqlCommand pgdd1 = new SqlCommand("alter table APOS_BillPrint add CNBNo nvarchar(25),CNAmt nvarchar(25),RBillNo nvarchar(25),CouCode nvarchar(30),CouAmt nvarchar(20)", con);
+                SqlCommand addBillPrintCreditNoteCoupon = new SqlCommand("alter table APOS_BillPrint add CNBNo nvarchar(25),CNAmt nvarchar(25),RBillNo nvarchar(25),CouCode nvarchar(30),CouAmt nvarchar(20)", con);
 
-                SqlCommand pgdd2 = new SqlCommand("alter table APOS_CustomerLevel add MAmount nvarchar(25),MUPoint nvarchar(20),MDAmt nvarchar(20)", con);
+                SqlCommand addCustomerLevelMembership = new SqlCommand("alter table APOS_CustomerLevel add MAmount nvarchar(25),MUPoint nvarchar(20),MDAmt nvarchar(20)", con);
 
-                SqlCommand pgdf = new SqlCommand("alter table APOS_DayBook_Management add CNNo nvarchar(20),CNAmt nvarchar(20)", con);
+                SqlCommand addDayBookCreditNote = new SqlCommand("alter table APOS_DayBook_Management add CNNo nvarchar(20),CNAmt nvarchar(20)", con);
 
-                SqlCommand oyd = new SqlCommand("alter table APOS_AR_CustSettlement add CNNo nvarchar(20),CNAmt nvarchar(20)", con);
+                SqlCommand addSettlementCreditNote = new SqlCommand("alter table APOS_AR_CustSettlement add CNNo nvarchar(20),CNAmt nvarchar(20)", con);
 
-                SqlCommand gdfh = new SqlCommand("CREATE TABLE [dbo].[AUTO_COUPON]([Cust_Code] [nvarchar](20) NULL,[POS_Code] [nvarchar](20) NULL,[DPOS] [nvarchar](20) NULL,[CouponNo] [nvarchar](30) NULL,[BarCouponNo] [nvarchar](30) NULL,[BillNo] [nvarchar](20) NULL,[CouponAmt] [nvarchar](20) NULL,[CouDate] [date] NULL,[GU] [nvarchar](10) NULL,[ABillNo] [nvarchar](30) NULL,[ABillDate] [date] NULL,[Session] [nvarchar](20) NULL,[Firm] [nvarchar](200) NULL)", con);
+                SqlCommand createCouponTable = new SqlCommand("CREATE TABLE [dbo].[AUTO_COUPON]([Cust_Code] [nvarchar](20) NULL,[POS_Code] [nvarchar](20) NULL,[DPOS] [nvarchar](20) NULL,[CouponNo] [nvarchar](30) NULL,[BarCouponNo] [nvarchar](30) NULL,[BillNo] [nvarchar](20) NULL,[CouponAmt] [nvarchar](20) NULL,[CouDate] [date] NULL,[GU] [nvarchar](10) NULL,[ABillNo] [nvarchar](30) NULL,[ABillDate] [date] NULL,[Session] [nvarchar](20) NULL,[Firm] [nvarchar](200) NULL)", con);
 
-                SqlCommand dtgd = new SqlCommand("alter table APOS_Billing add TRDDISCPER nvarchar(20),TRDDISCAMT nvarchar(20),PDISCPER nvarchar(20),PDISCAMT nvarchar(20),COUDISCPER nvarchar(20),COUDISCAMT nvarchar(20)", con);
+                SqlCommand addBillingDiscountColumns = new SqlCommand("alter table APOS_Billing add TRDDISCPER nvarchar(20),TRDDISCAMT nvarchar(20),PDISCPER nvarchar(20),PDISCAMT nvarchar(20),COUDISCPER nvarchar(20),COUDISCAMT nvarchar(20)", con);
 
-                SqlCommand dtgd1 = new SqlCommand("alter table APOS_PointCalculation add Maximum_Value nvarchar(20)", con);
+                SqlCommand addPointCalculationMaximum = new SqlCommand("alter table APOS_PointCalculation add Maximum_Value nvarchar(20)", con);
 
-                SqlCommand dfdf = new SqlCommand("CREATE TABLE [dbo].[AUTO_COUPONRANGE]([MinAmount] [nvarchar](20) NULL,[MaxAmount] [nvarchar](20) NULL,[CouAmount] [nvarchar](20) NULL,[Active] [nvarchar](10) NULL)", con);
+                SqlCommand createCouponRangeTable = new SqlCommand("CREATE TABLE [dbo].[AUTO_COUPONRANGE]([MinAmount] [nvarchar](20) NULL,[MaxAmount] [nvarchar](20) NULL,[CouAmount] [nvarchar](20) NULL,[Active] [nvarchar](10) NULL)", con);
 
-                SqlCommand dfde = new SqlCommand("alter table APOS_PurchaseEntry add Article nvarchar(25),Size nvarchar(25),Color nvarchar(25)", con);
+                SqlCommand addPurchaseEntryArticle = new SqlCommand("alter table APOS_PurchaseEntry add Article nvarchar(25),Size nvarchar(25),Color nvarchar(25)", con);
 
-                SqlCommand dfdi = new SqlCommand("alter table APOS_OrderBooking add MMT nvarchar(30),Sale_Person nvarchar(60),SCommPer nvarchar(20),SCommAmt nvarchar(20),Barcode nvarchar(20),Article nvarchar(20),Size nvarchar(35),Color nvarchar(35)", con);
+                SqlCommand addOrderBookingColumns = new SqlCommand("alter table APOS_OrderBooking add MMT nvarchar(30),Sale_Person nvarchar(60),SCommPer nvarchar(20),SCommAmt nvarchar(20),Barcode nvarchar(20),Article nvarchar(20),Size nvarchar(35),Color nvarchar(35)", con);
 
-                SqlCommand dfdis = new SqlCommand("alter table APOS_Billing add Barcode nvarchar(20),Article nvarchar(20),Size nvarchar(35),Color nvarchar(35)", con);
+                SqlCommand addBillingArticle = new SqlCommand("alter table APOS_Billing add Barcode nvarchar(20),Article nvarchar(20),Size nvarchar(35),Color nvarchar(35)", con);
 
-                SqlCommand dfdid = new SqlCommand("alter table AUTO_SUBITEM add [IART] [nvarchar](50) NULL,[ISIZE] [nvarchar](50) NULL,[ICOLOR] [nvarchar](50) NULL", con);
+                SqlCommand addSubItemArticle = new SqlCommand("alter table AUTO_SUBITEM add [IART] [nvarchar](50) NULL,[ISIZE] [nvarchar](50) NULL,[ICOLOR] [nvarchar](50) NULL", con);
 
-                SqlCommand dfdit = new SqlCommand("alter table APOS_TEMPSI add [IARTCOL1] [nvarchar](50) NULL,[IARTCOL2] [nvarchar](50) NULL,[ISIZECOL1] [nvarchar](50) NULL,[ISIZECOL2] [nvarchar](50) NULL,[ICOLORCOL1] [nvarchar](50) NULL,[ICOLORCOL2] [nvarchar](50) NULL", con);
+                SqlCommand addTempSiArticleColumns = new SqlCommand("alter table APOS_TEMPSI add [IARTCOL1] [nvarchar](50) NULL,[IARTCOL2] [nvarchar](50) NULL,[ISIZECOL1] [nvarchar](50) NULL,[ISIZECOL2] [nvarchar](50) NULL,[ICOLORCOL1] [nvarchar](50) NULL,[ICOLORCOL2] [nvarchar](50) NULL", con);
 
-                SqlCommand se = new SqlCommand("alter table APOS_BillPrint add Paytm nvarchar(20)", con);
+                SqlCommand addBillPrintPaytm = new SqlCommand("alter table APOS_BillPrint add Paytm nvarchar(20)", con);
 
-                SqlCommand sep = new SqlCommand("alter table APOS_DayBook_Management add Paytm nvarchar(20)", con);
+                SqlCommand addDayBookPaytm = new SqlCommand("alter table APOS_DayBook_Management add Paytm nvarchar(20)", con);
 
-                SqlCommand sepj = new SqlCommand("alter table APOS_AR_CustSettlement add Paytm nvarchar(20)", con);
+                SqlCommand addSettlementPaytm = new SqlCommand("alter table APOS_AR_CustSettlement add Paytm nvarchar(20)", con);
                
                 // The order of execution matters for partial upgrades. If a run stops midway, the
                 // next run stops at the first statement that already succeeded. A new statement
                 // added at the end is reached only when none of the earlier ones fail.
                 con.Open();
-                thsi.ExecuteNonQuery();
-                fm.ExecuteNonQuery();
-                fms.ExecuteNonQuery();
-                bhg.ExecuteNonQuery();
-                pid.ExecuteNonQuery();
-                uby.ExecuteNonQuery();
+                addSubItemRemark.ExecuteNonQuery();
+                addSettlementCsaBank.ExecuteNonQuery();
+                addDayBookBankColumns.ExecuteNonQuery();
+                addReturnBarcode.ExecuteNonQuery();
+                addReturnTotalInvoiceColumns.ExecuteNonQuery();
+                addSessionFirm.ExecuteNonQuery();
                 
-                gfd.ExecuteNonQuery();
-                hgg.ExecuteNonQuery();
-                dyg.ExecuteNonQuery();
-                iuy.ExecuteNonQuery();
-                pgdd.ExecuteNonQuery();
-                pgdd1.ExecuteNonQuery();
-                pgdd2.ExecuteNonQuery();
-                pgdf.ExecuteNonQuery();
-                oyd.ExecuteNonQuery();
+                addPurchaseEntryDiscount.ExecuteNonQuery();
+                addPeTotalChkod.ExecuteNonQuery();
+                addSupplierStateColumns.ExecuteNonQuery();
+                addEmployeeAddress.ExecuteNonQuery();
+                addDayBookTaxColumns.ExecuteNonQuery();
+                addBillPrintCreditNoteCoupon.ExecuteNonQuery();
+                addCustomerLevelMembership.ExecuteNonQuery();
+                addDayBookCreditNote.ExecuteNonQuery();
+                addSettlementCreditNote.ExecuteNonQuery();
                 // These create AUTO_COUPON and, below, AUTO_COUPONRANGE without an existence
                 // check. On a database that already has them, these calls fail the same way the
                 // ALTERs do.
-                gdfh.ExecuteNonQuery();
-                dtgd.ExecuteNonQuery();
-                dtgd1.ExecuteNonQuery();
-                dfdf.ExecuteNonQuery();
-                dfde.ExecuteNonQuery();
-                dfdi.ExecuteNonQuery();
-                dfdis.ExecuteNonQuery();
-                dfdid.ExecuteNonQuery();
-                dfdit.ExecuteNonQuery();
-                se.ExecuteNonQuery();
-                sep.ExecuteNonQuery();
-                sepj.ExecuteNonQuery();
+                createCouponTable.ExecuteNonQuery();
+                addBillingDiscountColumns.ExecuteNonQuery();
+                addPointCalculationMaximum.ExecuteNonQuery();
+                createCouponRangeTable.ExecuteNonQuery();
+                addPurchaseEntryArticle.ExecuteNonQuery();
+                addOrderBookingColumns.ExecuteNonQuery();
+                addBillingArticle.ExecuteNonQuery();
+                addSubItemArticle.ExecuteNonQuery();
+                addTempSiArticleColumns.ExecuteNonQuery();
+                addBillPrintPaytm.ExecuteNonQuery();
+                addDayBookPaytm.ExecuteNonQuery();
+                addSettlementPaytm.ExecuteNonQuery();
                 con.Close();
                 MessageBox.Show("Database Updated Successfully");
             }
