@@ -23,7 +23,7 @@ namespace POS
 
                     // Focus goes to the search box before the grid is refilled, so the user can
                     // type a filter straight after switching the sort.
-                    this.ActiveControl = (Control)textBox1;
+                    this.ActiveControl = textBox1;
 
                     // Customer lookups for billing changes, ledgers and gift-card style ranges.
                     // Every branch compares Text exactly and case-sensitively, so a caller's title
@@ -495,7 +495,7 @@ namespace POS
 
                 // Focus moves to the search box even when the button is being unchecked, because
                 // this line sits before the Checked test.
-                this.ActiveControl = (Control)textBox1;
+                this.ActiveControl = textBox1;
 
                 if (rbtnCustId.Checked == true)
                 {

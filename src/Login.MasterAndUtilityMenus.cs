@@ -33,7 +33,7 @@ namespace POS
             {
                 string sql = "select Active,Menu_Name from APOS_UserPermission where User_Id=@uid and Menu_Name='IM-Item Master'";
                 da = new SqlDataAdapter(sql, con);
-                da.SelectCommand.Parameters.AddWithValue("@uid", (object)uid ?? string.Empty);
+                da.SelectCommand.Parameters.AddWithValue("@uid", uid ?? string.Empty);
                 ds = new DataSet();
                 con.Open();
                 da.Fill(ds, "APOS_UserPermission");
@@ -47,7 +47,7 @@ namespace POS
                     {
                         sql = "select UserName from AUTO_DefineUserPassword where UserId=@uid";
                         da = new SqlDataAdapter(sql, con);
-                        da.SelectCommand.Parameters.AddWithValue("@uid", (object)uid ?? string.Empty);
+                        da.SelectCommand.Parameters.AddWithValue("@uid", uid ?? string.Empty);
                         ds = new DataSet();
                         con.Open();
                         da.Fill(ds, "AUTO_DefineUserPassword");
@@ -106,7 +106,7 @@ namespace POS
             {
                 string sql = "select Active,Menu_Name from APOS_UserPermission where User_Id=@uid and Menu_Name='PB-POS Billing'";
                 da = new SqlDataAdapter(sql, con);
-                da.SelectCommand.Parameters.AddWithValue("@uid", (object)uid ?? string.Empty);
+                da.SelectCommand.Parameters.AddWithValue("@uid", uid ?? string.Empty);
                 ds = new DataSet();
                 con.Open();
                 da.Fill(ds, "APOS_UserPermission");
@@ -120,7 +120,7 @@ namespace POS
                     {
                         sql = "select UserName from AUTO_DefineUserPassword where UserId=@uid";
                         da = new SqlDataAdapter(sql, con);
-                        da.SelectCommand.Parameters.AddWithValue("@uid", (object)uid ?? string.Empty);
+                        da.SelectCommand.Parameters.AddWithValue("@uid", uid ?? string.Empty);
                         ds = new DataSet();
                         con.Open();
                         da.Fill(ds, "AUTO_DefineUserPassword");
@@ -379,7 +379,7 @@ namespace POS
             {
                 string sql = "select Active,Menu_Name from APOS_UserPermission where User_Id=@uid and Menu_Name='LM-Location Master'";
                 da = new SqlDataAdapter(sql, con);
-                da.SelectCommand.Parameters.AddWithValue("@uid", (object)uid ?? string.Empty);
+                da.SelectCommand.Parameters.AddWithValue("@uid", uid ?? string.Empty);
                 ds = new DataSet();
                 con.Open();
                 da.Fill(ds, "APOS_UserPermission");
@@ -393,7 +393,7 @@ namespace POS
                     {
                         sql = "select UserName from AUTO_DefineUserPassword where UserId=@uid";
                         da = new SqlDataAdapter(sql, con);
-                        da.SelectCommand.Parameters.AddWithValue("@uid", (object)uid ?? string.Empty);
+                        da.SelectCommand.Parameters.AddWithValue("@uid", uid ?? string.Empty);
                         ds = new DataSet();
                         con.Open();
                         da.Fill(ds, "AUTO_DefineUserPassword");
@@ -830,8 +830,8 @@ namespace POS
         {
             string sql = "update AUTO_Login set Logged='0' where User_Id=@uid and Company_Code=@ccode";
             cmd = new SqlCommand(sql, con);
-            cmd.Parameters.AddWithValue("@uid", (object)uid ?? string.Empty);
-            cmd.Parameters.AddWithValue("@ccode", (object)c_code ?? string.Empty);
+            cmd.Parameters.AddWithValue("@uid", uid ?? string.Empty);
+            cmd.Parameters.AddWithValue("@ccode", c_code ?? string.Empty);
             con.Open();
             cmd.ExecuteNonQuery();
             con.Close();

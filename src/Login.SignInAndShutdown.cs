@@ -98,8 +98,8 @@ namespace POS
                 // A null uid or c_code is sent as an empty string, because a null value with
                 // AddWithValue would leave the parameter unsupplied. An empty value simply matches
                 // no row.
-                cmd.Parameters.AddWithValue("@uid", (object)uid ?? "");
-                cmd.Parameters.AddWithValue("@ccode", (object)c_code ?? "");
+                cmd.Parameters.AddWithValue("@uid", uid ?? "");
+                cmd.Parameters.AddWithValue("@ccode", c_code ?? "");
                 con.Open();
                 cmd.ExecuteNonQuery();
                 con.Close();

@@ -301,7 +301,7 @@ namespace POS
             CompanyModification ccc = new CompanyModification();
             if (IsFormAlreadyOpen(typeof(CompanyModification)) == null)
             {
-                ccc.Owner = (Form)this;
+                ccc.Owner = this;
                 ccc.Show();
             }
             else
@@ -321,7 +321,7 @@ namespace POS
             SETDISPLAY ccc = new SETDISPLAY();
             if (IsFormAlreadyOpen(typeof(SETDISPLAY)) == null)
             {
-                ccc.Owner = (Form)this;
+                ccc.Owner = this;
                 ccc.Show();
             }
             else
@@ -356,7 +356,7 @@ namespace POS
             Series_Master cmm = new Series_Master();
             if (IsFormAlreadyOpen(typeof(Series_Master)) == null)
             {
-                cmm.Owner = (Form)this;
+                cmm.Owner = this;
                 cmm.Show();
             }
             else
@@ -456,7 +456,7 @@ namespace POS
                         KEYNONE();
                         if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
-                            ccc.Owner = (Form)this;
+                            ccc.Owner = this;
                             ccc.Show();
                         }
                         else
@@ -481,7 +481,7 @@ namespace POS
 
                 if (IsFormAlreadyOpen(typeof(Discount_Master)) == null)
                 {
-                    cmm.Owner = (Form)this;
+                    cmm.Owner = this;
                     cmm.Show();
                 }
                 else
@@ -523,7 +523,7 @@ namespace POS
                         Discount_Master cmm = new Discount_Master();
                         if (IsFormAlreadyOpen(typeof(Discount_Master)) == null)
                         {
-                            cmm.Owner = (Form)this;
+                            cmm.Owner = this;
                             cmm.Show();
                         }
                         else
@@ -546,7 +546,7 @@ namespace POS
 
                         if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
-                            ccc.Owner = (Form)this;
+                            ccc.Owner = this;
                             ccc.Show();
                         }
                         else
@@ -615,7 +615,7 @@ namespace POS
                         cmm2(sname);
                         if (IsFormAlreadyOpen(typeof(POSBilling)) == null)
                         {
-                            cmm.MdiParent = (Form)this;
+                            cmm.MdiParent = this;
                             cmm.Show();
                         }
                         else
@@ -637,7 +637,7 @@ namespace POS
                         {
                             // Here AdminLogin is made an MDI child, so it shows inside the main
                             // window's client area instead of as a separate owned window.
-                            ccc.MdiParent = (Form)this;
+                            ccc.MdiParent = this;
                             ccc.Show();
                         }
                         else
@@ -666,7 +666,7 @@ namespace POS
 
                 if (IsFormAlreadyOpen(typeof(BillModify)) == null)
                 {
-                    ccc.MdiParent = (Form)this;
+                    ccc.MdiParent = this;
                     ccc.Show();
                 }
                 else
@@ -700,7 +700,7 @@ namespace POS
 
                         if (IsFormAlreadyOpen(typeof(BillModify)) == null)
                         {
-                            ccc.MdiParent = (Form)this;
+                            ccc.MdiParent = this;
                             ccc.Show();
                         }
                         else
@@ -720,7 +720,7 @@ namespace POS
 
                         if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
-                            ccc.MdiParent = (Form)this;
+                            ccc.MdiParent = this;
                             ccc.Show();
                         }
                         else
@@ -746,7 +746,7 @@ namespace POS
 
                 if (IsFormAlreadyOpen(typeof(BillOperation)) == null)
                 {
-                    ccc.MdiParent = (Form)this;
+                    ccc.MdiParent = this;
                     ccc.Show();
                 }
                 else
@@ -777,7 +777,7 @@ namespace POS
 
                         if (IsFormAlreadyOpen(typeof(BillOperation)) == null)
                         {
-                            ccc.MdiParent = (Form)this;
+                            ccc.MdiParent = this;
                             ccc.Show();
                         }
                         else
@@ -795,7 +795,7 @@ namespace POS
 
                         if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
-                            ccc.MdiParent = (Form)this;
+                            ccc.MdiParent = this;
                             ccc.Show();
                         }
                         else
@@ -817,7 +817,7 @@ namespace POS
                 Order_Booking ccc = new Order_Booking();
                 if (IsFormAlreadyOpen(typeof(Order_Booking)) == null)
                 {
-                    ccc.MdiParent = (Form)this;
+                    ccc.MdiParent = this;
                     ccc.Show();
                 }
                 else
@@ -847,7 +847,7 @@ namespace POS
                         Order_Booking ccc = new Order_Booking();
                         if (IsFormAlreadyOpen(typeof(Order_Booking)) == null)
                         {
-                            ccc.MdiParent = (Form)this;
+                            ccc.MdiParent = this;
                             ccc.Show();
                         }
                         else
@@ -865,7 +865,7 @@ namespace POS
 
                         if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
-                            ccc.MdiParent = (Form)this;
+                            ccc.MdiParent = this;
                             ccc.Show();
                         }
                         else
@@ -889,7 +889,7 @@ namespace POS
 
                 if (IsFormAlreadyOpen(typeof(PurchaseOrder)) == null)
                 {
-                    ccc.Owner = (Form)this;
+                    ccc.Owner = this;
                     ccc.Show();
                 }
                 else
@@ -923,7 +923,7 @@ namespace POS
 
                         if (IsFormAlreadyOpen(typeof(PurchaseOrder)) == null)
                         {
-                            ccc.Owner = (Form)this;
+                            ccc.Owner = this;
                             ccc.Show();
                         }
                         else
@@ -947,7 +947,7 @@ namespace POS
                         KEYNONE();
                         if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
                         {
-                            ccc.Owner = (Form)this;
+                            ccc.Owner = this;
                             ccc.Show();
                         }
                         else
@@ -970,7 +970,7 @@ namespace POS
                 PurchaseEntry ccc = new PurchaseEntry();
                 if (IsFormAlreadyOpen(typeof(PurchaseEntry)) == null)
                 {
-                    ccc.MdiParent = (Form)this;
+                    ccc.MdiParent = this;
                     ccc.Show();
                 }
                 else
@@ -1005,7 +1005,7 @@ namespace POS
 
                         if (IsFormAlreadyOpen(typeof(PurchaseEntry)) == null)
                         {
-                            ccc.MdiParent = (Form)this;
+                            ccc.MdiParent = this;
                             ccc.Show();
                         }
                         else
@@ -1023,7 +1023,7 @@ namespace POS
 
                         if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
-                            ccc.MdiParent = (Form)this;
+                            ccc.MdiParent = this;
                             ccc.Show();
                         }
                         else
