@@ -211,12 +211,12 @@ namespace POS
             }
              catch (SqlException ex)
             {
-                string msg = ex.ToString();
+                ex.ToString();
                 MessageBox.Show("RunTime Error 40041", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
             catch (Exception ex)
             {
-                string msg = ex.ToString();
+                ex.ToString();
                 MessageBox.Show("RunTime Error 40041", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
             finally
@@ -507,12 +507,12 @@ namespace POS
             }
             catch (SqlException ex)
             {
-                string msg = ex.ToString();
+                ex.ToString();
                 MessageBox.Show("You can't create backup because you are client Machine", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
-                string msg = ex.ToString();
+                ex.ToString();
                 MessageBox.Show("You can't create backup because you are client Machine", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             finally

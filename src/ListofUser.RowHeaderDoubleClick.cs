@@ -966,7 +966,7 @@ namespace POS
             {
                 // The exception text is only stored in a local variable. Nothing is shown to the
                 // user, and the handler simply returns.
-                string er = ex.ToString();
+                ex.ToString();
             }
         }
 

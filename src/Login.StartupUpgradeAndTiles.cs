@@ -269,12 +269,12 @@ namespace POS
                 // A SqlException is shown with the title "No Updates Available", because the usual
                 // cause is a schema object that already exists.
                 MessageBox.Show(sqx.Message.ToString(), "No Updates Available");
-                string s = sqx.ToString();
+                sqx.ToString();
             }
             catch (Exception exe)
             {
                 MessageBox.Show(exe.Message.ToString(), "No Updates Available");
-                string s = exe.ToString();
+                exe.ToString();
             }
             finally
             {
