@@ -14,6 +14,9 @@ out=tests/bin/Debug/net48
 # Mono test host at random and leaves it hanging in its crash report (mono_crash.* in $out). Such a
 # run is stopped and run again on a fresh database, three runs at most; a run with a failed test is
 # not repeated.
+# A large nursery leaves most collections, and so the font finalizers, to Start.Stop's, which runs
+# between tests while no window is being made.
+export MONO_GC_PARAMS=nursery-size=256m
 for run in 1 2 3; do
   data=$(mktemp -d)
   sqlserver="dotnet out/sqlserver/SqlServer.dll --data $data"
