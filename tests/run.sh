@@ -24,7 +24,7 @@ for run in 1 2 3; do
   $sqlserver --database "$POS_DB" --script db/data.sql >/dev/null || exit 1
   $sqlserver --port 1433 --backup "$PWD/$out" > "$data/server.log" 2>&1 &
   server=$!
-  trap 'kill $server 2>/dev/null; rm -rf "$data"' EXIT
+  trap 'kill $server ${watchdog:-} 2>/dev/null; rm -rf "$data"' EXIT
   for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
   kill -0 $server 2>/dev/null || { cat "$data/server.log"; exit 1; }
   rm -f $out/mono_crash.*
