@@ -171,9 +171,9 @@ namespace POS
 
                             // Rows sort by the text before the first digit, then by the rest as a
                             // number, so "AB2" comes before "AB10": PATINDEX gives 3, LEFT takes
-                            // "AB" and SUBSTRING takes "10" as 10. Every Item_Code must hold a
-                            // digit and end in digits only, or LEFT or CONVERT raises an error.
-                            string sqlSelect = "select Item_Code,Description,Item_Group,Item_Category,Purchase_Tax,Purchase_Cost,Tax_Type,MRP from APOS_Item_Master where Firm=@Firm  order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                            // "AB" and SUBSTRING takes "10" as 10. A code with no digit, or with
+                            // text after its digits, takes no number and follows in code order.
+                            string sqlSelect = "select Item_Code,Description,Item_Group,Item_Category,Purchase_Tax,Purchase_Cost,Tax_Type,MRP from APOS_Item_Master where Firm=@Firm  order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CASE WHEN SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)) NOT LIKE '%[^0-9]%' THEN CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))) END, Item_Code";
                             da = new SqlDataAdapter(sqlSelect, con);
                             da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                             dt = new DataTable();
@@ -282,12 +282,13 @@ namespace POS
         {
             try
             {
-                // Prefix match on the trimmed text: empty text lists every row, and % or _ typed
-                // by the user still act as wildcards. The same code-based ordering as the list
-                // after a delete applies here.
-                string str3 = "select Item_Code,Description,Item_Group,Item_Category,Purchase_Tax,Purchase_Cost,Tax_Type,MRP from APOS_Item_Master where Description like @Description + '%' order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                // Prefix match on the trimmed text within the firm: empty text lists every row,
+                // and % or _ typed by the user still act as wildcards. The same code-based
+                // ordering as the list after a delete applies here.
+                string str3 = "select Item_Code,Description,Item_Group,Item_Category,Purchase_Tax,Purchase_Cost,Tax_Type,MRP from APOS_Item_Master where Firm=@Firm and Description like @Description + '%' order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CASE WHEN SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)) NOT LIKE '%[^0-9]%' THEN CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))) END, Item_Code";
                 cmd = new SqlCommand(str3, con);
                 cmd.Parameters.AddWithValue("@Description", txtDescription.Text.Trim());
+                cmd.Parameters.AddWithValue("@Firm", firm);
                 // Fill opens the closed connection itself and closes it again.
                 da = new SqlDataAdapter(cmd);
 

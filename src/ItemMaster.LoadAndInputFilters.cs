@@ -89,10 +89,9 @@ namespace POS
                 ALIASBIND();
                 string s3;
                 // Orders codes by their letter prefix and then by the number after it, so "AB2"
-                // comes before "AB10". Every Item_Code must contain a digit followed only by
-                // digits, or the CONVERT to INT fails and the whole load falls into the error
-                // message.
-                s3 = "select Item_Code,Description,Item_Group,Item_Category,Tax_Type,Purchase_Tax,Purchase_Cost,MRP from APOS_Item_Master where Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code))) ";
+                // comes before "AB10". A code with no digit, or with text after its digits,
+                // takes no number and follows in code order, as an imported code may.
+                s3 = "select Item_Code,Description,Item_Group,Item_Category,Tax_Type,Purchase_Tax,Purchase_Cost,MRP from APOS_Item_Master where Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CASE WHEN SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)) NOT LIKE '%[^0-9]%' THEN CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))) END, Item_Code ";
                 da = new SqlDataAdapter(s3, con);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 dt = new DataTable();
@@ -136,7 +135,7 @@ namespace POS
 
                 AutoCompleteStringCollection coll1 = new AutoCompleteStringCollection();
                 string s5;
-                s5 = "select Item_Code from APOS_Item_Master order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                s5 = "select Item_Code from APOS_Item_Master order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CASE WHEN SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)) NOT LIKE '%[^0-9]%' THEN CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))) END, Item_Code";
                 da = new SqlDataAdapter(s5, con);
                 dt = new DataTable();
                 da.Fill(dt);

@@ -2078,9 +2078,9 @@ namespace POS
                     }
                     txtICode.Focus();
                     // Codes are sorted by their letter prefix and then by the number after it, so
-                    // A2 comes before A10. PATINDEX returns 0 for a code with no digit. LEFT then
-                    // gets a length of -1 and the query fails.
-                    string strSql = "select Item_Code,Description,Item_Group,Item_Category,Purchase_Tax,Purchase_Cost,Tax_Type,MRP from APOS_Item_Master where Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                    // A2 comes before A10. A code with no digit, or with text after its digits,
+                    // takes no number and follows in code order.
+                    string strSql = "select Item_Code,Description,Item_Group,Item_Category,Purchase_Tax,Purchase_Cost,Tax_Type,MRP from APOS_Item_Master where Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CASE WHEN SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)) NOT LIKE '%[^0-9]%' THEN CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))) END, Item_Code";
                     da = new SqlDataAdapter(strSql, con);
                     da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     dt = new DataTable();

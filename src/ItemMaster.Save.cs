@@ -2178,11 +2178,11 @@ namespace POS
 
                     // Sorts by the letters before the first digit, then by the rest as a number,
                     // so A2 comes before A10. Worked for "AB12": PATINDEX returns 3, LEFT gives
-                    // "AB", and SUBSTRING from 3 gives 12. Every Item_Code must contain a digit,
-                    // and everything from its first digit on must convert to INT. Otherwise LEFT
-                    // gets a length of -1, or CONVERT fails, and this query raises an error.
-                    string queryd9 = "select Item_Code,Description,Item_Group,Item_Category,Purchase_Tax,Purchase_Cost,Tax_Type,MRP from APOS_Item_Master order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                    // "AB", and SUBSTRING from 3 gives 12. A code with no digit, or with text
+                    // after its digits, takes no number and follows in code order.
+                    string queryd9 = "select Item_Code,Description,Item_Group,Item_Category,Purchase_Tax,Purchase_Cost,Tax_Type,MRP from APOS_Item_Master where Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CASE WHEN SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)) NOT LIKE '%[^0-9]%' THEN CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))) END, Item_Code";
                     da = new SqlDataAdapter(queryd9, con);
+                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     dt = new DataTable();
                     da.Fill(dt);
                     // The grid is reloaded with the sort below, so the new item appears in code

@@ -129,6 +129,32 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void TheItemListKeepsToTheFirmAndListsACodeWithoutADigit()
+        {
+            Remove("89", "IMX");
+            // An imported code of letters only, and an item of another firm that shares the database.
+            Seed("IMX", "IM LIST LETTERS", "50");
+            Db.Exec("insert into APOS_Item_Master(Item_Code,Description,POS_Code,Firm) values('89','IM LIST OTHER','POS1','OTHER FIRM')");
+            Login login = Start.LogIn();
+            try
+            {
+                ItemMaster im = Start.Menu<ItemMaster>(login, "createItemToolStripMenuItem");
+                DataGridView grid = Ui.Find<DataGridView>(im, "dataGridView1");
+                Func<string[]> codes = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Item_Code"].Value)).ToArray();
+                Assert.Contains("IMX", codes());
+                Assert.DoesNotContain("89", codes());
+
+                Ui.Set(im, "txtDescription", "IM LIST");
+                Assert.Equal(new[] { "IMX" }, codes());
+            }
+            finally
+            {
+                Start.Stop(login);
+                Remove("89", "IMX");
+            }
+        }
+
+        [Fact]
         public void TypingACodeFillsTheFormWithTheSavedItem()
         {
             Remove("84");
