@@ -115,17 +115,22 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void DaysStockListsTheItemsWithIssueReceiptAndWastage()
+        public void DaysStockListsTheItemsOfTheRangeWithIssueReceiptAndWastageOnTheDay()
         {
             Clean();
             Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Item_Category,Opening_Balance,POS_Code,Firm) values('F2D1','F2 DAY ONE','PCS','GENERAL','10','POS1',@Firm)", "@Firm", ReportRun.Firm);
             Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Item_Category,Opening_Balance,POS_Code,Firm) values('F2D2','F2 DAY TWO','PCS','GENERAL','8','POS1',@Firm)", "@Firm", ReportRun.Firm);
+            Db.Exec("insert into APOS_Item_Master(Item_Code,Description,UOM,Item_Category,Opening_Balance,POS_Code,Firm) values('F2D3','F2 DAY THREE','PCS','GENERAL','6','POS1',@Firm)", "@Firm", ReportRun.Firm);
             DateTime day = ReportRun.Today;
             foreach (string table in new[] { "APOS_Transfer_Issue", "APOS_Transfer_Receipt", "APOS_Wastage" })
             {
                 string quantity = table == "APOS_Transfer_Issue" ? "3" : table == "APOS_Transfer_Receipt" ? "5" : "1";
-                Db.Exec("insert into " + table + "(Item_Code,Quantity,Date,Reference_No,Session,Firm) values('F2D1',@Quantity,@Date,'F2T1',@Session,@Firm)",
-                    "@Quantity", quantity, "@Date", day, "@Session", ReportRun.Session, "@Firm", ReportRun.Firm);
+                // The first item moves on the day and the day before; the third, past the range, on the day.
+                foreach (object[] move in new[] { new object[] { "F2D1", day }, new object[] { "F2D1", day.AddDays(-1) }, new object[] { "F2D3", day } })
+                {
+                    Db.Exec("insert into " + table + "(Item_Code,Quantity,Date,Reference_No,Session,Firm) values(@Item,@Quantity,@Date,'F2T1',@Session,@Firm)",
+                        "@Item", move[0], "@Quantity", quantity, "@Date", move[1], "@Session", ReportRun.Session, "@Firm", ReportRun.Firm);
+                }
             }
             // The second item is only issued: the joins leave it out.
             Db.Exec("insert into APOS_Transfer_Issue(Item_Code,Quantity,Date,Reference_No,Session,Firm) values('F2D2','2',@Date,'F2T2',@Session,@Firm)",
@@ -334,7 +339,7 @@ namespace POS.Tests
                 BarCodePrinting screen = OpenLabels(login);
                 ReportRun.Choose(screen, "cmbBT", "SI");
                 // One item's pending variants: the item's are marked printed, the other item's stay pending.
-                foreach (string[] layout in new[] { new[] { "L40", "BarCodeSI40.rpt" }, new[] { "T40", "THERMALBARCODETC40.rpt" } })
+                foreach (string[] layout in new[] { new[] { "L40", "BarCodeSI40.rpt" }, new[] { "T40", "THERMALBARCODETC40.rpt" }, new[] { "TM2", "THERMALBARCODETM2.rpt" } })
                 {
                     Db.Exec("update AUTO_SUBITEM set IPRINT='1' where IPOS='F2POS'");
                     ReportRun.Choose(screen, "cmbType", layout[0]);
@@ -630,6 +635,7 @@ namespace POS.Tests
                 ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
                 ReportDocument all = ReportRun.Show<PENDIGORDERFORM>(screen);
                 Assert.Equal(@"C:\GMTSREPORTS\PENDINGORDERREPORT.rpt", all.FileName);
+                ReportRun.AssertSno(all.ParameterValues["SNO"]);
                 Assert.Equal(new[] { "F2O1", "F2O2" }, ReportRun.Mine(all, "Order_No").OrderBy(s => s).ToArray());
                 DataRow o1 = all.DataSource.Select("Order_No='F2O1'")[0];
                 Assert.Equal("F2I1|F2 CAKE|2|" + ReportRun.Text(ReportRun.Today.AddDays(-4)) + "|10:00 AM|" + ReportRun.Text(ReportRun.Today.AddDays(-2)) + "|05:00 PM", string.Join("|", o1["Item_Code"], o1["Item_Description"], o1["Quantity"],
@@ -777,7 +783,8 @@ namespace POS.Tests
                 ReportRun.Dates(screen, ReportRun.From, ReportRun.To);
                 ReportDocument all = ReportRun.Show<CustomerLedgerForm>(screen);
                 Assert.Equal(@"C:\GMTSREPORTS\CustomerLedgerReport.rpt", all.FileName);
-                Assert.Equal(numbers.OrderBy(s => s), ReportRun.Mine(all.DataSource, "Cust_Code", "AR_ReceiptNo").OrderBy(s => s));
+                // Every customer's receipts of the period: the first customer's earlier one is left out.
+                Assert.Equal(numbers.Skip(1).OrderBy(s => s), ReportRun.Mine(all.DataSource, "Cust_Code", "AR_ReceiptNo").OrderBy(s => s));
 
                 ReportRun.Lookup(Ui.Find<TextBox>(screen, "txtCustCode"), "F2C1");
                 Assert.Equal("F2C1", Ui.Find<TextBox>(screen, "txtCustCode").Text);

@@ -116,11 +116,14 @@ namespace POS.Report
                 {
                     Header = "Customer Ledger from " + fromdate + " to " + todate;
 
-                    // Rows with Settlement_Mode 'CashHand' are left out. The inner join also drops
-                    // settlements whose Cust_Code has no row in APOS_Customer.
-                    string Squery = "SELECT APOS_AR_CustSettlement.AR_ReceiptNo, APOS_AR_CustSettlement.Cust_Code, APOS_AR_CustSettlement.Cust_Name, APOS_AR_CustSettlement.Settlement_Mode, APOS_AR_CustSettlement.Received_Date,APOS_AR_CustSettlement.ACR,APOS_AR_CustSettlement.Member_Credit,APOS_AR_CustSettlement.MemParty_Credit,APOS_AR_CustSettlement.Staff_Credit,APOS_AR_CustSettlement.Paid_Coupon,APOS_AR_CustSettlement.Loyality_Card, APOS_AR_CustSettlement.Cash_Amt, APOS_AR_CustSettlement.CrCard_Amt, APOS_AR_CustSettlement.Cheque_Amt, APOS_AR_CustSettlement.Credit_Amt, APOS_AR_CustSettlement.Status, APOS_AR_CustSettlement.Transfer_Amt,APOS_AR_CustSettlement.Location,APOS_Customer.Cust_Identifier FROM APOS_AR_CustSettlement INNER JOIN APOS_Customer on APOS_AR_CustSettlement.Cust_Code=APOS_Customer.Cust_Code where APOS_AR_CustSettlement.Settlement_Mode!='CashHand'";
+                    // Every customer's settlements of the period are listed, except rows with
+                    // Settlement_Mode 'CashHand'. The inner join also drops settlements whose
+                    // Cust_Code has no row in APOS_Customer.
+                    string Squery = "SELECT APOS_AR_CustSettlement.AR_ReceiptNo, APOS_AR_CustSettlement.Cust_Code, APOS_AR_CustSettlement.Cust_Name, APOS_AR_CustSettlement.Settlement_Mode, APOS_AR_CustSettlement.Received_Date,APOS_AR_CustSettlement.ACR,APOS_AR_CustSettlement.Member_Credit,APOS_AR_CustSettlement.MemParty_Credit,APOS_AR_CustSettlement.Staff_Credit,APOS_AR_CustSettlement.Paid_Coupon,APOS_AR_CustSettlement.Loyality_Card, APOS_AR_CustSettlement.Cash_Amt, APOS_AR_CustSettlement.CrCard_Amt, APOS_AR_CustSettlement.Cheque_Amt, APOS_AR_CustSettlement.Credit_Amt, APOS_AR_CustSettlement.Status, APOS_AR_CustSettlement.Transfer_Amt,APOS_AR_CustSettlement.Location,APOS_Customer.Cust_Identifier FROM APOS_AR_CustSettlement INNER JOIN APOS_Customer on APOS_AR_CustSettlement.Cust_Code=APOS_Customer.Cust_Code where APOS_AR_CustSettlement.Received_Date between Convert(DateTime,@fromdate,103) and Convert(DateTime,@todate,103) and APOS_AR_CustSettlement.Settlement_Mode!='CashHand'";
 
                     da = new SqlDataAdapter(Squery, con);
+                    da.SelectCommand.Parameters.AddWithValue("@fromdate", fromdate ?? "");
+                    da.SelectCommand.Parameters.AddWithValue("@todate", todate ?? "");
 
                     dt = new DataTable();
 
@@ -174,11 +177,11 @@ namespace POS.Report
             }
             catch (SqlException Ex)
             {
-                Ex.ToString();
+                MessageBox.Show(Ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception Ex)
             {
-                Ex.ToString();
+                MessageBox.Show(Ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -47,11 +47,14 @@ namespace POS.Report
             try
             {
                 // Expr1 and Expr2 carry the receipt and wastage quantities, and the report's
-                // fields bind to these column names. The inner joins keep only items that have
-                // rows in all three movement tables.
-                string Squery = " SELECT APOS_Item_Master.Item_Code, APOS_Item_Master.Description, APOS_Item_Master.UOM, APOS_Item_Master.Item_Category,APOS_Item_Master.Opening_Balance, APOS_Transfer_Issue.Quantity, APOS_Transfer_Receipt.Quantity AS Expr1, APOS_Wastage.Quantity AS Expr2 FROM APOS_Item_Master INNER JOIN APOS_Transfer_Issue ON APOS_Item_Master.Item_Code = APOS_Transfer_Issue.Item_Code INNER JOIN APOS_Transfer_Receipt ON APOS_Item_Master.Item_Code = APOS_Transfer_Receipt.Item_Code INNER JOIN APOS_Wastage ON APOS_Item_Master.Item_Code = APOS_Wastage.Item_Code";
+                // fields bind to these column names. The inner joins keep only items of the
+                // chosen range that have rows on the chosen date in all three movement tables.
+                string Squery = " SELECT APOS_Item_Master.Item_Code, APOS_Item_Master.Description, APOS_Item_Master.UOM, APOS_Item_Master.Item_Category,APOS_Item_Master.Opening_Balance, APOS_Transfer_Issue.Quantity, APOS_Transfer_Receipt.Quantity AS Expr1, APOS_Wastage.Quantity AS Expr2 FROM APOS_Item_Master INNER JOIN APOS_Transfer_Issue ON APOS_Item_Master.Item_Code = APOS_Transfer_Issue.Item_Code INNER JOIN APOS_Transfer_Receipt ON APOS_Item_Master.Item_Code = APOS_Transfer_Receipt.Item_Code INNER JOIN APOS_Wastage ON APOS_Item_Master.Item_Code = APOS_Wastage.Item_Code where APOS_Item_Master.Item_Code between @FromCode and @ToCode and APOS_Transfer_Issue.Date=Convert(DateTime,@Date,103) and APOS_Transfer_Receipt.Date=Convert(DateTime,@Date,103) and APOS_Wastage.Date=Convert(DateTime,@Date,103)";
 
                 da = new SqlDataAdapter(Squery, con);
+                da.SelectCommand.Parameters.AddWithValue("@FromCode", fromcode);
+                da.SelectCommand.Parameters.AddWithValue("@ToCode", tocode);
+                da.SelectCommand.Parameters.AddWithValue("@Date", date);
 
                 dt = new DataTable();
 

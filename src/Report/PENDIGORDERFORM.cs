@@ -46,6 +46,20 @@ namespace POS.Report
 
             try
             {
+                // The first Admin row supplies the SNO footer. A fixed text stands in when no such
+                // row exists.
+                String s3 = "select Office_PhoneNo from PCS_INFO where User_Level='Admin'";
+                da = new SqlDataAdapter(s3, con);
+                ds = new DataSet();
+                da.Fill(ds);
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    sno = "Developed by TELRONO-" + ds.Tables[0].Rows[0]["Office_PhoneNo"].ToString();
+                }
+                else
+                {
+                    sno = "Developed by TELRONO-5550100000";
+                }
                 // The order-number range applies only when both bounds are given; if either is
                 // empty, only dates, session and firm filter the rows.
                 if(String.IsNullOrEmpty(fromorder) || String.IsNullOrEmpty(toorder))
@@ -99,13 +113,11 @@ namespace POS.Report
 
             catch (SqlException sqle)
             {
-                // Errors are not shown; on failure the viewer stays empty and the form still
-                // opens.
-                sqle.ToString();
+                MessageBox.Show(sqle.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ee)
             {
-                ee.ToString();
+                MessageBox.Show(ee.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

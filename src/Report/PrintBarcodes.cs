@@ -243,7 +243,7 @@ namespace POS.Report
                         else
                         {
                             // Same pending-variant query as the other item layouts. Its row count
-                            // sets how many times the fill below repeats.
+                            // decides whether the fill below runs.
                             String s = "SELECT  APOS_Item_Master.Item_Code, APOS_Item_Master.Description,APOS_Item_Master.Rate, APOS_Item_Master.BarCode, APOS_Item_Master.BarCode_Print,AUTO_SUBITEM.ICODE,AUTO_SUBITEM.IPBARCODE,AUTO_SUBITEM.IBARCODE,AUTO_SUBITEM.IRATE,AUTO_SUBITEM.IMRP,AUTO_SUBITEM.IPRINT FROM  APOS_Item_Master INNER JOIN AUTO_SUBITEM on APOS_Item_Master.Item_Code=AUTO_SUBITEM.ICODE and APOS_Item_Master.POS_Code=AUTO_SUBITEM.IPOS and APOS_Item_Master.Firm=AUTO_SUBITEM.IFIRM where APOS_Item_Master.Item_Code=@Item_Code and APOS_Item_Master.POS_Code=@POS_Code and APOS_Item_Master.Firm=@Firm and AUTO_SUBITEM.IPRINT='1'";
                             
                             da = new SqlDataAdapter(s, con);
@@ -261,11 +261,10 @@ namespace POS.Report
 
                             ReportDocument cryRpt1 = new ReportDocument();
                             cryRpt1.Load(@"C:\GMTSREPORTS\THERMALBARCODETM2.rpt");
-                            // Each pass appends the whole result again, so dt ends with a × a
-                            // rows, where a is the pending-variant count read into dt1. For
-                            // example, 3 pending variants give 9 label rows, and none pending
-                            // gives an empty report.
-                            for (int n = 0; n < a; n++)
+                            // One label per pending variant, as in the other item layouts: 3
+                            // pending variants give 3 label rows, and none pending gives an empty
+                            // report.
+                            if (a > 0)
                             {
                                 con.Open();
                                 da.Fill(dt);
