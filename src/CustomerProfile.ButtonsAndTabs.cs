@@ -743,7 +743,8 @@ namespace POS
                                 con.Open();
                                 da.Fill(ds, "APOS_BillPrint");
                                 con.Close();
-                                query15 = ds.Tables["APOS_BillPrint"].Rows[0]["Date"].ToString();
+                                if (ds.Tables["APOS_BillPrint"].Rows.Count > 0)
+                                    query15 = ds.Tables["APOS_BillPrint"].Rows[0]["Date"].ToString();
                             }
                             // Shown with two decimals: 150.5 becomes "150.50" and 25 becomes
                             // "25.00".

@@ -168,6 +168,9 @@ namespace POS.Tests
                 Db.Exec("update APOS_BillPrint set Cust_Credit='300' where Bill_No='CPB2'");
                 Db.Exec("update APOS_Customer_Disc set Discount='7' where Customer_Code='CPC1'");
                 Db.Exec("update APOS_Customer_Credit set Credit_Limit='1200' where Customer_Code='CPC1'");
+                // A bill of the customer's without a bill-print row adds nothing to the totals.
+                Db.Exec("insert into APOS_CustBill(Bill_No,Cust_Code,Cust_Name,POS_Code,Location,Session,Firm) values('CPB3','CPC1','CP CUSTOMER','POS1','MAIN',@Session,@Firm)",
+                    "@Session", Session, "@Firm", Firm);
                 TabControl tabs = Ui.Find<TabControl>(cp, "tabControl1");
 
                 tabs.SelectedIndex = 5;
@@ -175,7 +178,7 @@ namespace POS.Tests
 
                 tabs.SelectedIndex = 6;
                 ListBox bills = Ui.Find<ListBox>(cp, "listBill");
-                Assert.Equal(new[] { "CPB1", "CPB2" }, bills.Items.Cast<DataRowView>().Select(r => r["Bill_No"].ToString()).OrderBy(b => b));
+                Assert.Equal(new[] { "CPB1", "CPB2", "CPB3" }, bills.Items.Cast<DataRowView>().Select(r => r["Bill_No"].ToString()).OrderBy(b => b));
                 Assert.Equal("400.00", Ui.Find<Label>(cp, "label6").Text);
                 Assert.Equal("300.00", Ui.Find<Label>(cp, "label44").Text);
                 bills.SelectedValue = "CPB1";
