@@ -450,10 +450,9 @@ namespace POS
                         DialogResult dlg = MessageBox.Show("Are you sure to want to update series ?", "Update", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                         if (dlg == DialogResult.OK)
                         {
-                            // The update still matches on POS code and series number. If the row
-                            // found above belongs to another POS code or series, no row changes,
-                            // yet the success message is still shown.
-                            String str = "update APOS_Series_Master set Current_No=@Current_No,Skip_Digit=@Skip_Digit,Reset_Daily=@Reset_Daily,Reset_Weekly=@Reset_Weekly,Reset_Monthly=@Reset_Monthly,Manual=@Manual,Create_Date=@Create_Date,Remark=@Remark,SBS=@SBS,Type='1' where POS_Code=@POS_Code and OrderBill=@OrderBill and Series_No=@Series_No and Session=@Session and Firm=@Firm";
+                            // The update matches the shared row found above, whichever POS code
+                            // it was created under, and gives it the entered series number.
+                            String str = "update APOS_Series_Master set Series_No=@Series_No,Current_No=@Current_No,Skip_Digit=@Skip_Digit,Reset_Daily=@Reset_Daily,Reset_Weekly=@Reset_Weekly,Reset_Monthly=@Reset_Monthly,Manual=@Manual,Create_Date=@Create_Date,Remark=@Remark,SBS=@SBS,Type='1' where Type='1' and OrderBill=@OrderBill and Session=@Session and Firm=@Firm";
                             cmd = new SqlCommand(str, con);
                             // The stored current number is the series prefix followed by the typed
                             // digits. Series "B" with digits "00001" is saved as "B00001", as the

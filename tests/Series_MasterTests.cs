@@ -197,13 +197,22 @@ namespace POS.Tests
                 Assert.Equal("Are you sure to want to update series ?" + Environment.NewLine + "Series Updated Successfully", Dialogs.Text);
                 Assert.Equal("SQF00009", Rows("SQF").Rows.Cast<DataRow>().Single()["Current_No"]);
 
+                // Another series number for the type updates the one shared row.
+                Fill(form, "C-Complimentary", "SQG", "00003");
+                Ui.Find<CheckBox>(form, "checkSBS").Checked = true;
+                Dialogs.Seen.Clear();
+                Ui.Click(form, "btnOk");
+                Assert.Equal("Are you sure to want to update series ?" + Environment.NewLine + "Series Updated Successfully", Dialogs.Text);
+                Assert.Equal(0, Rows("SQF").Rows.Count);
+                Assert.Equal("SQG00003", Rows("SQG").Rows.Cast<DataRow>().Single()["Current_No"]);
+
                 ComboBox bill = Ui.Find<ComboBox>(form, "cmbOBill");
                 bill.SelectedIndex = bill.FindStringExact("C-Complimentary");
                 Ui.Find<CheckBox>(form, "checkSBS").Checked = true;
                 Dialogs.Seen.Clear();
                 Ui.Click(form, "btnDelete");
                 Assert.Equal("Do you want to delete ?" + Environment.NewLine + "Series Deleted Successfully", Dialogs.Text);
-                Assert.Equal(0, Rows("SQF").Rows.Count);
+                Assert.Equal(0, Rows("SQG").Rows.Count);
             });
         }
     }
