@@ -834,23 +834,28 @@ namespace POS
                                 cmbSCode.SelectedIndex = -1;
                             }
 
-                            //Value Manipulation
-                            string value = System.Text.RegularExpressions.Regex.Match(supcode, @"\d+").Value;
-                            string lengths = value.Length.ToString();
-                            Char ch = '0';
-                            System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                            sb.Append(ch, Convert.ToInt32(lengths));
-                            // Convert.ToInt32 limits the number to int range. A longer number
-                            // grows in width rather than wrapping: "9999" becomes "10000".
-                            string OutPut = (Convert.ToInt32(value) + 1).ToString(sb.ToString());
+                            // The counter moves on only from a code that automatic numbering
+                            // offered; a typed code leaves it as it is.
+                            if (supcode != null)
+                            {
+                                //Value Manipulation
+                                string value = System.Text.RegularExpressions.Regex.Match(supcode, @"\d+").Value;
+                                string lengths = value.Length.ToString();
+                                Char ch = '0';
+                                System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                                sb.Append(ch, Convert.ToInt32(lengths));
+                                // Convert.ToInt32 limits the number to int range. A longer number
+                                // grows in width rather than wrapping: "9999" becomes "10000".
+                                string OutPut = (Convert.ToInt32(value) + 1).ToString(sb.ToString());
 
-                            //Auto Code Update
-                            string query19 = ("update APOS_Transaction_Type set Reference_No=@Reference_No where Transaction_Description='Supplier Code'");
-                            cmd = new SqlCommand(query19, con);
-                            cmd.Parameters.AddWithValue("@Reference_No", OutPut);
-                            con.Open();
-                            cmd.ExecuteNonQuery();
-                            con.Close();
+                                //Auto Code Update
+                                string query19 = ("update APOS_Transaction_Type set Reference_No=@Reference_No where Transaction_Description='Supplier Code'");
+                                cmd = new SqlCommand(query19, con);
+                                cmd.Parameters.AddWithValue("@Reference_No", OutPut);
+                                con.Open();
+                                cmd.ExecuteNonQuery();
+                                con.Close();
+                            }
 
 
                             // Re-reads the numbering settings after the update so the next code is

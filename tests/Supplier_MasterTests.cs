@@ -88,6 +88,32 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void WithManualNumberingATypedCodeIsCreatedAndTheCounterStays()
+        {
+            DataRow old = Db.Table("select Ref_Auto,Prefix,Reference_No from APOS_Transaction_Type where " + Counter).Rows[0];
+            Db.Exec("update APOS_Transaction_Type set Ref_Auto='0',Prefix='SMM',Reference_No='0301' where " + Counter);
+            Login login = Start.LogIn();
+            try
+            {
+                Supplier_Master form = Start.Menu<Supplier_Master>(login, "createSupplierToolStripMenuItem");
+                Ui.Set(form, "cmbSCode", "SMT77");
+                Ui.Set(form, "txtSName", "SM TYPED");
+                Dialogs.Seen.Clear();
+                Ui.Click(form, "btnOk");
+
+                Assert.Equal("Supplier Created Successfully", Dialogs.Text);
+                Assert.Equal("SM TYPED", Supplier("SMT77")["Supplier_Name"]);
+                Assert.Equal("0301", Db.Scalar("select Reference_No from APOS_Transaction_Type where " + Counter));
+            }
+            finally
+            {
+                Start.Stop(login);
+                Remove("SMT77");
+                Db.Exec("update APOS_Transaction_Type set Ref_Auto=@a,Prefix=@p,Reference_No=@r where " + Counter, "@a", old["Ref_Auto"], "@p", old["Prefix"], "@r", old["Reference_No"]);
+            }
+        }
+
+        [Fact]
         public void ANewSupplierNeedsANameAndAWellFormedEmail()
         {
             DataRow old = Db.Table("select Prefix,Reference_No from APOS_Transaction_Type where " + Counter).Rows[0];
