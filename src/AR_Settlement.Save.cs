@@ -525,27 +525,29 @@ namespace POS
 
                             // The 'Receipt' counter advances from the first run of digits in
                             // prefno, keeping the width. Example: "RC0042" gives "0042", then 43,
-                            // then "0043". If prefno has no digits, Convert.ToInt32("") throws
-                            // after all three rows were already inserted, and the counters are not
-                            // advanced.
-                            string str1c = Regex.Match(prefno, @"\d+").Value;
-                            String sno1 = str1c.Length.ToString();
-                            char ch1 = '0';
-                            StringBuilder builder1 = new StringBuilder();
-                            builder1.Append(ch1, Convert.ToInt32(sno1));
-                            // The width only grows when the number overflows it. Example: "0999"
-                            // becomes "1000", while "999" becomes "1000" with four digits.
-                            string rno1 = (Convert.ToInt32(str1c) + 1).ToString(builder1.ToString());
+                            // then "0043". With manual numbering prefno is empty, and the counter
+                            // stays as it is.
+                            if (!string.IsNullOrEmpty(prefno))
+                            {
+                                string str1c = Regex.Match(prefno, @"\d+").Value;
+                                String sno1 = str1c.Length.ToString();
+                                char ch1 = '0';
+                                StringBuilder builder1 = new StringBuilder();
+                                builder1.Append(ch1, Convert.ToInt32(sno1));
+                                // The width only grows when the number overflows it. Example: "0999"
+                                // becomes "1000", while "999" becomes "1000" with four digits.
+                                string rno1 = (Convert.ToInt32(str1c) + 1).ToString(builder1.ToString());
 
-                            string str1d = "update APOS_Transaction_Type set Reference_No=@Reference_No where Transaction_Description='Receipt' and Transaction_Location=@Transaction_Location and Session=@Session and Firm=@Firm";
-                            cmd = new SqlCommand(str1d, con);
-                            cmd.Parameters.AddWithValue("@Reference_No", rno1);
-                            cmd.Parameters.AddWithValue("@Transaction_Location", cmbPOS1.Text.Trim());
-                            cmd.Parameters.AddWithValue("@Session", session);
-                            cmd.Parameters.AddWithValue("@Firm", firm);
-                            con.Open();
-                            cmd.ExecuteNonQuery();
-                            con.Close();
+                                string str1d = "update APOS_Transaction_Type set Reference_No=@Reference_No where Transaction_Description='Receipt' and Transaction_Location=@Transaction_Location and Session=@Session and Firm=@Firm";
+                                cmd = new SqlCommand(str1d, con);
+                                cmd.Parameters.AddWithValue("@Reference_No", rno1);
+                                cmd.Parameters.AddWithValue("@Transaction_Location", cmbPOS1.Text.Trim());
+                                cmd.Parameters.AddWithValue("@Session", session);
+                                cmd.Parameters.AddWithValue("@Firm", firm);
+                                con.Open();
+                                cmd.ExecuteNonQuery();
+                                con.Close();
+                            }
 
                             // The 'AR Receipt' counter advances from the first digit run in the
                             // receipt number just saved, not from the stored counter. Example:
@@ -1112,24 +1114,27 @@ namespace POS
                             con.Close();
 
                             // Advances the 'Payment' counter from prefno's first digit run at the
-                            // same width. Example: "PY0007" becomes "0008". If prefno has no
-                            // digits, this throws after the inserts.
-                            string str1c = Regex.Match(prefno, @"\d+").Value;
-                            String sno1 = str1c.Length.ToString();
-                            char ch1 = '0';
-                            StringBuilder builder1 = new StringBuilder();
-                            builder1.Append(ch1, Convert.ToInt32(sno1));
-                            string rno1 = (Convert.ToInt32(str1c) + 1).ToString(builder1.ToString());
+                            // same width. Example: "PY0007" becomes "0008". With manual numbering
+                            // prefno is empty, and the counter stays as it is.
+                            if (!string.IsNullOrEmpty(prefno))
+                            {
+                                string str1c = Regex.Match(prefno, @"\d+").Value;
+                                String sno1 = str1c.Length.ToString();
+                                char ch1 = '0';
+                                StringBuilder builder1 = new StringBuilder();
+                                builder1.Append(ch1, Convert.ToInt32(sno1));
+                                string rno1 = (Convert.ToInt32(str1c) + 1).ToString(builder1.ToString());
 
-                            string str1d = "update APOS_Transaction_Type set Reference_No=@Reference_No where Transaction_Description='Payment' and Transaction_Location=@Transaction_Location and Session=@Session and Firm=@Firm";
-                            cmd = new SqlCommand(str1d, con);
-                            cmd.Parameters.AddWithValue("@Reference_No", rno1);
-                            cmd.Parameters.AddWithValue("@Transaction_Location", cmbPOS.Text.Trim());
-                            cmd.Parameters.AddWithValue("@Session", session);
-                            cmd.Parameters.AddWithValue("@Firm", firm);
-                            con.Open();
-                            cmd.ExecuteNonQuery();
-                            con.Close();
+                                string str1d = "update APOS_Transaction_Type set Reference_No=@Reference_No where Transaction_Description='Payment' and Transaction_Location=@Transaction_Location and Session=@Session and Firm=@Firm";
+                                cmd = new SqlCommand(str1d, con);
+                                cmd.Parameters.AddWithValue("@Reference_No", rno1);
+                                cmd.Parameters.AddWithValue("@Transaction_Location", cmbPOS.Text.Trim());
+                                cmd.Parameters.AddWithValue("@Session", session);
+                                cmd.Parameters.AddWithValue("@Firm", firm);
+                                con.Open();
+                                cmd.ExecuteNonQuery();
+                                con.Close();
+                            }
 
                             // Advances 'AS Payment' from the digits of the payment number just
                             // saved. Example: "AS0099" becomes "0100".

@@ -234,6 +234,43 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void WithManualDayBookNumberingAReceiptAndAPaymentAreSavedAndMoveTheirOwnNumbersOn()
+        {
+            const string dayBook = "Transaction_Description in ('Receipt','Payment') and Transaction_Location='POS1'";
+            Db.Exec("update APOS_Transaction_Type set Ref_Auto='0' where " + dayBook);
+            try
+            {
+                OnScreen(ar =>
+                {
+                    Press(Ui.Find<PictureBox>(ar, "pictureBox1"));
+                    Choose("ARSC1");
+                    Ui.Set(ar, "txtCRAmt", "500");
+                    Ui.Click(ar, "btnSave");
+                    Assert.Equal("Record Saved Successfully", Dialogs.Text);
+                    Assert.Equal("", DayBook("ARSR1")["Reference_No"]);
+                    Assert.Equal("2", Counter("AR Receipt"));
+                    Assert.Equal("ARSR2", Ui.Find<ComboBox>(ar, "cmbReceipt").Text);
+
+                    Dialogs.Seen.Clear();
+                    Ui.Key(ar, Keys.F3);
+                    Ui.Key(ar, Keys.F1);
+                    Choose("ARSS1");
+                    Ui.Set(ar, "txtPAmount", "300");
+                    Ui.Click(ar, "btnSave");
+                    Assert.Equal("Record Saved Successfully", Dialogs.Text);
+                    Assert.Equal("", DayBook("ARSP1")["Reference_No"]);
+                    Assert.Equal("2", Counter("AS Payment"));
+                    Assert.Equal("1", Counter("Receipt"));
+                    Assert.Equal("1", Counter("Payment"));
+                });
+            }
+            finally
+            {
+                Db.Exec("update APOS_Transaction_Type set Ref_Auto='1' where " + dayBook);
+            }
+        }
+
+        [Fact]
         public void SplitAmountsAreSavedHeadByHeadAndAddUpToTheTotal()
         {
             OnScreen(ar =>
