@@ -625,8 +625,27 @@ namespace POS
                 dr = cmd.ExecuteReader();
                 bool rec = dr != null && dr.HasRows;
                 con.Close();
+                double oldcash = 0;
                 if (rec) // Update
                 {
+                    // The cash in hand shown counts this voucher's stored cash already, a receipt's
+                    // as added and a payment's as taken; it is taken out again below before the
+                    // saved amount counts.
+                    string osql = "select Cash,DayBook_Type from APOS_DayBook_Management where Reference_No=@Reference_No and Session=@Session and Firm=@Firm";
+                    da = new SqlDataAdapter(osql, con);
+                    da.SelectCommand.Parameters.AddWithValue("@Reference_No", txtRefNo.Text.Trim());
+                    da.SelectCommand.Parameters.AddWithValue("@Session", session);
+                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                    ds = new DataSet();
+                    da.Fill(ds);
+                    if (ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows[0]["Cash"].ToString() != "")
+                    {
+                        oldcash = Convert.ToDouble(ds.Tables[0].Rows[0]["Cash"].ToString());
+                        if (ds.Tables[0].Rows[0]["DayBook_Type"].ToString() == "Payment")
+                        {
+                            oldcash = -oldcash;
+                        }
+                    }
                     // The WHERE uses Reference_No, Session and Firm, and POS_Code is overwritten
                     // from the form. Status is not among the columns set, so a voucher cancelled
                     // earlier keeps 'Cancelled' after an edit.
@@ -744,10 +763,10 @@ namespace POS
                     URPVOUCHER();
                 }
                 // Only Cash vouchers touch APOS_DayBook_CashHand. A receipt adds the grid amount
-                // to the figure in txtCashInHand, and the payment block below subtracts it. With
-                // 1000.00 shown, a cash receipt of 250 stores 1250.00 and a cash payment of 250
-                // stores 750.00. This check ignores case, while the settlement split above
-                // compares exactly.
+                // to the figure in txtCashInHand, less an edited voucher's old cash, and the
+                // payment block below subtracts it. With 1000.00 shown, a new cash receipt of 250
+                // stores 1250.00 and a new cash payment of 250 stores 750.00. This check ignores
+                // case, while the settlement split above compares exactly.
                 if (cmbDBType.Text == "Receipt" && cmbSMode.Text.Trim().Equals("Cash", StringComparison.InvariantCultureIgnoreCase))
                 {
                     con.Open();
@@ -764,7 +783,7 @@ namespace POS
                     con.Close();
                     if (crec)
                     {
-                        amt = Convert.ToDouble(txtCashInHand.Text.Trim());
+                        amt = Convert.ToDouble(txtCashInHand.Text.Trim()) - oldcash;
                         tamt = (amt + Convert.ToDouble(dataGridView1[2, 0].Value)).ToString("0.00");
                         string strusr = "update APOS_DayBook_CashHand set CashIn_Hand=@CashIn_Hand where POS_Code=@POS_Code and Date=Convert(DateTime,@DateText,103) and Location=@Location and Session=@Session and Firm=@Firm";
                         cmd = new SqlCommand(strusr, con);
@@ -814,7 +833,7 @@ namespace POS
                     con.Close();
                     if (crec)
                     {
-                        amt = Convert.ToDouble(txtCashInHand.Text.Trim());
+                        amt = Convert.ToDouble(txtCashInHand.Text.Trim()) - oldcash;
                         tamt = (amt - Convert.ToDouble(dataGridView1[2, 0].Value)).ToString("0.00");
                         string strusr = "update APOS_DayBook_CashHand set CashIn_Hand=@CashIn_Hand where POS_Code=@POS_Code and Date=Convert(DateTime,@DateText,103) and Location=@Location and Session=@Session and Firm=@Firm";
                         cmd = new SqlCommand(strusr, con);

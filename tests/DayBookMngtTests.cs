@@ -328,13 +328,17 @@ namespace POS.Tests
                 Assert.NotEqual(receipt, payment);
                 IsVoucher(receipt, "Receipt", "Cash", "300.00", "IN");
                 IsVoucher(payment, "Payment", "Cash", "80.00", "OUT");
+                Assert.Equal("220.00", CashInHand());
 
+                // An edited voucher's cash counts once, at its new amount.
                 Edit(form, 0, receipt, "320", "IN2");
                 IsVoucher(receipt, "Receipt", "Cash", "320.00", "IN2");
                 IsVoucher(payment, "Payment", "Cash", "80.00", "OUT");
+                Assert.Equal("240.00", CashInHand());
                 Edit(form, 1, payment, "90", "OUT2");
                 IsVoucher(payment, "Payment", "Cash", "90.00", "OUT2");
                 IsVoucher(receipt, "Receipt", "Cash", "320.00", "IN2");
+                Assert.Equal("230.00", CashInHand());
                 Cancel(form, 0, receipt);
                 IsVoucher(receipt, "Receipt", "Cash", "320.00", "IN2", "Cancelled");
                 IsVoucher(payment, "Payment", "Cash", "90.00", "OUT2");
