@@ -1347,8 +1347,8 @@ namespace POS
         /// <summary>
         /// Loads the tax settings for taxcode into the form fields that ADDGRID reads. When the
         /// "Enable Tax Free Sale" attribute is "True", every rate is forced to 0. With no matching
-        /// structure, vat is 0 and the line is treated as "N-NonTaxable". Errors are swallowed,
-        /// which leaves the previous field values in place.
+        /// structure, vat is 0 and the line is treated as "N-NonTaxable". An error is shown, and
+        /// the fields it did not reach keep their previous values.
         /// </summary>
         private void GetVAT()
         {
@@ -1591,11 +1591,11 @@ namespace POS
             }
             catch (SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

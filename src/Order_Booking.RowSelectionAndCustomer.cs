@@ -604,15 +604,15 @@ namespace POS
                 }
                 catch (SqlException sqlEx)
                 {
-                    sqlEx.ToString();
+                    MessageBox.Show(sqlEx.Message);
                 }
                 catch (Exception ex)
                 {
-                    ex.ToString();
+                    MessageBox.Show(ex.Message);
                 }
                 finally
                 {
-                    // Runs after the swallowed exceptions too, so a query that fails between Open
+                    // Runs after the shown exceptions too, so a query that fails between Open
                     // and Close does not leave the shared connection open.
                     con.Close();
                 }

@@ -659,15 +659,13 @@ namespace POS
 
                                 catch (SqlException sqlEx)
                                 {
-                                    sqlEx.ToString();
-                                    MessageBox.Show("RunTime Error 40044", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    MessageBox.Show(sqlEx.Message, "RunTime Error 40044", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     GETRESET();
                                 }
 
                                 catch (Exception ex)
                                 {
-                                    ex.ToString();
-                                    MessageBox.Show("Printer not Available");
+                                    MessageBox.Show("Printer not Available" + Environment.NewLine + ex.Message);
                                     GETRESET();
                                 }
 

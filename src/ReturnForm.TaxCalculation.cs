@@ -731,14 +731,11 @@ namespace POS
 			}
 			catch (SqlException sqlEx)
 			{
-				sqlEx.ToString();
-				
-				
+				MessageBox.Show(sqlEx.Message);
 			}
 			catch (Exception ex)
 			{
-				ex.ToString();
-				
+				MessageBox.Show(ex.Message);
 			}
 		    finally
 			{

@@ -50,11 +50,11 @@ namespace POS
             }
             catch (SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             catch(Exception ex1)
             {
-                ex1.ToString();
+                MessageBox.Show(ex1.Message);
             }
             finally
             {
