@@ -104,13 +104,13 @@ namespace POS
                     }
                     else
                     {
-                        // An empty mode shows a message but does not leave the method. Execution
-                        // continues to the customer-code check, and the amount fields keep
-                        // whatever they last held.
+                        // An empty mode shows a message and leaves the method, so nothing is
+                        // written with the amounts of an earlier save.
                         if (string.IsNullOrEmpty(cmbSMode.Text.Trim()))
                         {
                             MessageBox.Show("Please Select Settlement Mode");
                             cmbSMode.Focus();
+                            return;
                         }
                         else
                         {
@@ -357,11 +357,12 @@ namespace POS
                         else
                         {
                             // The 'Receipt' transaction type supplies the prefix and the auto flag
-                            // for the day-book reference number. This lookup has no session
-                            // filter, unlike the 'Payment' lookup at line 823.
-                            string str1a = "select Ref_Auto,Prefix from APOS_Transaction_Type where Transaction_Description='Receipt' and Transaction_Location=@Transaction_Location and Firm=@Firm";
+                            // for the day-book reference number of this session, the row whose
+                            // counter is advanced below.
+                            string str1a = "select Ref_Auto,Prefix from APOS_Transaction_Type where Transaction_Description='Receipt' and Transaction_Location=@Transaction_Location and Session=@Session and Firm=@Firm";
                             da = new SqlDataAdapter(str1a, con);
                             da.SelectCommand.Parameters.AddWithValue("@Transaction_Location", cmbPOS1.Text.Trim());
+                            da.SelectCommand.Parameters.AddWithValue("@Session", session);
                             da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                             ds = new DataSet();
                             con.Open();
@@ -376,9 +377,10 @@ namespace POS
                                 // value, or a missing row, leaves prefno empty.
                                 if (no == 1)
                                 {
-                                    string str1b = "select MAX(Reference_No)from APOS_Transaction_Type where Transaction_Description='Receipt' and Transaction_Location=@Transaction_Location and Firm=@Firm";
+                                    string str1b = "select MAX(Reference_No)from APOS_Transaction_Type where Transaction_Description='Receipt' and Transaction_Location=@Transaction_Location and Session=@Session and Firm=@Firm";
                                     cmd = new SqlCommand(str1b, con);
                                     cmd.Parameters.AddWithValue("@Transaction_Location", cmbPOS1.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@Session", session);
                                     cmd.Parameters.AddWithValue("@Firm", firm);
                                     con.Open();
                                     SqlDataReader dr9 = cmd.ExecuteReader();
@@ -727,12 +729,13 @@ namespace POS
                     }
                     else
                     {
-                        // As on the customer tab, an empty mode only shows a message. Execution
-                        // still reaches the supplier-code check.
+                        // As on the customer tab, an empty mode shows a message and leaves the
+                        // method.
                         if (string.IsNullOrEmpty(cmbSSMode.Text.Trim()))
                         {
                             MessageBox.Show("Please Select Settlement Mode");
                             cmbSSMode.Focus();
+                            return;
                         }
                         else
                         {
@@ -968,8 +971,8 @@ namespace POS
                             {
                                 DataRow oRow_21 = ds.Tables["APOS_Transaction_Type"].Rows[0];
                                 no = Convert.ToInt32(oRow_21["Ref_Auto"].ToString());
-                                // This overwrites refno, the customer 'AR Receipt' prefix that
-                                // line 373 uses on the next customer save.
+                                // This overwrites refno. The customer tab reads its 'AR Receipt'
+                                // prefix again before it shows a receipt number.
                                 refno = oRow_21["Prefix"].ToString();
                                 // A reference number is built only when Ref_Auto is 1. Otherwise
                                 // prefno is empty.

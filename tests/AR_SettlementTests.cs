@@ -56,7 +56,7 @@ namespace POS.Tests
 
         static string Counter(string description)
         {
-            return Convert.ToString(Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description=@Desc and Transaction_Location='POS1'", "@Desc", description));
+            return Convert.ToString(Db.Scalar("select Reference_No from APOS_Transaction_Type where Transaction_Description=@Desc and Transaction_Location='POS1' and Session=@Session", "@Desc", description, "@Session", Session));
         }
 
         static DataRow Row(string sql, string number)
@@ -103,73 +103,91 @@ namespace POS.Tests
         [Fact]
         public void CustomerReceiptIsSavedThenModifiedThenCancelled()
         {
-            OnScreen(ar =>
+            try
             {
-                Assert.Equal("ARSR1", Ui.Find<ComboBox>(ar, "cmbReceipt").Text);
-                Press(Ui.Find<PictureBox>(ar, "pictureBox1"));
-                Choose("ARSC1");
-                Assert.Equal("ARS CUSTOMER", Ui.Find<TextBox>(ar, "txtCName").Text);
-                Assert.Equal("Cash", Ui.Find<ComboBox>(ar, "cmbSMode").Text);
-                Ui.Set(ar, "txtCRAmt", "500");
-                Ui.Click(ar, "btnSave");
+                OnScreen(ar =>
+                {
+                    // The day-book Receipt numbering of another session, further on, is not this session's.
+                    Db.Exec("insert into APOS_Transaction_Type(Transaction_Description,Transaction_Location,Session,Firm,Prefix,Reference_No,Ref_Auto) values('Receipt','POS1','2025-2026',@Firm,'DX','7','1')", "@Firm", Firm);
+                    Assert.Equal("ARSR1", Ui.Find<ComboBox>(ar, "cmbReceipt").Text);
+                    Press(Ui.Find<PictureBox>(ar, "pictureBox1"));
+                    Choose("ARSC1");
+                    Assert.Equal("ARS CUSTOMER", Ui.Find<TextBox>(ar, "txtCName").Text);
+                    Assert.Equal("Cash", Ui.Find<ComboBox>(ar, "cmbSMode").Text);
+                    Ui.Set(ar, "txtCRAmt", "500");
+                    Ui.Click(ar, "btnSave");
 
-                Assert.Contains("Record Saved Successfully", Dialogs.Text);
-                DataRow s = Settlement("ARSR1");
-                Assert.Equal("ARSC1", s["Cust_Code"]);
-                Assert.Equal("ARS CUSTOMER", s["Cust_Name"]);
-                Assert.Equal("AR", s["Type"]);
-                Assert.Equal("Paid", s["Status"]);
-                Assert.Equal("Cash", s["Settlement_Mode"]);
-                Assert.Equal("500", s["Cash_Amt"]);
-                Assert.Equal("500", s["CR"]);
-                Assert.Equal("0.00", s["DR"]);
-                Assert.Equal("POS1", s["POS_Code"]);
-                Assert.Equal("MAIN", s["Location"]);
-                Assert.Equal(Session, s["Session"]);
-                Assert.Equal(Firm, s["Firm"]);
-                DataRow d = DayBook("ARSR1");
-                Assert.Equal("Receipt", d["DayBook_Type"]);
-                Assert.Equal("DR1", d["Reference_No"]);
-                Assert.Equal("ARS CUSTOMER", d["DayBook_Head"]);
-                Assert.Equal("500", d["Amount"]);
-                Assert.Equal("0.00", d["Pay_Amount"]);
-                Assert.Equal("Admin", d["Cashier"]);
-                Assert.Equal("Paid", d["Status"]);
-                DataRow b = Bank("ARSR1");
-                Assert.Equal("AR", b["Type"]);
-                Assert.Equal("Receipt", b["ATYPE"]);
-                Assert.Equal("ARSC1", b["PartyCode"]);
-                Assert.Equal("500", b["Receipt"]);
-                Assert.Equal("0.00", b["Payment"]);
-                Assert.Equal("2", Counter("Receipt"));
-                Assert.Equal("2", Counter("AR Receipt"));
-                Assert.Equal("ARSR2", Ui.Find<ComboBox>(ar, "cmbReceipt").Text);
+                    Assert.Contains("Record Saved Successfully", Dialogs.Text);
+                    DataRow s = Settlement("ARSR1");
+                    Assert.Equal("ARSC1", s["Cust_Code"]);
+                    Assert.Equal("ARS CUSTOMER", s["Cust_Name"]);
+                    Assert.Equal("AR", s["Type"]);
+                    Assert.Equal("Paid", s["Status"]);
+                    Assert.Equal("Cash", s["Settlement_Mode"]);
+                    Assert.Equal("500", s["Cash_Amt"]);
+                    Assert.Equal("500", s["CR"]);
+                    Assert.Equal("0.00", s["DR"]);
+                    Assert.Equal("POS1", s["POS_Code"]);
+                    Assert.Equal("MAIN", s["Location"]);
+                    Assert.Equal(Session, s["Session"]);
+                    Assert.Equal(Firm, s["Firm"]);
+                    DataRow d = DayBook("ARSR1");
+                    Assert.Equal("Receipt", d["DayBook_Type"]);
+                    Assert.Equal("DR1", d["Reference_No"]);
+                    Assert.Equal("ARS CUSTOMER", d["DayBook_Head"]);
+                    Assert.Equal("500", d["Amount"]);
+                    Assert.Equal("0.00", d["Pay_Amount"]);
+                    Assert.Equal("Admin", d["Cashier"]);
+                    Assert.Equal("Paid", d["Status"]);
+                    DataRow b = Bank("ARSR1");
+                    Assert.Equal("AR", b["Type"]);
+                    Assert.Equal("Receipt", b["ATYPE"]);
+                    Assert.Equal("ARSC1", b["PartyCode"]);
+                    Assert.Equal("500", b["Receipt"]);
+                    Assert.Equal("0.00", b["Payment"]);
+                    Assert.Equal("2", Counter("Receipt"));
+                    Assert.Equal("2", Counter("AR Receipt"));
+                    Assert.Equal("ARSR2", Ui.Find<ComboBox>(ar, "cmbReceipt").Text);
 
-                // Modify: choosing the receipt loads it and the customer's balance; Save updates it in place.
-                Dialogs.Seen.Clear();
-                Ui.Set(ar, "cmbReceipt", "ARSR1");
-                Assert.Equal("ARSC1", Ui.Find<TextBox>(ar, "txtCCode").Text);
-                Assert.Equal("500.00", Ui.Find<TextBox>(ar, "txtCRAmt").Text);
-                Assert.Equal("500.00", Ui.Find<Label>(ar, "label23").Text);
-                Assert.Equal("500.00", Ui.Find<Label>(ar, "label25").Text);
-                Ui.Set(ar, "txtCRAmt", "650");
-                Ui.Click(ar, "btnSave");
-                Assert.Contains("RECORD UPDATED SUCCESSFULLY", Dialogs.Text);
-                Assert.Equal("650", Settlement("ARSR1")["CR"]);
-                Assert.Equal("650", DayBook("ARSR1")["Amount"]);
-                Assert.Equal("650", Bank("ARSR1")["Receipt"]);
-                Assert.Equal("2", Counter("Receipt"));
-                Assert.Equal("2", Counter("AR Receipt"));
+                    // Without a mode nothing is saved under the next number.
+                    Press(Ui.Find<PictureBox>(ar, "pictureBox1"));
+                    Choose("ARSC1");
+                    Ui.Set(ar, "cmbSMode", "");
+                    Ui.Click(ar, "btnSave");
+                    Assert.Contains("Please Select Settlement Mode", Dialogs.Text);
+                    Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from APOS_AR_CustSettlement where AR_ReceiptNo='ARSR2'")));
+                    Assert.Equal("2", Counter("Receipt"));
 
-                // Cancel: the receipt and its day-book and bank lines are kept, marked Cancelled.
-                Dialogs.Seen.Clear();
-                Ui.Set(ar, "cmbReceipt", "ARSR1");
-                Ui.Click(ar, "btnDELETE");
-                Assert.Contains("OPERATION PERFORM SUCCESSFULLY", Dialogs.Text);
-                Assert.Equal("Cancelled", Settlement("ARSR1")["Status"]);
-                Assert.Equal("Cancelled", DayBook("ARSR1")["Status"]);
-                Assert.Equal("Cancelled", Bank("ARSR1")["Status"]);
-            });
+                    // Modify: choosing the receipt loads it and the customer's balance; Save updates it in place.
+                    Dialogs.Seen.Clear();
+                    Ui.Set(ar, "cmbReceipt", "ARSR1");
+                    Assert.Equal("ARSC1", Ui.Find<TextBox>(ar, "txtCCode").Text);
+                    Assert.Equal("500.00", Ui.Find<TextBox>(ar, "txtCRAmt").Text);
+                    Assert.Equal("500.00", Ui.Find<Label>(ar, "label23").Text);
+                    Assert.Equal("500.00", Ui.Find<Label>(ar, "label25").Text);
+                    Ui.Set(ar, "txtCRAmt", "650");
+                    Ui.Click(ar, "btnSave");
+                    Assert.Contains("RECORD UPDATED SUCCESSFULLY", Dialogs.Text);
+                    Assert.Equal("650", Settlement("ARSR1")["CR"]);
+                    Assert.Equal("650", DayBook("ARSR1")["Amount"]);
+                    Assert.Equal("650", Bank("ARSR1")["Receipt"]);
+                    Assert.Equal("2", Counter("Receipt"));
+                    Assert.Equal("2", Counter("AR Receipt"));
+
+                    // Cancel: the receipt and its day-book and bank lines are kept, marked Cancelled.
+                    Dialogs.Seen.Clear();
+                    Ui.Set(ar, "cmbReceipt", "ARSR1");
+                    Ui.Click(ar, "btnDELETE");
+                    Assert.Contains("OPERATION PERFORM SUCCESSFULLY", Dialogs.Text);
+                    Assert.Equal("Cancelled", Settlement("ARSR1")["Status"]);
+                    Assert.Equal("Cancelled", DayBook("ARSR1")["Status"]);
+                    Assert.Equal("Cancelled", Bank("ARSR1")["Status"]);
+                });
+            }
+            finally
+            {
+                Db.Exec("delete from APOS_Transaction_Type where Transaction_Description='Receipt' and Session='2025-2026'");
+            }
         }
             [Fact]
         public void SupplierPaymentIsSavedThenModifiedThenCancelled()
@@ -209,6 +227,13 @@ namespace POS.Tests
                 Assert.Equal("2", Counter("AS Payment"));
                 Assert.Equal("1", Counter("Receipt"));
                 Assert.Equal("ARSP2", Ui.Find<ComboBox>(ar, "cmbSRECEIPT").Text);
+
+                Ui.Key(ar, Keys.F1);
+                Choose("ARSS1");
+                Ui.Set(ar, "cmbSSMode", "");
+                Ui.Click(ar, "btnSave");
+                Assert.Contains("Please Select Settlement Mode", Dialogs.Text);
+                Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from APOS_AR_CustSettlement where AR_ReceiptNo='ARSP2'")));
 
                 Dialogs.Seen.Clear();
                 Ui.Set(ar, "cmbSRECEIPT", "ARSP1");
