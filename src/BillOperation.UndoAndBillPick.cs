@@ -170,14 +170,14 @@ namespace POS
                                         {
                                             iqoh2 = 0;
                                             trqoh = iqoh2;
-                                            trfqty = System.Convert.ToDouble(ifqty);
+                                            trfqty = ifqty == "" ? 0 : System.Convert.ToDouble(ifqty);
 
                                         }
                                         else
                                         {
                                             iqoh2 = System.Convert.ToDouble(iqoh);
                                             trqoh = iqoh2 - System.Convert.ToDouble(dataGridView4.Rows[i].Cells[2].Value.ToString());
-                                            trfqty = System.Convert.ToDouble(ifqty);
+                                            trfqty = ifqty == "" ? 0 : System.Convert.ToDouble(ifqty);
                                         }
                                     }
                                     else
@@ -235,14 +235,14 @@ namespace POS
                                         {
                                             iqoh2 = 0;
                                             trqoh = iqoh2;
-                                            trfqty = System.Convert.ToDouble(ifqty);
+                                            trfqty = ifqty == "" ? 0 : System.Convert.ToDouble(ifqty);
 
                                         }
                                         else
                                         {
                                             iqoh2 = System.Convert.ToDouble(iqoh);
                                             trqoh = iqoh2 - System.Convert.ToDouble(dataGridView4.Rows[i].Cells[2].Value.ToString());
-                                            trfqty = System.Convert.ToDouble(ifqty);
+                                            trfqty = ifqty == "" ? 0 : System.Convert.ToDouble(ifqty);
                                         }
                                     }
                                     else

@@ -239,13 +239,13 @@ namespace POS
                                             {
                                                 iqoh2 = 0.00;
                                                 trqoh = iqoh2;
-                                                trfqty = Convert.ToDouble(ifqty);
+                                                trfqty = ifqty == "" ? 0.00 : Convert.ToDouble(ifqty);
                                             }
                                             else
                                             {
                                                 iqoh2 = Convert.ToDouble(iqoh);
                                                 trqoh = iqoh2 + Convert.ToDouble(dataGridView3.Rows[i].Cells[2].Value.ToString());
-                                                trfqty = Convert.ToDouble(ifqty);
+                                                trfqty = ifqty == "" ? 0.00 : Convert.ToDouble(ifqty);
                                             }
                                         }
                                         else
@@ -305,13 +305,13 @@ namespace POS
                                             {
                                                 iqoh2 = 0.00;
                                                 trqoh = iqoh2;
-                                                trfqty = Convert.ToDouble(ifqty);
+                                                trfqty = ifqty == "" ? 0.00 : Convert.ToDouble(ifqty);
                                             }
                                             else
                                             {
                                                 iqoh2 = Convert.ToDouble(iqoh);
                                                 trqoh = iqoh2 + Convert.ToDouble(dataGridView3.Rows[i].Cells[2].Value.ToString());
-                                                trfqty = Convert.ToDouble(ifqty);
+                                                trfqty = ifqty == "" ? 0.00 : Convert.ToDouble(ifqty);
                                             }
                                         }
                                         else
@@ -585,8 +585,8 @@ namespace POS
                 con.Open();
                 da.Fill(ds, "APOS_BillPrint");
                 con.Close();
-                // If the print record has no row, bdate, getmemcard and getmemamt keep whatever
-                // values were left in these fields before.
+                // If the print record has no row, bdate, getmemcard and getmemamt are cleared, so
+                // no card or date of an earlier reopen is used again.
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     DataRow rows = ds.Tables["APOS_BillPrint"].Rows[0];
@@ -595,6 +595,10 @@ namespace POS
                     
                     getmemcard = rows["Card_No"].ToString();
                     getmemamt = rows["Loyality_Card"].ToString();
+                }
+                else
+                {
+                    bdate = null; getmemcard = null; getmemamt = null;
                 }
                 // The loyalty amount paid is added back to the card's value. For example, a value
                 // of 50.00 plus 20.00 paid by card gives 70.00.

@@ -178,7 +178,8 @@ namespace POS.Tests
         [Fact]
         public void PendingBillIsCancelledWithItsCustomerAndCommentAndItsStockComesBack()
         {
-            Stocked(() => { Bill("BOPB1", "Pending", "Credit", "0.00", "0.00", ""); Lines("BOPB1", "Pending"); }, bo =>
+            // BOPI1's rate row has an empty free quantity.
+            Stocked(() => { Bill("BOPB1", "Pending", "Credit", "0.00", "0.00", ""); Lines("BOPB1", "Pending"); Db.Exec("update APOS_TempRate set Free_Qty='' where Item_Code='BOPI1'"); }, bo =>
             {
                 Ui.Key(bo, Keys.F3);
                 Assert.Equal("Bill Cancellation", Ui.Find<TabControl>(bo, "tabControl1").SelectedTab.Text);
@@ -211,7 +212,7 @@ namespace POS.Tests
             [Fact]
         public void PaidBillIsUnsettledBackToPendingAndItsPaymentsAreReversed()
         {
-            OnScreen(() => { Bill("BOPB2", "Paid", "Cash", "180", "20", "BOPCARD1"); Lines("BOPB2", "Paid"); }, bo =>
+            OnScreen(() => { Bill("BOPB2", "Paid", "Cash", "180", "20", "BOPCARD1"); Lines("BOPB2", "Paid"); Lines("BOPB8", "Paid"); }, bo =>
             {
                 Ui.Key(bo, Keys.F4);
                 Assert.Equal("POS1", Ui.Find<ComboBox>(bo, "cmbUPOS").Text);
@@ -246,13 +247,21 @@ namespace POS.Tests
                 Assert.Equal("BOP OTHER", c["Cust_Name"]);
                 Assert.Equal("PAID BY MISTAKE", c["Comments"]);
                 Assert.Equal("", Ui.Find<ComboBox>(bo, "cmbUBillNo").Text);
+
+                // A bill with no print record credits no card and takes no cash of the bill before.
+                PickBill(bo, "cmbUBillNo", "BOPB8");
+                Ui.Set(bo, "cmbComment", "PAID BY MISTAKE");
+                Ui.Click(bo, "btnOk");
+                Assert.Equal("Pending", Value("select Bill_Status from APOS_Billing where Bill_No=@Bill", "BOPB8"));
+                Assert.Equal("70.00", Db.Scalar("select Value from APOS_Customer where Cust_Code='BOPC1'"));
+                Assert.Equal("820.00", Db.Scalar("select CashIn_Hand from APOS_DayBook_CashHand where Date=@Date and POS_Code='POS1'", "@Date", Day));
             });
         }
 
         [Fact]
         public void CancelledBillIsUndoneBackToPendingAndItsStockTakenOffAgain()
         {
-            Stocked(() => { Bill("BOPB3", "Cancelled", "Credit", "0.00", "0.00", ""); Lines("BOPB3", "Cancelled"); }, bo =>
+            Stocked(() => { Bill("BOPB3", "Cancelled", "Credit", "0.00", "0.00", ""); Lines("BOPB3", "Cancelled"); Db.Exec("update APOS_TempRate set Free_Qty='' where Item_Code='BOPI1'"); }, bo =>
             {
                 Ui.Key(bo, Keys.F2);
                 Assert.Equal("POS1", Ui.Find<ComboBox>(bo, "cmbUBPOS").Text);
