@@ -628,10 +628,10 @@ namespace POS
                 double oldcash = 0;
                 if (rec) // Update
                 {
-                    // The cash in hand shown counts this voucher's stored cash already, a receipt's
-                    // as added and a payment's as taken; it is taken out again below before the
-                    // saved amount counts.
-                    string osql = "select Cash,DayBook_Type from APOS_DayBook_Management where Reference_No=@Reference_No and Session=@Session and Firm=@Firm";
+                    // The cash in hand shown counts this voucher's stored cash already, unless it
+                    // is cancelled, a receipt's as added and a payment's as taken; it is taken out
+                    // again below before the saved amount counts.
+                    string osql = "select Cash,DayBook_Type from APOS_DayBook_Management where Reference_No=@Reference_No and Session=@Session and Firm=@Firm and Status<>'Cancelled'";
                     da = new SqlDataAdapter(osql, con);
                     da.SelectCommand.Parameters.AddWithValue("@Reference_No", txtRefNo.Text.Trim());
                     da.SelectCommand.Parameters.AddWithValue("@Session", session);
@@ -1344,8 +1344,8 @@ namespace POS
         {
         }
         /// <summary>
-        /// Opening is cash receipts minus cash payments dated before the form date. Cash in hand is
-        /// the same sum through the form date inclusive. For example, 5000.00 received and 3200.00
+        /// Opening is cash receipts minus cash payments dated before the form date, cancelled
+        /// vouchers left out. Cash in hand is the same sum through the form date inclusive. For example, 5000.00 received and 3200.00
         /// paid earlier give an opening of 1800.00, and a 300.00 cash receipt today makes cash in
         /// hand 2100.00. Both figures are sums over APOS_DayBook_Management, not reads of
         /// APOS_DayBook_CashHand. This runs on every text change, including clears made in code; it
@@ -1364,7 +1364,7 @@ namespace POS
                 double totcash = 0, totcash1 = 0, totcash2 = 0, totcash3 = 0;
                 try
                 {
-                    string str = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<Convert(DateTime,@DateText,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Receipt'";
+                    string str = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<Convert(DateTime,@DateText,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Receipt' and Status<>'Cancelled'";
                     da = new SqlDataAdapter(str, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
                     da.SelectCommand.Parameters.AddWithValue("@DateText", dateTimePicker1.Text);
@@ -1393,7 +1393,7 @@ namespace POS
                     {
                         totcash = 0;
                     }
-                    string str2 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<Convert(DateTime,@DateText,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Payment'";
+                    string str2 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<Convert(DateTime,@DateText,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Payment' and Status<>'Cancelled'";
                     da = new SqlDataAdapter(str2, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
                     da.SelectCommand.Parameters.AddWithValue("@DateText", dateTimePicker1.Text);
@@ -1418,7 +1418,7 @@ namespace POS
                         totcash1 = 0;
                     }
                     txtOpening.Text = (totcash - totcash1).ToString("0.00");
-                    string str1 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<=Convert(DateTime,@DateText,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Receipt'";
+                    string str1 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<=Convert(DateTime,@DateText,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Receipt' and Status<>'Cancelled'";
                     da = new SqlDataAdapter(str1, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
                     da.SelectCommand.Parameters.AddWithValue("@DateText", dateTimePicker1.Text);
@@ -1442,7 +1442,7 @@ namespace POS
                     {
                         totcash2 = 0;
                     }
-                    string str12 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<=Convert(DateTime,@DateText,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Payment'";
+                    string str12 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<=Convert(DateTime,@DateText,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Payment' and Status<>'Cancelled'";
                     da = new SqlDataAdapter(str12, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
                     da.SelectCommand.Parameters.AddWithValue("@DateText", dateTimePicker1.Text);

@@ -342,6 +342,9 @@ namespace POS.Tests
                 Cancel(form, 0, receipt);
                 IsVoucher(receipt, "Receipt", "Cash", "320.00", "IN2", "Cancelled");
                 IsVoucher(payment, "Payment", "Cash", "90.00", "OUT2");
+                // The cancelled receipt's cash no longer counts in the cash in hand shown.
+                Pick(form, "cmbSMode", "Cash");
+                Assert.Equal("-90.00", Ui.Find<TextBox>(form, "txtCashInHand").Text);
 
                 BANKENTRY bank = Start.Menu<BANKENTRY>(login, "bANKENTRYToolStripMenuItem");
                 Pick(bank, "cmbBANKNAME", BankName);
