@@ -713,15 +713,18 @@ namespace POS
         {
             try
             {
-
+                // A cleared box looks nothing up, so no customer without a card is loaded.
+                if (string.IsNullOrEmpty(txtSCard.Text.Trim()))
+                {
+                    return;
+                }
                 con.Open();
                 string st = "select Cust_Identifier from APOS_Customer where Cust_Identifier=@Cust_Identifier";
                 cmd = new SqlCommand(st, con);
                 cmd.Parameters.AddWithValue("@Cust_Identifier", txtSCard.Text.Trim());
                 SqlDataReader dr = null;
                 dr = cmd.ExecuteReader();
-                // The trimmed text is matched exactly. An empty box matches customers whose
-                // identifier is stored empty.
+                // The trimmed text is matched exactly.
                 bool Ispresent = (dr != null && dr.HasRows);
                 con.Close();
                 if (Ispresent == true)
@@ -769,6 +772,10 @@ namespace POS
         {
             try
             {
+                if (string.IsNullOrEmpty(txtSMob.Text.Trim()))
+                {
+                    return;
+                }
                 con.Open();
                 string st = "select Cust_MobileNo from APOS_Customer where Cust_MobileNo=@Cust_MobileNo";
                 cmd = new SqlCommand(st, con);

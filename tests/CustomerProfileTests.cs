@@ -125,6 +125,11 @@ namespace POS.Tests
                 Ui.Set(cp, "txtSMob", "9800000001");
                 Assert.Equal("CPC1", cp.cmbCustCode.Text);
                 Assert.Equal("CP CUSTOMER", Ui.Find<TextBox>(cp, "txtCName").Text);
+                // Cleared search boxes load no customer without a card or a mobile number.
+                Customer("CPC3", "CP NO CARD", "", "");
+                Ui.Set(cp, "txtSCard", "");
+                Ui.Set(cp, "txtSMob", "");
+                Assert.Equal("CPC1", cp.cmbCustCode.Text);
                 Assert.DoesNotContain("RunTime Error", Dialogs.Text);
             });
         }
