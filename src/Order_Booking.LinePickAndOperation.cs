@@ -420,8 +420,14 @@ namespace POS
                             cmd.ExecuteNonQuery();
                             con.Close();
                             // The row is deleted from the table the grid is bound to: on a bound
-                            // grid Mono's RemoveAt only drops a grid row.
+                            // grid Mono's RemoveAt only drops a grid row. A free row that this item
+                            // produced (type "Free", column 27 holding its code) goes with it, as in
+                            // new mode.
                             ((DataRowView)dataGridView1.Rows[rowindex].DataBoundItem).Delete();
+                            foreach (DataGridViewRow fr in dataGridView1.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[26].Value.ToString().Equals("Free") && r.Cells[27].Value.ToString().Equals(s)).ToList())
+                            {
+                                ((DataRowView)fr.DataBoundItem).Delete();
+                            }
                             double sum = 0;
                             double grand, sum1;
                             string[] test;

@@ -464,8 +464,13 @@ namespace POS
                                     // The removal uses the selected row, while the checks above use
                                     // the current cell's row. The row is deleted from the table the
                                     // grid is bound to: on a bound grid Mono's RemoveAt only drops a
-                                    // grid row.
+                                    // grid row. A free row that this item produced goes with it,
+                                    // as in new mode.
                                     ((DataRowView)row.DataBoundItem).Delete();
+                                    foreach (DataGridViewRow fr in dataGridView1.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[26].Value.ToString().Equals("Free") && r.Cells[27].Value.ToString().Equals(itemCode)).ToList())
+                                    {
+                                        ((DataRowView)fr.DataBoundItem).Delete();
+                                    }
                                     double sum = 0.0;
                                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                                     {

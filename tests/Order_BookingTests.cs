@@ -472,6 +472,20 @@ namespace POS.Tests
                     "6|O00001|OB13|OB BALLOON|1|5|0|5|0.00|0.00|0|0|5.00|NT|5.00|POS1|" + day + "|P|Billed||" + customer + "|5|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|6|||0|0.00",
                     "7|O00001|OB16|OB GIFT|1|0|0|8|0|0|0|0|0.00|NT|0|POS1|" + day + "|P|Free|OB15|" + customer + "|0.00|MAIN|2026-2027|DEMO STORE|O-Order|NT|0.00|NT|0.00|0.00|||0|0.00",
                 }, Rows("select S_No,Order_No,Item_Code,Item_Description,Quantity,SubTotal,Discount_Percentage,Rate,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,NetAmount,POS_Code,Date,Order_Status,Type,FreeWith,Cust_Code,Item_Rate,Location,Session,Firm,Order_Type,VT,VT_Value,ST,ST_Value,MRP,ITYPE,Sale_Person,SCommPer,SCommAmt from APOS_OrderBooking where Order_No='O00001' order by S_No"));
+
+                // In modify mode too the free line goes with its promo, by row header and by F3.
+                ob = Open(login, "O-Order", "M-Modify", "O00001");
+                Assert.Equal(new[] { "1:OB11", "2:OB12", "3:OB14", "4:OB15", "6:OB13", "7:OB16" }, Lines(ob));
+                RemoveByHeader(ob, 3);
+                Assert.Equal(new[] { "1:OB11", "2:OB12", "3:OB14", "4:OB13" }, Lines(ob));
+                Assert.Equal("85.00", Ui.Find<TextBox>(ob, "txtNAmount").Text);
+                Line(ob, "OB15", 2);
+                Assert.Equal(new[] { "1:OB11", "2:OB12", "3:OB14", "4:OB13", "5:OB15", "6:OB16" }, Lines(ob));
+                code = Ui.Find<TextBox>(ob, "txtCode");
+                Press(code, Keys.Up);
+                RemoveByF3(ob);
+                Assert.Equal(new[] { "1:OB11", "2:OB12", "3:OB14", "4:OB13" }, Lines(ob));
+                Assert.Equal("85.00", Ui.Find<TextBox>(ob, "txtNAmount").Text);
             }
             finally
             {
