@@ -1058,8 +1058,8 @@ namespace POS {
                     }
 
                     // Case 6 appends through the grid itself. DataGridView.Rows.Add throws
-                    // InvalidOperationException on a data-bound grid, so this route needs an
-                    // unbound grid.
+                    // InvalidOperationException on a data-bound grid, so a bound grid (a saved
+                    // return loaded, then another reference entered) gets a row in its table.
                     if (!hasReturn) {
                         // Case 6: No APOS_Return for this reference
                         string query = "select TaxOn from APOS_Tax_Structure where Tax_Structure_Code=@Tax_Structure_Code";
@@ -1163,7 +1163,7 @@ namespace POS {
 
                         // The 0 is overwritten two lines down.
                         Row = 0;
-                        dgvRETURN.Rows.Add();
+                        if (dgvRETURN.DataSource is DataTable) ((DataTable)dgvRETURN.DataSource).Rows.Add(); else dgvRETURN.Rows.Add();
                         // Count - 1 is the added row only while AllowUserToAddRows is off. With it
                         // on, the last row is the empty new-row placeholder.
                         Row = dgvRETURN.Rows.Count - 1;
