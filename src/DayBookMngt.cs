@@ -628,8 +628,8 @@ namespace POS
                 double oldcash = 0;
                 if (rec) // Update
                 {
-                    // The cash in hand shown counts this voucher's stored cash already, unless it
-                    // is cancelled, a receipt's as added and a payment's as taken; it is taken out
+                    // The cash in hand shown counts this voucher's stored cash already (unless it
+                    // is cancelled), a receipt's as added and a payment's as taken; it is taken out
                     // again below before the saved amount counts.
                     string osql = "select Cash,DayBook_Type from APOS_DayBook_Management where Reference_No=@Reference_No and Session=@Session and Firm=@Firm and Status<>'Cancelled'";
                     da = new SqlDataAdapter(osql, con);
@@ -1345,9 +1345,10 @@ namespace POS
         }
         /// <summary>
         /// Opening is cash receipts minus cash payments dated before the form date, cancelled
-        /// vouchers left out. Cash in hand is the same sum through the form date inclusive. For example, 5000.00 received and 3200.00
-        /// paid earlier give an opening of 1800.00, and a 300.00 cash receipt today makes cash in
-        /// hand 2100.00. Both figures are sums over APOS_DayBook_Management, not reads of
+        /// vouchers left out. Cash in hand is the same sum through the form date inclusive. For
+        /// example, 5000.00 received and 3200.00 paid earlier give an opening of 1800.00, and a
+        /// 300.00 cash receipt today makes cash in hand 2100.00. Both figures are sums over
+        /// APOS_DayBook_Management, not reads of
         /// APOS_DayBook_CashHand. This runs on every text change, including clears made in code; it
         /// queries only when the text is Cash.
         /// </summary>
